@@ -14,12 +14,3 @@ internal enum SerinusErrorKind
 	LinkFailed
 }
 
-/// <summary>
-/// Framing problem found in a received reply; None means the frame was accepted.
-/// </summary>
-internal enum SerinusFrameFault
-{
-	None,
-	BadChecksum,
-	MissingEot       // no 0x04 within the read window
-}

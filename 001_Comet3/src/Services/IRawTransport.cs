@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 namespace Comet3.Services
 {
     /// <summary>
+    /// Byte-level link that pushes incoming data through DataReceived rather than being polled.
     /// The low-level bidirectional byte pipe underneath the full-duplex remote-control
     /// channel. Concrete implementations for COM port and TCP/IP are SerialRawTransport
     /// and TcpRawTransport below.
@@ -17,8 +18,8 @@ namespace Comet3.Services
         /// Both transports raise these on background threads, the serial event thread or the TCP
         /// read task, so UI handlers must marshal to the UI thread.
         /// </summary>
-        event EventHandler<byte[]> DataReceived;
-        event EventHandler<string> StatusChanged;
+        event EventHandler<byte[]>? DataReceived;
+        event EventHandler<string>? StatusChanged;
         bool IsConnected { get; }
         Task ConnectAsync(CancellationToken cancellationToken = default);
         Task WriteAsync(byte[] data, CancellationToken cancellationToken = default);

@@ -3,7 +3,7 @@ namespace Comet3.RetrieveData.Profiles
     using Comet3.Objects;
     using System;
 
-    public sealed class BAM1020Gen2RetrieveProfile : IRetrieveProfile
+    public sealed class BAM1020Gen2RetrieveProfile : IUnterminatedCommandProfile
     {
         /// <summary>
         /// Commands that start with ESC are sent with a line terminator; all other commands,

@@ -7,7 +7,7 @@ namespace Comet3.User_Controls.Settings
 {
     [SuppressMessage("CodeQuality", "IDE0079:Remove unnecessary suppression")]
     [SuppressMessage("Trimming", "IL2026:Members annotated with 'RequiresUnreferencedCodeAttribute' require dynamic access otherwise can break functionality when trimming application code", Justification = "<Pending>")]
-    public class Model804SettingsUserControl : UserControl, ISettingsControl
+    public partial class Model804SettingsUserControl : UserControl, ISettingsControl
     {
         // Default available channel sizes (micrometers): "0.3u, 0.5u, 0.7u, 1u, 2.5u, 5u, 10u"
         private static readonly double[] DefaultAvailableSizes = { 0.3, 0.5, 0.7, 1.0, 2.5, 5.0, 10.0 };
