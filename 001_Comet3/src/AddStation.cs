@@ -25,8 +25,6 @@ namespace Comet3
         public const int HT_CLIENT = 0x1;
         public const int WM_NCHITTEST = 0x84;
 
-        [DllImport("user32.dll")] public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
-        [DllImport("user32.dll")] public static extern bool ReleaseCapture();
         [DllImport("user32.dll")] public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
         protected override void WndProc(ref Message m)
@@ -53,16 +51,7 @@ namespace Comet3
             }
         }
 
-        private void GenericMouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                // Mouse capture is released first. Otherwise the control that was clicked keeps
-                // the mouse and the non-client drag started by the next line does not begin.
-                ReleaseCapture();
-                SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
-            }
-        }
+        private void GenericMouseDown(object sender, MouseEventArgs e) => WindowDrag.Begin(this, e);
         // -----------------------------------------------------------------------
 
         // --- View-layout dimensions ---

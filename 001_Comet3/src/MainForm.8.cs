@@ -394,16 +394,7 @@ namespace Comet3
 
         private static void SetDeviceElementValue(string name, string value, ref DeviceSettingsBuildContext state)
         {
-            // Only the first existing child with this name is updated, and a new one is appended
-            // when none exists. Repeated calls therefore never create duplicates.
-            XElement element = state.deviceElement.Element(name);
-            if (element != null)
-            {
-                element.Value = value;
-                return;
-            }
-
-            state.deviceElement.Add(new XElement(name, value));
+            Helpers.XmlHelper.SetElementValue(state.deviceElement, name, value);
         }
 
         private static void SetConnectionElementValue(string name, string value, ref DeviceSettingsBuildContext state)
@@ -416,14 +407,7 @@ namespace Comet3
                 state.deviceElement.Add(state.connectionElement);
             }
 
-            XElement element = state.connectionElement.Element(name);
-            if (element != null)
-            {
-                element.Value = value;
-                return;
-            }
-
-            state.connectionElement.Add(new XElement(name, value));
+            Helpers.XmlHelper.SetElementValue(state.connectionElement, name, value);
         }
 
         /// <summary>

@@ -17,12 +17,6 @@ namespace Comet3
         private System.Windows.Forms.Button _swatchTerminalTextColor;
         private System.Windows.Forms.Button _swatchTerminalBackColor;
 
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage")]
-        public static extern int SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
-
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
-        public static extern bool ReleaseCapture();
-
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
         public static extern bool LockWindowUpdate(IntPtr hWndLock);
 
@@ -49,16 +43,7 @@ namespace Comet3
             }
         }
 
-        private void GenericMouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button == System.Windows.Forms.MouseButtons.Left)
-            {
-                // Capture has to be released before the synthetic caption press, or the window
-                // manager won't start the drag loop.
-                ReleaseCapture();
-                _ = SendMessage(this.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
-            }
-        }
+        private void GenericMouseDown(object sender, MouseEventArgs e) => WindowDrag.Begin(this, e);
 
         #region ========== Control ==========
 

@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+
+namespace Comet3.UI;
+
+/// <summary>
+/// Restyles a device-settings control, built by the designer with default look, in the page style:
+/// captions, inputs, choices, buttons and grids of every nested level.
+/// </summary>
+internal static class DeviceSettingsStyle
+{
+    public static void Apply(Control control)
+    {
+        switch (control)
+        {
+            case Label label:
+                PageStyle.StyleFieldCaption(label);
+                return;
+            case TextBox or NumericUpDown or ComboBox or DateTimePicker:
+                PageStyle.StyleInput(control);
+                return;
+            case CheckBox or RadioButton:
+                PageStyle.StyleChoice((ButtonBase)control);
+                return;
+            case Button button:
+                PageStyle.StyleSecondary(button);
+                return;
+            case DataGridView grid:
+                PageStyle.StyleDataGrid(grid);
+                return;
+            case UserControl:
+                control.BackColor = System.Drawing.Color.White;
+                control.Font = PageStyle.BodyFont;
+                break;
+        }
+
+        // Only containers are walked: inputs such as NumericUpDown hold inner parts of their own.
+        foreach (Control child in control.Controls)
+            Apply(child);
+    }
+}
