@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using Comet3.Objects;
+using Comet3.Services;
+
+namespace Comet3.Tests.Shell;
+
+/// <summary>A temporary data folder holding stations made by the program's own StationStorageService.</summary>
+internal sealed class DataFolder : IDisposable
+{
+    public string Root { get; } = Path.Combine(Path.GetTempPath(), "comet3-shell-" + Guid.NewGuid().ToString("N"));
+
+    public DataFolder() => Directory.CreateDirectory(Root);
+
+    public string AddStation(string model, string name, string serial, params string[] retrievals)
+    {
+        string station = new StationStorageService().CreateStation(
+            new DeviceInfo { Model = model, StationName = name, SerialNumber = serial }, Root);
+        foreach (string retrieval in retrievals)
+            Directory.CreateDirectory(Path.Combine(station, retrieval));
+        return station;
+    }
+
+    public void Dispose() => Directory.Delete(Root, true);
+}
