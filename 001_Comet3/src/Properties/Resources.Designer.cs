@@ -369,6 +369,12 @@ namespace Comet3.Properties {
             }
         }
         
+        internal static string MainForm_CannotRetrieve_Caption {
+            get {
+                return ResourceManager.GetString("MainForm_CannotRetrieve_Caption", resourceCulture);
+            }
+        }
+        
         internal static string MainForm_CommunicationError_Caption {
             get {
                 return ResourceManager.GetString("MainForm_CommunicationError_Caption", resourceCulture);
@@ -402,6 +408,18 @@ namespace Comet3.Properties {
         internal static string MainForm_ConfirmReplaceSchedule {
             get {
                 return ResourceManager.GetString("MainForm_ConfirmReplaceSchedule", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_CouldNotCreateRetrieveDirectory {
+            get {
+                return ResourceManager.GetString("MainForm_CouldNotCreateRetrieveDirectory", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_CouldNotCreateRetrieveSubfolder {
+            get {
+                return ResourceManager.GetString("MainForm_CouldNotCreateRetrieveSubfolder", resourceCulture);
             }
         }
         
@@ -513,6 +531,12 @@ namespace Comet3.Properties {
             }
         }
         
+        internal static string MainForm_NoDeviceNumberInNode {
+            get {
+                return ResourceManager.GetString("MainForm_NoDeviceNumberInNode", resourceCulture);
+            }
+        }
+        
         internal static string MainForm_NodeNoPathInfo {
             get {
                 return ResourceManager.GetString("MainForm_NodeNoPathInfo", resourceCulture);
@@ -540,6 +564,12 @@ namespace Comet3.Properties {
         internal static string MainForm_NoSettingsInterface {
             get {
                 return ResourceManager.GetString("MainForm_NoSettingsInterface", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_NotConnectedToDevice {
+            get {
+                return ResourceManager.GetString("MainForm_NotConnectedToDevice", resourceCulture);
             }
         }
         
@@ -615,9 +645,45 @@ namespace Comet3.Properties {
             }
         }
         
+        internal static string MainForm_RetrieveFailed {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveFailed", resourceCulture);
+            }
+        }
+        
         internal static string MainForm_RetrieveFailed_Caption {
             get {
                 return ResourceManager.GetString("MainForm_RetrieveFailed_Caption", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_RetrieveFolderUnavailable_Caption {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveFolderUnavailable_Caption", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_RetrieveStatusCanceled {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveStatusCanceled", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_RetrieveStatusCanceling {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveStatusCanceling", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_RetrieveStatusFailed {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveStatusFailed", resourceCulture);
+            }
+        }
+        
+        internal static string MainForm_RetrieveStatusPreparing {
+            get {
+                return ResourceManager.GetString("MainForm_RetrieveStatusPreparing", resourceCulture);
             }
         }
         
