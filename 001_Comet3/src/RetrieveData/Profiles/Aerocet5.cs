@@ -39,7 +39,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "PR 1",
                 RetrieveMode.New => "PR 1 -1",
-                RetrieveMode.FromDate => $"PR 1 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 1 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 1 {request.CountOrHours}",
                 _ => "PR 1"
             },

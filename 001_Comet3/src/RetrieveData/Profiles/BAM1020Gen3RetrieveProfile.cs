@@ -23,7 +23,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "0",
                 RetrieveMode.New => "PR 3 -1",
-                RetrieveMode.FromDate => $"PR 3 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 3 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 3 {request.CountOrHours}",
                 _ => "0"
             },
@@ -32,7 +32,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "2",
                 RetrieveMode.New => "3",
-                RetrieveMode.FromDate => $"PR 1 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 1 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 1 {request.CountOrHours}",
                 _ => "2"
             },
@@ -40,7 +40,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "5",
                 RetrieveMode.New => "6",
-                RetrieveMode.FromDate => $"PR 4 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 4 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 4 {request.CountOrHours}",
                 _ => "5"
             },
@@ -48,7 +48,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "7",
                 RetrieveMode.New => "PR 2 -1",
-                RetrieveMode.FromDate => $"PR 2 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 2 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 2 {request.CountOrHours}",
                 _ => "7"
             },
@@ -56,7 +56,7 @@ namespace Comet3.RetrieveData.Profiles
             {
                 RetrieveMode.All => "8",
                 RetrieveMode.New => "9",
-                RetrieveMode.FromDate => $"PR 5 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}",
+                RetrieveMode.FromDate => FormattableString.Invariant($"PR 5 {request.FromDate!.Value:yyyy-MM-dd HH:mm:ss}"),
                 RetrieveMode.Last => $"PR 5 {request.CountOrHours}",
                 _ => "8"
             },

@@ -2,7 +2,7 @@ namespace Comet3.RetrieveData.Profiles;
 
 public class Es642SettingsProfile : ISettingsProfile
 {
-    private static string FrameCommand(string command)
+    internal static string FrameCommand(string command)
     {
         // Checksum is the sum of the command's character codes, each truncated to a byte, written
         // as five zero-padded digits; "ID" gives 73+68 = 141, so the frame is ESC "ID*00141".
