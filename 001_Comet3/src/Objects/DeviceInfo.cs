@@ -67,6 +67,15 @@ namespace Comet3.Objects
         /// Local time, not UTC, taken when the object is constructed.
         /// </summary>
         public DateTime RequestedAt { get; set; } = DateTime.Now;
+
+        /// <summary>
+        /// Optional configured commands the retrieve handler checks before a run; the profiles
+        /// build the commands they send, so these stay null unless set.
+        /// </summary>
+        public string? StartCommand { get; set; }
+        public string? NextCommand { get; set; }
+        public string? EndCommand { get; set; }
+        public string? StopCommand { get; set; }
     }
 
     /// <summary>

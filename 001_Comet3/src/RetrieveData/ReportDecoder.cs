@@ -269,8 +269,8 @@ namespace Comet3.RetrieveData
 
                 string model = device.Model ?? string.Empty;
 
-                // A model that matches neither branch still gets an empty .csv written and
-                // returned.
+                // A model that matches neither branch decodes nothing; the .dat is then returned
+                // and no empty .csv is written.
                 if (model.Contains("E-SEQ-FRM", StringComparison.OrdinalIgnoreCase) || 
                     model.Contains("E-FRM", StringComparison.OrdinalIgnoreCase))
                 {
@@ -374,6 +374,7 @@ namespace Comet3.RetrieveData
                     }
                 }
 
+                if (sb.Length == 0) return path;
                 File.WriteAllText(txtPath, sb.ToString());
                 return txtPath;
             }
@@ -716,6 +717,7 @@ namespace Comet3.RetrieveData
                     }
                 }
 
+                if (sb.Length == 0) return path;
                 File.WriteAllText(txtPath, sb.ToString());
                 return txtPath;
             }

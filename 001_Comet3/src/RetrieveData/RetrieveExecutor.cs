@@ -142,6 +142,13 @@ public sealed class RetrieveExecutor
             // loop before anything is saved.
             cancellationToken.ThrowIfCancellationRequested();
 
+            // A failed XMODEM transfer leaves no bytes and is skipped like an empty reply.
+            if (isXmodem && responseBytes == null)
+            {
+                log?.Invoke($"No response received for {item}.");
+                continue;
+            }
+
             // Empty or whitespace text replies are skipped without creating a file; XMODEM results
             // bypass this and the no-data check.
             if (!isXmodem && string.IsNullOrWhiteSpace(responseText))

@@ -425,8 +425,8 @@ internal static class TSassReportDecoder
             SamplerEventSummary.N1(stat.CV),
             SamplerEventSummary.N2(stat.Mean),
             SamplerEventSummary.N2(stat.StDev),
-            initial: SamplerEventSummary.N2(stat.Initial),
-            final: SamplerEventSummary.N2(stat.Final));
+            Initial: SamplerEventSummary.N2(stat.Initial),
+            Final: SamplerEventSummary.N2(stat.Final));
     }
 
     /// <summary>
