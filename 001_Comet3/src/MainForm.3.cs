@@ -1,5 +1,3 @@
-using SolvavexUpdater;
-using Comet3.Classes;
 using Comet3.Helpers;
 using Comet3.Objects;
 using Comet3.Services;

@@ -1,12 +1,9 @@
 using BAM1022RemoteControlPlugin;
-using BCControlLibrary;
 using BCLCDRemoteControl;
-using Comet3.Devices;
 using Comet3.Forms;
 using Comet3.Helpers;
 using Comet3.Objects;
 using Comet3.Services;
-using Comet3.ViewModels;
 using LiveChartsCore;
 using RemoteControl;
 using System;
@@ -22,8 +19,6 @@ using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static GUIRemoteControl.APIThread;
-using static GUIRemoteControl.GUIThread;
 using Comet3.Properties;
 
 namespace Comet3

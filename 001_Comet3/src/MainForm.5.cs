@@ -8,7 +8,6 @@ using System.Linq;
 using System.Text;
 using Comet3.RetrieveData;
 using Comet3.RetrieveData.Profiles;
-using RemoteViewing.Vnc.Client;
 using RemoteViewing.Vnc;
 using Comet3.Objects;
 using Comet3.Helpers;

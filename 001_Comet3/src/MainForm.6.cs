@@ -2,7 +2,6 @@ using Comet3;
 using Comet3.User_Controls;
 using Comet3.Controls;
 using Comet3.Objects;
-using GUIRemoteControl.RemoteHandling;
 using LiveChartsCore;
 using LiveChartsCore.SkiaSharpView;
 using LiveChartsCore.SkiaSharpView.SKCharts;

@@ -1,9 +1,5 @@
 using Comet3.Helpers;
 using Comet3.Properties;
-using RemoteViewing.Domain.Video;
-using RemoteViewing.Server.WebSocket;
-using RemoteViewing.Vnc.Server;
-using RemoteViewing.Vnc.Server.Input;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing.Drawing2D;
