@@ -29,7 +29,7 @@ namespace BCLCDRemoteControl
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.richTextBoxLCD = new System.Windows.Forms.RichTextBox();
+            this.pictureBoxLCD = new System.Windows.Forms.PictureBox();
             this.buttonSetup = new BCLCDRemoteControl.BC1060Button();
             this.buttonOperate = new BCLCDRemoteControl.BC1060Button();
             this.buttonTest = new BCLCDRemoteControl.BC1060Button();
@@ -47,24 +47,22 @@ namespace BCLCDRemoteControl
             this.timerPoll = new System.Windows.Forms.Timer(this.components);
             this.timerReconnect = new System.Windows.Forms.Timer(this.components);
             this.panel1 = new System.Windows.Forms.Panel();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLCD)).BeginInit();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // richTextBoxLCD
+            // pictureBoxLCD
             // 
-            this.richTextBoxLCD.BackColor = System.Drawing.Color.DodgerBlue;
-            this.richTextBoxLCD.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.richTextBoxLCD.DetectUrls = false;
-            this.richTextBoxLCD.Font = new System.Drawing.Font("Courier New", 20.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.richTextBoxLCD.ForeColor = System.Drawing.Color.White;
-            this.richTextBoxLCD.Location = new System.Drawing.Point(18, 17);
-            this.richTextBoxLCD.Name = "richTextBoxLCD";
-            this.richTextBoxLCD.ReadOnly = true;
-            this.richTextBoxLCD.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
-            this.richTextBoxLCD.Size = new System.Drawing.Size(647, 250);
-            this.richTextBoxLCD.TabIndex = 1;
-            this.richTextBoxLCD.WordWrap = false;
-            this.richTextBoxLCD.Enter += new System.EventHandler(this.richTextBoxLCD_Enter);
+            this.pictureBoxLCD.BackColor = System.Drawing.Color.DodgerBlue;
+            this.pictureBoxLCD.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pictureBoxLCD.Font = new System.Drawing.Font("Courier New", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.pictureBoxLCD.ForeColor = System.Drawing.Color.White;
+            this.pictureBoxLCD.Location = new System.Drawing.Point(18, 17);
+            this.pictureBoxLCD.Name = "pictureBoxLCD";
+            this.pictureBoxLCD.Size = new System.Drawing.Size(647, 250);
+            this.pictureBoxLCD.TabIndex = 1;
+            this.pictureBoxLCD.TabStop = false;
+            this.pictureBoxLCD.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxLCD_Paint);
             // 
             // buttonSetup
             // 
@@ -316,7 +314,7 @@ namespace BCLCDRemoteControl
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.richTextBoxLCD);
+            this.panel1.Controls.Add(this.pictureBoxLCD);
             this.panel1.Controls.Add(this.buttonSetup);
             this.panel1.Controls.Add(this.buttonOperate);
             this.panel1.Controls.Add(this.buttonTest);
@@ -344,6 +342,7 @@ namespace BCLCDRemoteControl
             this.Controls.Add(this.panel1);
             this.Name = "BC1060Control";
             this.Size = new System.Drawing.Size(677, 618);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLCD)).EndInit();
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 
@@ -351,7 +350,7 @@ namespace BCLCDRemoteControl
 
         #endregion
 
-        private System.Windows.Forms.RichTextBox richTextBoxLCD;
+        private System.Windows.Forms.PictureBox pictureBoxLCD;
         private BC1060Button buttonSetup;
         private BC1060Button buttonOperate;
         private BC1060Button buttonTest;

@@ -203,7 +203,7 @@ namespace BCLCDRemoteControl
             }
         }
 
-        /// <summary> Show the screen in the display box, inverse cells in swapped colours </summary>
+        /// <summary> Show the screen: its text becomes the display's Text, and the display repaints </summary>
         private void ShowScreen()
         {
             var text = new StringBuilder();
@@ -218,23 +218,36 @@ namespace BCLCDRemoteControl
                     text.Append('\n');
                 }
             }
-            richTextBoxLCD.Text = text.ToString();
-            richTextBoxLCD.SelectAll();
-            richTextBoxLCD.SelectionBackColor = Color.DodgerBlue;
-            richTextBoxLCD.SelectionColor = Color.White;
-            for (int r = 0; r < Rows; r++)
+            pictureBoxLCD.Text = text.ToString();
+            pictureBoxLCD.Invalidate();
+        }
+
+        /// <summary> Paint the screen as a 40 by 8 grid of cells, inverse cells in swapped colours </summary>
+        private void pictureBoxLCD_Paint(object sender, PaintEventArgs e)
+        {
+            float width = pictureBoxLCD.ClientSize.Width / (float)Columns;
+            float height = pictureBoxLCD.ClientSize.Height / (float)Rows;
+            using (var inverseBack = new SolidBrush(pictureBoxLCD.ForeColor))
+            using (var normalText = new SolidBrush(pictureBoxLCD.ForeColor))
+            using (var inverseText = new SolidBrush(pictureBoxLCD.BackColor))
             {
-                for (int c = 0; c < Columns; c++)
+                for (int r = 0; r < Rows; r++)
                 {
-                    if (inverse[r, c])
+                    for (int c = 0; c < Columns; c++)
                     {
-                        richTextBoxLCD.Select(r * (Columns + 1) + c, 1);
-                        richTextBoxLCD.SelectionBackColor = Color.White;
-                        richTextBoxLCD.SelectionColor = Color.DodgerBlue;
+                        var cell = new RectangleF(c * width, r * height, width, height);
+                        if (inverse[r, c])
+                        {
+                            e.Graphics.FillRectangle(inverseBack, cell);
+                        }
+                        if (screen[r, c] != ' ')
+                        {
+                            e.Graphics.DrawString(screen[r, c].ToString(), pictureBoxLCD.Font,
+                                inverse[r, c] ? inverseText : normalText, cell.Location, StringFormat.GenericTypographic);
+                        }
                     }
                 }
             }
-            richTextBoxLCD.Select(0, 0);
         }
         #endregion
 
@@ -249,7 +262,7 @@ namespace BCLCDRemoteControl
             SetStatus(EventStatus.STARTING);
             // The BC 1060's start sequence is not in this code: this is RemoteControl's,
             // ESC CR ESC 'Z' CR, sent as five events in order.
-            SendKeys(ESC, CR, ESC, 'Z', CR);
+            RaiseKeys(ESC, CR, ESC, 'Z', CR);
         }
 
         /// <summary> Stop this object; on a control never started (or stopped) it only stops the timers </summary>
@@ -263,13 +276,13 @@ namespace BCLCDRemoteControl
                 return;
             }
             // RemoteControl's stop sequence, as the BC 1060's is not in this code.
-            SendKeys(ESC, CR, ESC, CR);
+            RaiseKeys(ESC, CR, ESC, CR);
             ClearScreen(0, 0);
             ShowScreen();
             SetStatus(EventStatus.STOPPED);
         }
 
-        private void SendKeys(params char[] keys)
+        private void RaiseKeys(params char[] keys)
         {
             foreach (char key in keys)
             {
@@ -282,21 +295,15 @@ namespace BCLCDRemoteControl
         /// <summary> Every key sends the character in its Tag </summary>
         private void buttonKey_Click(object sender, EventArgs e)
         {
-            SendKeys((char)((Control)sender).Tag);
+            RaiseKeys((char)((Control)sender).Tag);
         }
         #endregion
 
         #region Miscellaneous
-        /// <summary> Block forced focus on the display </summary>
-        private void richTextBoxLCD_Enter(object sender, EventArgs e)
-        {
-            this.ActiveControl = null;
-        }
-
         /// <summary> While the control is started, this sends 't' every 60 seconds </summary>
         private void timerPoll_Tick(object sender, EventArgs e)
         {
-            SendKeys('t');
+            RaiseKeys('t');
         }
 
         /// <summary>

@@ -33,14 +33,20 @@ public class BC1060ControlTests
     public void RendersTheScreenItIsHanded()
     {
         var (control, _, _) = Hooked();
-        control.TxSioOutputByte(Encoding.ASCII.GetBytes("\x1B[1;1HOld frame\x1B[1;1HBC 1060\x1B[2;5H\x1B[7mOK\x1B[m"));
+        control.TxSioOutputByte(Encoding.ASCII.GetBytes("\x1B[1;1HOld frame\x1B[1;1HBC 1060\x1B[2;5H\x1B[7m OK\x1B[m"));
         control.TxSioOutputByte(new byte[] { 0xB3 });
 
-        var lcd = (RichTextBox)control.Controls.Find("richTextBoxLCD", true)[0];
-        Assert.Equal("BC 1060", lcd.Lines[0].TrimEnd());
-        Assert.Equal("    OK\u2502", lcd.Lines[1].TrimEnd());
-        lcd.Select(lcd.GetFirstCharIndexFromLine(1) + 4, 1);
-        Assert.Equal(Color.White.ToArgb(), lcd.SelectionBackColor.ToArgb());
+        var lcd = control.Controls.Find("pictureBoxLCD", true)[0];
+        var lines = lcd.Text.Split('\n');
+        Assert.Equal("BC 1060", lines[0].TrimEnd());
+        Assert.Equal("     OK\u2502", lines[1].TrimEnd());
+
+        // The inverse blank at row 2, column 5 is painted in the text colour.
+        using var shot = new Bitmap(lcd.Width, lcd.Height);
+        lcd.DrawToBitmap(shot, new Rectangle(0, 0, lcd.Width, lcd.Height));
+        var cell = new SizeF(lcd.ClientSize.Width / 40f, lcd.ClientSize.Height / 8f);
+        Assert.Equal(Color.White.ToArgb(), shot.GetPixel((int)(4.5f * cell.Width) + 1, (int)(1.5f * cell.Height) + 1).ToArgb());
+        Assert.Equal(Color.DodgerBlue.ToArgb(), shot.GetPixel((int)(2.5f * cell.Width) + 1, (int)(1.5f * cell.Height) + 1).ToArgb());
     }
 
     [Fact]
