@@ -410,9 +410,18 @@ namespace Comet3.Helpers
                             _dirty = false;
                         }
 
+                        // An error packet is the instrument refusing the request, not an answer.
+                        if (reply.IsError)
+                        {
+                            int code = SerinusProtocol.ErrorCode(reply.Message);
+                            throw new SerinusException(SerinusErrorKind.InstrumentError,
+                                $"Serinus command {command}: {SerinusProtocol.DescribeError(code)}.", code);
+                        }
+
                         return reply;
                     }
-                    catch (SerinusException ex) when (ex.Kind is SerinusErrorKind.NoReply or SerinusErrorKind.UnexpectedReply)
+                    catch (SerinusException ex) when (ex.Kind is SerinusErrorKind.NoReply or SerinusErrorKind.UnexpectedReply
+                        || (ex.Kind == SerinusErrorKind.InstrumentError && SerinusProtocol.IsRetriableError(ex.InstrumentErrorCode)))
                     {
                         failure = ex;
 
@@ -433,8 +442,8 @@ namespace Comet3.Helpers
                 _gate.Release();
             }
 
-            // Reached only after every attempt failed with NoReply or UnexpectedReply, so failure
-            // is set here; other errors leave the loop by their own throw.
+            // Reached only after every attempt failed with NoReply, UnexpectedReply or a retriable
+            // instrument error, so failure is set here; other errors leave the loop by their own throw.
             throw failure!;
         }
 
