@@ -10,6 +10,10 @@ public interface ITerminalTransport : IDisposable
 	event EventHandler<string>? StatusChanged;
 
 	bool IsConnected { get; }
+	/// <summary>
+	/// The session's token: cancelled when DisconnectAsync ends the connection it belongs to.
+	/// </summary>
+	CancellationToken CancellationToken { get; }
 
 	Task ConnectAsync(CancellationToken cancellationToken = default);
 	Task SendAsync(string text, CancellationToken cancellationToken = default);

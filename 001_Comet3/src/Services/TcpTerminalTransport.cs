@@ -46,6 +46,8 @@ namespace Comet3.Services
         /// </summary>
         public bool IsConnected => _client?.Connected ?? false;
 
+        public CancellationToken CancellationToken { get; private set; }
+
         public async Task ConnectAsync(CancellationToken cancellationToken = default)
         {
             // A second connect while connected does nothing; after a dropped link a new TcpClient
@@ -65,6 +67,7 @@ namespace Comet3.Services
             };
 
             _readLoopCts = new CancellationTokenSource();
+            CancellationToken = _readLoopCts.Token;
             _readLoopTask = Task.Run(() => ReadLoopAsync(_readLoopCts.Token));
 
             StatusChanged?.Invoke(this, $"TCP connected to {_host}:{_port}");
