@@ -21,6 +21,7 @@ public class RetrieveExecutorTests
         public event EventHandler<string>? DataReceived { add { } remove { } }
         public event EventHandler<string>? StatusChanged { add { } remove { } }
         public bool IsConnected => true;
+        public CancellationToken CancellationToken => CancellationToken.None;
         public Task ConnectAsync(CancellationToken cancellationToken = default) => Task.CompletedTask;
         public Task DisconnectAsync() => Task.CompletedTask;
         public void EnterBinaryMode() { }
