@@ -34,6 +34,9 @@ public class ResourceManifestTests
     [InlineData(typeof(PSASSEventSchedulerUserControl))]
     [InlineData(typeof(SASS2EventSchedulerUserControl))]
     [InlineData(typeof(TSASSEventSchedulerUserControl))]
+    [InlineData(typeof(AddStation))]
+    [InlineData(typeof(Options), "")]
+    [InlineData(typeof(DataRetrieval))]
     public void ResourceReadingTypeConstructs(Type type, string argument = null)
     {
         using var control = (Control)Activator.CreateInstance(type, argument == null ? [] : [argument]);
