@@ -367,6 +367,13 @@ namespace Comet3
                 ctrl.Dock = DockStyle.Fill;
                 panelSettingsTab.Controls.Add(ctrl);
             }
+            else if (deviceInfo.Model.Contains("136 MULTI-MET", StringComparison.OrdinalIgnoreCase)
+                || deviceInfo.Model.Contains("AUTOMET 580", StringComparison.OrdinalIgnoreCase))
+            {
+                var ctrl = new User_Controls.Settings.Met136SettingsUserControl();
+                ctrl.Dock = DockStyle.Fill;
+                panelSettingsTab.Controls.Add(ctrl);
+            }
 
             // Apply the shared device-settings style to whatever was added.
             foreach (Control ctrl in panelSettingsTab.Controls)

@@ -1,6 +1,5 @@
 using Comet3.RetrieveData;
 using Comet3.RetrieveData.Profiles;
-using Comet3.Utils;
 using System.ComponentModel;
 using System.Text;
 
@@ -243,6 +242,23 @@ namespace Comet3.User_Controls.Settings
 
         private static void Warn(string text, string caption) =>
             MessageBox.Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+        /// <summary>
+        /// Adds one event as a grid row, in the column order ReadGrid reads back. PM type 0
+        /// (CUSTOM) has no item of its own, so it shows its wire name and reads back as type 1.
+        /// </summary>
+        private void AddEventRow(ESeqFrmScheduleEvent ev)
+        {
+            dataGridViewEvents.Rows.Add(
+                ev.Start.ToString("yyyy-MM-dd HH:mm"),
+                ESeqFrmScheduleEvent.FormatDuration(ev.Duration),
+                ev.Stop.ToString("yyyy-MM-dd HH:mm"),
+                ev.FilterId,
+                BlankItems[ev.Blank ? 1 : 0],
+                ev.PmType > 0 ? PmTypeItems[ev.PmType - 1] : ESeqFrmScheduleEvent.PmTypeNames[0],
+                StdTempItems[ev.StdTemp],
+                Properties.Resources.Scheduler_DeleteButton);
+        }
 
         /// <summary>
         /// Reads every non-placeholder row back into typed event objects.

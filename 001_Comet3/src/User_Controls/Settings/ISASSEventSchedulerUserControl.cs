@@ -89,7 +89,7 @@ public class ISASSEventSchedulerUserControl : UserControl, ISettingsControl
 
         // Column index 5 is the Filter ID column.
         FilterIdCellEditor.Attach(this.dataGridViewEvents, 5,
-            FilterIdCellEditor.Rules.Sass());
+            FilterIdCellEditor.Rules.Sass(0));
 
         this.dateTimePickerStartTime.ValueChanged += this.TimeControls_ValueChanged;
         this.numericUpDownDurationDays.ValueChanged += this.TimeControls_ValueChanged;

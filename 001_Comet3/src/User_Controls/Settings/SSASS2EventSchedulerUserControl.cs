@@ -79,7 +79,7 @@ namespace Comet3.User_Controls.Settings
             this.buttonSaveToUSB.Click += ButtonSaveToUSB_Click!;
             this.dataGridViewEvents.CellClick += DataGridViewEvents_CellClick!;
             // Attaches the filter ID editor to column 5, the "Filter ID" column.
-            FilterIdCellEditor.Attach(this.dataGridViewEvents, filterIdColumnIndex: 5, FilterIdCellEditor.Rules.Sass());
+            FilterIdCellEditor.Attach(this.dataGridViewEvents, filterIdColumn: 5, FilterIdCellEditor.Rules.Sass(0));
 
             this.dateTimePickerStartTime.ValueChanged += TimeControls_ValueChanged!;
             this.numericUpDownDurationDays.ValueChanged += TimeControls_ValueChanged!;
