@@ -13,10 +13,10 @@ public class TerminalLoggerTests
     public void TrafficIsLoggedAsTheModeSays(int mode, string? expected)
     {
         var station = Path.Combine(Path.GetTempPath(), "comet3-log-" + Guid.NewGuid().ToString("N"));
-        var savedMode = Settings.Default.TerminalLogMode;
+        var savedMode = Comet3.Properties.Settings.Default.TerminalLogMode;
         try
         {
-            Settings.Default.TerminalLogMode = mode;
+            Comet3.Properties.Settings.Default.TerminalLogMode = mode;
             TerminalLogger.SetActiveStation(station);
 
             TerminalLogger.LogTraffic("TX", TerminalRedactor.RedactSensitiveCommands("\u001BPW 7111"));
@@ -37,7 +37,7 @@ public class TerminalLoggerTests
         }
         finally
         {
-            Settings.Default.TerminalLogMode = savedMode;
+            Comet3.Properties.Settings.Default.TerminalLogMode = savedMode;
             TerminalLogger.SetActiveStation(null);
             if (Directory.Exists(station))
                 Directory.Delete(station, true);
