@@ -67,31 +67,8 @@ public class ScheduleAndChartTests
         }
     }
 
-    /// <summary>
-    /// Runs UI work as the program does: on one thread with a WinForms message loop, so awaits
-    /// resume where the controls were made (under Mono, control work from a pool thread blocks).
-    /// </summary>
-    private static void RunOnUiThread(Func<Task> work)
-    {
-        Exception? error = null;
-        var thread = new Thread(() =>
-        {
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            work().ContinueWith(t =>
-            {
-                error = t.Exception?.GetBaseException();
-                Application.ExitThread();
-            }, TaskScheduler.FromCurrentSynchronizationContext());
-            Application.Run();
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "The UI work did not finish.");
-        if (error != null) throw new Xunit.Sdk.XunitException(error.ToString());
-    }
-
     [Fact]
-    public void DataTabsShowCsvAsTableAndTextAsText() => RunOnUiThread(async () =>
+    public void DataTabsShowCsvAsTableAndTextAsText() => UiPump.Run(async () =>
     {
         string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         File.WriteAllLines(Path.Combine(folder, "UserData.csv"), new[] { "Time,WS,WS", "2024-03-05 14:07,1.5,2", "2024-03-05 14:08,2" });
