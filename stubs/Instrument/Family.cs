@@ -1,3 +1,5 @@
+// Part of the stand-in instrument (see Program.cs), which plays an instrument for the program's
+// own code on 127.0.0.1. Here: the instrument families it can be, with the settings each holds at start.
 using System.Globalization;
 
 namespace Instrument

@@ -1,3 +1,5 @@
+// Part of the stand-in instrument (see Program.cs), which plays an instrument for the program's
+// own code on 127.0.0.1. Here: what the instrument holds: settings, clock, logs made from the clock, reports.
 using System.Globalization;
 using System.Text;
 

@@ -1,3 +1,5 @@
+// Part of the stand-in instrument (see Program.cs), which plays an instrument for the program's
+// own code on 127.0.0.1. Here: the instrument's front-panel menu as its remote GUI and LCD screens show it.
 using System.Text;
 
 namespace Instrument

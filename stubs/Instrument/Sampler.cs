@@ -1,3 +1,5 @@
+// Part of the stand-in instrument (see Program.cs), which plays an instrument for the program's
+// own code on 127.0.0.1. Here: a sampler's schedule commands, its binary XMODEM records and the XMODEM-CRC sender.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;

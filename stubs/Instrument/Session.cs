@@ -1,3 +1,5 @@
+// Part of the stand-in instrument (see Program.cs), which plays an instrument for the program's
+// own code on 127.0.0.1. Here: one connection: the instrument's command parser and answers.
 using System.Globalization;
 using System.Net.Sockets;
 using System.Text;
@@ -341,8 +343,8 @@ namespace Instrument
         }
 
         /// <summary>
-        /// Prints a report twenty lines at a time, as a serial line would, until ESC ESC ESC
-        /// aborts it.
+        /// Prints a report ten lines every 100 ms, about as fast as a serial line, until ESC ESC
+        /// ESC aborts it.
         /// </summary>
         private void Printout(string text)
         {
@@ -351,10 +353,10 @@ namespace Instrument
             _abort = false;
             _printing = Task.Run(() =>
             {
-                for (int i = 0; i < lines.Length - 1 && !_abort; i += 20)
+                for (int i = 0; i < lines.Length - 1 && !_abort; i += 10)
                 {
-                    Write(string.Join("", lines.Skip(i).Take(Math.Min(20, lines.Length - 1 - i)).Select(l => l + "\r\n")));
-                    Thread.Sleep(50);
+                    Write(string.Join("", lines.Skip(i).Take(Math.Min(10, lines.Length - 1 - i)).Select(l => l + "\r\n")));
+                    Thread.Sleep(100);
                 }
             });
         }
