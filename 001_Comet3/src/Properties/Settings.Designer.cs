@@ -27,6 +27,18 @@ namespace Comet3.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://grovestreams.com")]
+        public string CloudBaseUrl {
+            get {
+                return ((string)(this["CloudBaseUrl"]));
+            }
+            set {
+                this["CloudBaseUrl"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("10")]
         public int IdleTimeout {
             get {

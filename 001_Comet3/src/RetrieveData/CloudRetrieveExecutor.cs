@@ -58,7 +58,7 @@ namespace Comet3.RetrieveData
             {
                 string? ianaTimeZone = null;
 
-                var defUrl = $"https://grovestreams.com/api/component?id={device.SerialNumber}&api_key={device.ApiKey}";
+                var defUrl = $"{Properties.Settings.Default.CloudBaseUrl}/api/component?id={device.SerialNumber}&api_key={device.ApiKey}";
                 var defResp = await _httpClient.GetAsync(defUrl, cancellationToken);
                 if (!defResp.IsSuccessStatusCode)
                     throw new InvalidOperationException($"Failed to fetch device definition from GroveStreams (HTTP {defResp.StatusCode}).");
@@ -183,7 +183,7 @@ namespace Comet3.RetrieveData
                         // during them.
                         cancellationToken.ThrowIfCancellationRequested();
 
-                        var feedUrl = $"https://grovestreams.com/api/comp/{device.SerialNumber}/stream/{currentStreamId}/feed?sd={startMs}&ed={currentEndMs}&api_key={device.ApiKey}";
+                        var feedUrl = $"{Properties.Settings.Default.CloudBaseUrl}/api/comp/{device.SerialNumber}/stream/{currentStreamId}/feed?sd={startMs}&ed={currentEndMs}&api_key={device.ApiKey}";
                         var feedResp = await _httpClient.GetAsync(feedUrl, cancellationToken);
 
                         if (!feedResp.IsSuccessStatusCode)

@@ -31,7 +31,7 @@ namespace Comet3.Services
             log?.Invoke($"Connecting to GroveStreams Component API for serial: {serialNumber}...");
             // Neither value is URL-encoded, so '&', '#' or spaces in them change the query. The
             // key also appears in the request URL.
-            string url = $"https://grovestreams.com/api/component?id={serialNumber}&api_key={apiKey}";
+            string url = $"{Properties.Settings.Default.CloudBaseUrl}/api/component?id={serialNumber}&api_key={apiKey}";
 
             // Not disposed. Cancellation or network failure escapes as an exception, because only
             // parsing is wrapped in try/catch.
@@ -63,10 +63,10 @@ namespace Comet3.Services
                     JsonElement root = doc.RootElement;
                     JsonElement targetElement = root;
 
-                    // If wrapped in "component"
+                    // If wrapped in "component", as an object or as a list whose first entry is used
                     if (root.TryGetProperty("component", out JsonElement compProp))
                     {
-                        targetElement = compProp;
+                        targetElement = compProp.ValueKind == JsonValueKind.Array && compProp.GetArrayLength() > 0 ? compProp[0] : compProp;
                     }
                     else if (root.ValueKind == JsonValueKind.Array && root.GetArrayLength() > 0)
                     {
