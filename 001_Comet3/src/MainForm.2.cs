@@ -61,6 +61,8 @@ namespace Comet3
         /// </summary>
         private async System.Threading.Tasks.Task DisconnectCurrentTransportAsync()
         {
+            // Ending the session also cancels a retrieve running on it.
+            EndExecuteSession();
             Comet3.Services.ITerminalTransport transport = _transport;
             if (transport == null)
             {
@@ -418,6 +420,9 @@ namespace Comet3
             treeViewStations.Parent.Controls.Add(_stationExplorer);
             _stationExplorer.BringToFront();
             treeViewStations.Visible = false;
+            // A hidden control gets no window handle of its own, and a tree without one raises no
+            // AfterSelect, so the tree's handle is made with the window's.
+            HandleCreated += (_, _) => _ = treeViewStations.Handle;
 
             _stationExplorer.StationSelected += StationExplorer_StationSelected;
             _stationExplorer.StationContextMenuRequested += StationExplorer_StationContextMenuRequested;

@@ -512,13 +512,7 @@ namespace Comet3
             {
                 // Connect transport if not already open
                 if (_transport is null || !_transport.IsConnected)
-                {
-                    await DisconnectCurrentTransportAsync();
-                    _transport = CreateTransportFromSelectedStation();
-                    _transport.DataReceived += Transport_DataReceived;
-                    _transport.StatusChanged += Transport_StatusChanged;
-                    await _transport.ConnectAsync();
-                }
+                    await ConnectSelectedTransportAsync(CancellationToken.None);
 
                 // Determine protocol from station type
                 var deviceInfo = _cometTreeBuilder.GetDeviceInfoFromNode(treeViewStations.SelectedNode);

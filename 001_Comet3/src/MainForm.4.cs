@@ -520,6 +520,8 @@ namespace Comet3
                     return;
                 }
 
+                // Retrieves run on this connection's session.
+                BeginExecuteSession(transport.CancellationToken);
                 ApplyTerminalInputMode(terminalDevice);
                 AnnounceTerminalInputMode();
                 if (Properties.Settings.Default.TerminalLogMode != 0)
@@ -635,7 +637,8 @@ namespace Comet3
             RetrieveStatusForm? statusForm = null;
             try
             {
-                if (_transport == null || !_transport.IsConnected)
+                // A cloud station is retrieved over the web and has no link to open.
+                if (!IsCloudStation(request.Device) && (_transport == null || !_transport.IsConnected))
                     await ConnectSelectedTransportAsync(CancellationToken.None).ConfigureAwait(true);
 
                 string retrieveDevicesPath = GetRetrieveDevicesPath();
@@ -645,14 +648,11 @@ namespace Comet3
                     return;
                 }
 
-                // The folder is named after the date at the moment of retrieval, e.g. a retrieve
-                // at 14:37 on 3 March writes under yyyyMMdd/1400-1500. The date and hour are read
-                // separately from DateTime.Now, so a run that starts right at midnight can pair
-                // one day's folder with the next hour's label.
-                string retrieveDateDir = Path.Combine(retrieveDevicesPath, DateTime.Now.ToString("yyyyMMdd"));
-                // The hour span is built from the current hour and the hour after it, so 23:xx
-                // gives "2300-0000" rather than 2400.
-                string retrieveHourDir = $"{DateTime.Now.ToString("HH")}00-{DateTime.Now.AddHours(1).ToString("HH")}00";
+                // The folder is the one RetrieveFileWriter fills, named after the moment of the
+                // request, e.g. a retrieve at 14:37:05 on 3 March 2025 writes under
+                // 2025/03/"03 14-37-05", where the station tree and the data tabs read it.
+                string retrieveDateDir = Path.Combine(retrieveDevicesPath, $"{request.RequestedAt.Year:0000}", $"{request.RequestedAt.Month:00}");
+                string retrieveHourDir = $"{request.RequestedAt.Day:00} {request.RequestedAt:HH-mm-ss}";
                 string retrieveFullDir = Path.Combine(retrieveDateDir, retrieveHourDir);
 
                 if (!Directory.Exists(retrieveFullDir))
@@ -736,6 +736,7 @@ namespace Comet3
                 // The busy flag is set only just before the run. Earlier failures return without
                 // touching it, and the finally always clears it.
                 _retrieveInProgress = true;
+                UpdateTerminalLock();
                 try
                 {
                     await RetrieveData(protocol, deviceNumber, resolvedRequest, UpdateRetrieveStatus, retrieveFullDir, deviceMetadata);

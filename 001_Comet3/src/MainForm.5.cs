@@ -357,12 +357,7 @@ namespace Comet3
                 // 1. Establish connection if not already active
                 if (_transport == null || !_transport.IsConnected)
                 {
-                    await DisconnectCurrentTransportAsync();
-                    _transport = CreateTransportFromSelectedStation();
-                    _transport.DataReceived += Transport_DataReceived;
-                    _transport.StatusChanged += Transport_StatusChanged;
-                    await _transport.ConnectAsync();
-                    UpdateTerminalConnectionUi();
+                    await ConnectSelectedTransportAsync(CancellationToken.None);
                     connectedHere = true;
                 }
 
@@ -474,12 +469,7 @@ namespace Comet3
                 // 1. Establish connection if not already active
                 if (_transport == null || !_transport.IsConnected)
                 {
-                    await DisconnectCurrentTransportAsync();
-                    _transport = CreateTransportFromSelectedStation();
-                    _transport.DataReceived += Transport_DataReceived;
-                    _transport.StatusChanged += Transport_StatusChanged;
-                    await _transport.ConnectAsync();
-                    UpdateTerminalConnectionUi();
+                    await ConnectSelectedTransportAsync(CancellationToken.None);
                     connectedHere = true;
                 }
 

@@ -108,6 +108,8 @@ namespace Comet3
 
             // Show details + tabs for device
             DisplayDeviceDetails(deviceInfo);
+            // A cloud station has no link to connect: its execute session is the selection.
+            if (IsCloudStation(deviceInfo)) BeginExecuteSession(CancellationToken.None);
             // Header Retrieve shows THIS station's data.
             retrieveData1.LoadDevice(deviceInfo);
             // Cache folders under this station so Station ▸ Station data can

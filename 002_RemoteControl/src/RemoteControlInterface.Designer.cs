@@ -378,8 +378,14 @@ namespace RemoteControl
         private System.Windows.Forms.Button buttonTape;
         private System.Windows.Forms.Button buttonSetup;
         private System.Windows.Forms.Timer timer1;
-        [System.Runtime.InteropServices.DllImport("user32.dll")]
-        public static extern bool LockWindowUpdate(System.IntPtr hWndLock);
+        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "LockWindowUpdate")]
+        private static extern bool LockWindowUpdateNative(System.IntPtr hWndLock);
+        // Mono has no LockWindowUpdate; the display then simply paints as it changes.
+        public static bool LockWindowUpdate(System.IntPtr hWndLock)
+        {
+            try { return LockWindowUpdateNative(hWndLock); }
+            catch (System.EntryPointNotFoundException) { return false; }
+        }
         private System.Windows.Forms.Panel panel1;
         private RButton buttonF1;
         private RButton buttonF6;

@@ -168,5 +168,17 @@ namespace Comet3.Properties {
                 this["CollapsedStationGroups"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string UpdateFeedUrl {
+            get {
+                return ((string)(this["UpdateFeedUrl"]));
+            }
+            set {
+                this["UpdateFeedUrl"] = value;
+            }
+        }
     }
 }
