@@ -40,8 +40,10 @@ namespace Comet3
             panelTabs.Controls.Add(_tabStripHost);
             panelTabs.Controls.Add(_btnTabsLeft);
             panelTabs.Controls.Add(_btnTabsRight);
-            _btnTabsLeft.BringToFront();
+            // Right-docked controls dock from the back: the right chevron, behind, takes the edge
+            // and the left chevron sits just left of it.
             _btnTabsRight.BringToFront();
+            _btnTabsLeft.BringToFront();
 
             UI.HoverWheel.Attach(panelTabs, WheelScrollTabStrip);
 
@@ -230,7 +232,11 @@ namespace Comet3
                     {
                         BackColor = Color.FromArgb(255, 105, 82),
                         Padding = new Padding(8),
-                        Size = new Size(Math.Max(120, treeViewStations.Width - 16), 46),
+                        // Tall enough for the hint wrapped to the panel's width (two lines
+                        // where the font is wider than the designed one).
+                        Size = new Size(Math.Max(120, treeViewStations.Width - 16),
+                            Math.Max(46, TextRenderer.MeasureText(hint.Text, hint.Font,
+                                new Size(Math.Max(120, treeViewStations.Width - 16) - 16, 0), TextFormatFlags.WordBreak).Height + 16)),
                         Location = new Point(treeViewStations.Left + 4, treeViewStations.Top + 40),
                         Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right
                     };

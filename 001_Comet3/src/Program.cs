@@ -1,3 +1,4 @@
+using System.Configuration;
 using System.Globalization;
 using Comet3.Properties;
 
@@ -17,6 +18,12 @@ namespace Comet3
             {
                 Settings.Default.Upgrade();
                 Settings.Default.UpgradeRequired = false;
+                // Mono saves a setting that still holds its default as an empty value, which reads
+                // back as no colour and no language, so each is assigned its own value first.
+                foreach (SettingsProperty property in Settings.Default.Properties)
+                {
+                    Settings.Default[property.Name] = Settings.Default[property.Name];
+                }
                 Settings.Default.Save();
             }
 

@@ -440,18 +440,16 @@ host.BackColor = Theme.FieldBorder;
 /// </summary>
 public static Control LabelledField(Label caption, Control field, int fieldWidth, int trailingGap)
 {
-var host = new TableLayoutPanel
+// A flow rather than a table: under Mono an auto-sized table inside a flow grows to the width
+// the flow offers and pushes the next fields out of view.
+var host = new FlowLayoutPanel
 {
-ColumnCount = 2,
-RowCount = 1,
+WrapContents = false,
 AutoSize = true,
 AutoSizeMode = AutoSizeMode.GrowAndShrink,
 BackColor = Color.Transparent,
 Margin = new Padding(0, 0, trailingGap, 0),
 };
-host.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-host.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-host.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
 StyleFieldCaption(caption);
 caption.AutoSize = true;
@@ -463,8 +461,10 @@ field.Dock = DockStyle.None;
 field.Width = fieldWidth;
 field.Anchor = AnchorStyles.Left;
 
-AddCell(host, caption, 0, 0);
-AddCell(host, field, 1, 0, new Padding(8, 0, 0, 0));
+caption.Margin = new Padding(0, 3, 0, 0);
+field.Margin = new Padding(8, 0, 0, 0);
+host.Controls.Add(caption);
+host.Controls.Add(field);
 return host;
 }
 public static void AddCell(TableLayoutPanel tlp, Control child, int column, int row, Padding? margin = null)

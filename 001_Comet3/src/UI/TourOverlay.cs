@@ -132,6 +132,9 @@ internal sealed class TourOverlay
         int inner = CardWidth - 2 * CardPadding;
         _title.Location = new Point(CardPadding, CardPadding);
         _body.Location = new Point(CardPadding, _title.Bottom + 8);
+        // Mono's auto-sized label does not wrap at its maximum width; the wrapped size is set here.
+        _body.AutoSize = false;
+        _body.Size = TextRenderer.MeasureText(_body.Text, _body.Font, new Size(inner, 0), TextFormatFlags.WordBreak);
         int rowTop = _body.Bottom + 20;
 
         // Buttons right-aligned in the order Skip, Back, Next; the counter sits at the left.
