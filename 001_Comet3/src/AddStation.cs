@@ -528,6 +528,8 @@ namespace Comet3
             }
             if (originalPage != null)
                 wizardControl1.SelectedTab = originalPage;
+            // The wizard's own border (and, where it shows, its tab strip) surrounds the page.
+            contentHeight += wizardControl1.Height - wizardControl1.DisplayRectangle.Height;
 
             // The frameless window still has a WS_SIZEBOX border. The outer size minus the client
             // size gives that border, which is added back to reach the wanted client size.

@@ -361,14 +361,16 @@ foreach (DataGridViewColumn col in g.Columns)
 {
 col.SortMode = DataGridViewColumnSortMode.NotSortable;
 col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-var width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.ColumnHeader, true);
+// Mono's preferred widths come out short of the text, so the measured text is the floor.
+var width = Math.Max(col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.ColumnHeader, true),
+TextRenderer.MeasureText(col.HeaderText, g.ColumnHeadersDefaultCellStyle.Font ?? g.Font).Width + 8);
 // Assumes grid columns line up one-to-one, by index, with the table columns.
 if (table is not null && col.Index < table.Columns.Count)
 {
 var font = col.DefaultCellStyle.Font ?? g.DefaultCellStyle.Font ?? g.Font;
 foreach (var row in WidestRows(table, col.Index, 6, font))
-width = Math.Max(width,
-g.Rows[row].Cells[col.Index].PreferredSize.Width);
+width = Math.Max(width, Math.Max(g.Rows[row].Cells[col.Index].PreferredSize.Width,
+TextRenderer.MeasureText(Convert.ToString(table.Rows[row][col.Index]), font).Width + 8));
 }
 else
 {
