@@ -437,7 +437,7 @@ host.Padding = new Padding(1);
 host.BackColor = Theme.FieldBorder;
 }
 /// <summary>
-/// Caption and field sit side by side in auto-sized columns, with the field 8 px right of the
+/// Caption and field sit side by side, with the field 8 px right of the
 /// caption; trailingGap spaces it from the next control.
 /// </summary>
 public static Control LabelledField(Label caption, Control field, int fieldWidth, int trailingGap)
