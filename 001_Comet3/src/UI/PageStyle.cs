@@ -361,14 +361,16 @@ foreach (DataGridViewColumn col in g.Columns)
 {
 col.SortMode = DataGridViewColumnSortMode.NotSortable;
 col.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-var width = col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.ColumnHeader, true);
+// Mono's preferred widths come out short of the text, so the measured text is the floor.
+var width = Math.Max(col.GetPreferredWidth(DataGridViewAutoSizeColumnMode.ColumnHeader, true),
+TextRenderer.MeasureText(col.HeaderText, g.ColumnHeadersDefaultCellStyle.Font ?? g.Font).Width + 8);
 // Assumes grid columns line up one-to-one, by index, with the table columns.
 if (table is not null && col.Index < table.Columns.Count)
 {
 var font = col.DefaultCellStyle.Font ?? g.DefaultCellStyle.Font ?? g.Font;
 foreach (var row in WidestRows(table, col.Index, 6, font))
-width = Math.Max(width,
-g.Rows[row].Cells[col.Index].PreferredSize.Width);
+width = Math.Max(width, Math.Max(g.Rows[row].Cells[col.Index].PreferredSize.Width,
+TextRenderer.MeasureText(Convert.ToString(table.Rows[row][col.Index]), font).Width + 8));
 }
 else
 {
@@ -435,23 +437,21 @@ host.Padding = new Padding(1);
 host.BackColor = Theme.FieldBorder;
 }
 /// <summary>
-/// Caption and field sit side by side in auto-sized columns, with the field 8 px right of the
+/// Caption and field sit side by side, with the field 8 px right of the
 /// caption; trailingGap spaces it from the next control.
 /// </summary>
 public static Control LabelledField(Label caption, Control field, int fieldWidth, int trailingGap)
 {
-var host = new TableLayoutPanel
+// A flow rather than a table: under Mono an auto-sized table inside a flow grows to the width
+// the flow offers and pushes the next fields out of view.
+var host = new FlowLayoutPanel
 {
-ColumnCount = 2,
-RowCount = 1,
+WrapContents = false,
 AutoSize = true,
 AutoSizeMode = AutoSizeMode.GrowAndShrink,
 BackColor = Color.Transparent,
 Margin = new Padding(0, 0, trailingGap, 0),
 };
-host.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-host.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-host.RowStyles.Add(new RowStyle(SizeType.AutoSize));
 
 StyleFieldCaption(caption);
 caption.AutoSize = true;
@@ -463,8 +463,10 @@ field.Dock = DockStyle.None;
 field.Width = fieldWidth;
 field.Anchor = AnchorStyles.Left;
 
-AddCell(host, caption, 0, 0);
-AddCell(host, field, 1, 0, new Padding(8, 0, 0, 0));
+caption.Margin = new Padding(0, 3, 0, 0);
+field.Margin = new Padding(8, 0, 0, 0);
+host.Controls.Add(caption);
+host.Controls.Add(field);
 return host;
 }
 public static void AddCell(TableLayoutPanel tlp, Control child, int column, int row, Padding? margin = null)
