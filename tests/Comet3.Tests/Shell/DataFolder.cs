@@ -12,10 +12,17 @@ internal sealed class DataFolder : IDisposable
 
     public DataFolder() => Directory.CreateDirectory(Root);
 
-    public string AddStation(string model, string name, string serial, params string[] retrievals)
+    public string AddStation(string model, string name, string serial, params string[] retrievals) =>
+        AddStation(new DeviceInfo { Model = model, StationName = name, SerialNumber = serial }, retrievals);
+
+    /// <summary>A station that reaches the instrument over TCP on this machine, as New Station makes it.</summary>
+    public string AddTcpStation(string model, string name, string serial, int port) =>
+        AddStation(new DeviceInfo { Model = model, StationName = name, SerialNumber = serial, PartNumber = "1", Firmware = "1",
+            ConnectType = "TCPIP", IpAddress = "127.0.0.1", IpPort = port.ToString(), WaitFirstByte = "3000", WaitNextByte = "100" });
+
+    public string AddStation(DeviceInfo device, params string[] retrievals)
     {
-        string station = new StationStorageService().CreateStation(
-            new DeviceInfo { Model = model, StationName = name, SerialNumber = serial }, Root);
+        string station = new StationStorageService().CreateStation(device, Root);
         foreach (string retrieval in retrievals)
             Directory.CreateDirectory(Path.Combine(station, retrieval));
         return station;

@@ -1,0 +1,65 @@
+using System.Configuration;
+using System.Reflection;
+using AppSettings = Comet3.Properties.Settings;
+using Xunit;
+
+namespace Comet3.Tests.MainWindow;
+
+/// <summary>
+/// Runs a job through the main window as Program.Main starts it, on a data folder made by the
+/// test, with every user setting put back afterwards.
+/// </summary>
+internal static class MainWindow
+{
+    public static void Run(string dataFolder, Func<MainForm, Task> job)
+    {
+        var settings = AppSettings.Default;
+        var saved = settings.Properties.Cast<SettingsProperty>().ToDictionary(p => p.Name, p => settings[p.Name]);
+        settings.DataFolderPath = dataFolder;
+        settings.WelcomeTourShown = true;
+        settings.LastSelectedStationPath = "";
+        try
+        {
+            UiPump.Run(async () =>
+            {
+                using var form = new MainForm();
+                form.Show();
+                try
+                {
+                    await job(form);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            });
+        }
+        finally
+        {
+            foreach (var entry in saved)
+                settings[entry.Key] = entry.Value;
+            settings.Save();
+        }
+    }
+
+    /// <summary>Selects a station in the station list, as a click does, and waits for Station Info.</summary>
+    public static async Task SelectStation(MainForm form, string stationPath)
+    {
+        Assert.True(Get<StationExplorer>(form, "_stationExplorer").TrySelectStation(stationPath));
+        await Until(() => Get<TextBox>(form, "textBoxStation").Text.Length > 0);
+    }
+
+    public static async Task Until(Func<bool> condition, int seconds = 10)
+    {
+        for (int i = 0; i < seconds * 20 && !condition(); i++)
+            await Task.Delay(50);
+        Assert.True(condition(), "The window did not get there in time.");
+    }
+
+    public static T Get<T>(object target, string field) =>
+        (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(target)!;
+
+    /// <summary>Calls a handler or other non-public method, as its event does.</summary>
+    public static object Call(object target, string method, params object[] args) =>
+        target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.Invoke(target, args);
+}
