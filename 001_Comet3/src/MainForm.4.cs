@@ -966,6 +966,7 @@ namespace Comet3
 
                 if (remoteControlInterface1 != null)
                 {
+                    remoteControlInterface1.EStatus -= LcdControl_EStatus;
                     remoteControlInterface1.Stop();
                     remoteControlInterface1.UserKeyPressed -= LcdControl_UserKeyPressed;
                 }

@@ -61,10 +61,9 @@ namespace Comet3
 
             if (wizardControlRC.SelectedTab == tabPageLCD)
             {
-                // The LCD control takes text, so the bytes are decoded as UTF-8. A multi-byte
-                // sequence split across two reads decodes as replacement characters.
-                var text = Encoding.UTF8.GetString(data);
-                remoteControlInterface1.TxSioOutputString(text);
+                // Each byte goes in as the char of the same code, so the LCD's box characters
+                // (0xB3, 0xBF, 0xD9) reach the control as sent.
+                remoteControlInterface1.TxSioOutputByte(data);
                 return;
             }
 
@@ -148,7 +147,31 @@ namespace Comet3
             // Both are encoded as ASCII, so characters outside ASCII become '?'.
             string cmdStr = string.IsNullOrEmpty(e.cmd) ? e.charToSend.ToString() : e.cmd;
             byte[] bytes = Encoding.ASCII.GetBytes(cmdStr);
-            await _rcTransport.WriteAsync(bytes);
+            await WriteRcAsync(bytes);
+        }
+
+        /// <summary>
+        /// Sends key bytes on the remote-control link. Each write is chained after the previous
+        /// one, so keys raised in a row (a start sequence is five events) go out in that order; a
+        /// failed write is logged and does not stop the ones queued behind it.
+        /// </summary>
+        private async Task WriteRcAsync(byte[] bytes)
+        {
+            IRawTransport transport = _rcTransport;
+            Task task = _rcWriteChain.ContinueWith(
+                _ => transport.WriteAsync(bytes),
+                System.Threading.CancellationToken.None,
+                TaskContinuationOptions.None,
+                TaskScheduler.Default).Unwrap();
+            _rcWriteChain = task;
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                QueueTerminalInfo("Remote control send failed: " + ex.Message);
+            }
         }
 
         private void GuiControl_EStatus(object? sender, BAM1022RemoteControlPlugin.StatusEvent e)
@@ -187,6 +210,7 @@ namespace Comet3
                 // Any previous session, including a GUI or BC one, is closed before this transport
                 // replaces _rcTransport.
                 await DisconnectRCAsync();
+                _isRcSessionActive = true;
                 buttonConnectLCDRC.Text = Comet3.Properties.Resources.Common_Disconnect;
 
                 // No StatusChanged subscription is made here, unlike the GUI connect path.
@@ -194,6 +218,7 @@ namespace Comet3
                 _rcTransport.DataReceived += RcTransport_RawBytesReceived;
 
                 remoteControlInterface1.UserKeyPressed += LcdControl_UserKeyPressed;
+                remoteControlInterface1.EStatus += LcdControl_EStatus;
 
                 await _rcTransport.ConnectAsync();
 
@@ -210,7 +235,22 @@ namespace Comet3
         {
             if (_rcTransport == null || !_rcTransport.IsConnected) return;
             byte[] bytes = Encoding.ASCII.GetBytes(e.charToSend.ToString());
-            await _rcTransport.WriteAsync(bytes);
+            await WriteRcAsync(bytes);
+        }
+
+        private void LcdControl_EStatus(object? sender, RemoteControl.StatusEvent e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action(() => LcdControl_EStatus(sender, e)));
+                return;
+            }
+
+            // The control gives up after its silence retries; the session ends with it.
+            if (e.status == "ONLINEFAILED")
+            {
+                _ = DisconnectRCAsync();
+            }
         }
 
         /// <summary>
@@ -253,6 +293,7 @@ namespace Comet3
             try
             {
                 await DisconnectRCAsync();
+                _isRcSessionActive = true;
                 buttonConnectBCLCDRC.Text = Comet3.Properties.Resources.Common_Disconnect;
 
                 _rcTransport = CreateRawTransportFromSelectedStation();
@@ -276,7 +317,7 @@ namespace Comet3
         {
             if (_rcTransport == null || !_rcTransport.IsConnected) return;
             byte[] bytes = Encoding.ASCII.GetBytes(e.charToSend.ToString());
-            await _rcTransport.WriteAsync(bytes);
+            await WriteRcAsync(bytes);
         }
 
         private void BcLcdControl_EStatus(object? sender, BCLCDRemoteControl.StatusEvent e)

@@ -435,6 +435,8 @@ namespace Comet3
                 vncControl1.Visible = true;
 
                 TcpClient tcpClient = new TcpClient();
+                // Held at once, so the Disconnect of a failed attempt closes the socket too.
+                _tcpClient = tcpClient;
                 await tcpClient.ConnectAsync(host, port);
 
                 VncClient vncClient = new VncClient();
@@ -448,9 +450,8 @@ namespace Comet3
                 // duration of the VNC exchange.
                 await Task.Run(() => vncClient.Connect(tcpClient.GetStream(), options));
 
-                // The fields are assigned only after the handshake succeeds, so a failed attempt
-                // never leaves a half-connected client in _tcpClient or _vncClient.
-                _tcpClient = tcpClient;
+                // The client is kept only after the handshake succeeds, so a failed attempt never
+                // leaves a half-connected client in _vncClient.
                 _vncClient = vncClient;
                 vncControl1.Client = _vncClient;
                 _isConnected = true;

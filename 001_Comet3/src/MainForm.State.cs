@@ -61,6 +61,7 @@ namespace Comet3
         private bool _isRcSessionActive;
         private bool _guiRcReady;
         private bool _rcDisconnectInProgress;
+        private Task _rcWriteChain = Task.CompletedTask;
         private VncClient _vncClient;
         private TcpClient _tcpClient;
         private bool _isConnected;

@@ -93,6 +93,10 @@ namespace Comet3
             // Remote control and the terminal transport are torn down before the new station's
             // details load, so no late response from the old station lands in the new view.
             await DisconnectRCAsync();
+            // The VNC session goes too: the new station's address replaces the old one's.
+            Disconnect();
+            UpdateConnectButton();
+            UpdateInputState();
             await DisconnectCurrentTransportAsync();
             StopAndClearRealTime();
             UpdateTerminalConnectionUi();

@@ -105,6 +105,12 @@ namespace RemoteControl
         /// </summary>
         private bool IsTextInverted = false;
 
+        /// <summary>
+        /// Colour of inverted text. Mono's RichTextBox paints no selection background, so there
+        /// blue text on the white background would vanish into the blue display: it is yellow.
+        /// </summary>
+        private static readonly Color InverseTextColor = Type.GetType("Mono.Runtime") != null ? Color.Yellow : Color.DodgerBlue;
+
         #region Data processing
         /// <summary>
         /// Insert text into display while processing commands.
@@ -315,6 +321,10 @@ namespace RemoteControl
                 FortyChars = 0;
             }
 
+            // A row break goes in as LF: a lone CR starts no new line in Mono's RichTextBox,
+            // while the Windows one takes either.
+            string text = c == CR ? "\n" : c.ToString();
+
             // Colours are set on the empty selection before appending so that the new character
             // takes them. Each character goes through its own Invoke, which blocks the calling
             // thread until the UI thread has appended it.
@@ -323,8 +333,8 @@ namespace RemoteControl
                 this.Invoke(new MethodInvoker(delegate()
                 {
                     richTextBox1.SelectionBackColor = Color.White;
-                    richTextBox1.SelectionColor = Color.DodgerBlue;
-                    richTextBox1.AppendText(c.ToString());
+                    richTextBox1.SelectionColor = InverseTextColor;
+                    richTextBox1.AppendText(text);
 
                 }));
                 return;
@@ -334,7 +344,7 @@ namespace RemoteControl
             {
                 richTextBox1.SelectionBackColor = Color.DodgerBlue;
                 richTextBox1.SelectionColor = Color.White;
-                richTextBox1.AppendText(c.ToString());
+                richTextBox1.AppendText(text);
             }));
         }
 

@@ -95,12 +95,16 @@ namespace BAM1022RemoteControlPlugin
             EStatus?.Invoke(this, new StatusEvent(status.ToString()));
         }
 
-        /// <summary>Start: STARTING until the first byte arrives; 25 s of silence reports ONLINEFAILED.</summary>
+        /// <summary>
+        /// Start: asks the instrument for its screen (ESC CR); STARTING until the first byte
+        /// arrives; 25 s of silence reports ONLINEFAILED.
+        /// </summary>
         public void Start()
         {
             started = DateTime.Now;
             watchdog.Enabled = true;
             SetStatus(EventStatus.STARTING);
+            CmdToSend?.Invoke(this, new CommandEventArgs('\x1B', "\x1B\r"));
         }
 
         /// <summary>Stop; on a control never started it only stops the watchdog.</summary>
