@@ -723,7 +723,7 @@ namespace Comet3
                         _retrieveCancellationTokenSource?.Cancel();
 
                     // Only tear down the transport if the workflow is no longer in progress and the session is still ours.
-                    if (_executeCts?.Token == _transport?.CancellationToken && !_retrieveInProgress)
+                    if (_executeCts != null && _executeSessionToken == _transport?.CancellationToken && !_retrieveInProgress)
                         _ = DisconnectCurrentTransportAsync();
                 };
                 _retrieveStatusForm = statusForm;

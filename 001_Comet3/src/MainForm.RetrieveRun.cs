@@ -34,6 +34,7 @@ namespace Comet3
         {
             EndExecuteSession();
             _executeCts = CancellationTokenSource.CreateLinkedTokenSource(sessionToken);
+            _executeSessionToken = sessionToken;
         }
 
         /// <summary>
@@ -180,8 +181,8 @@ namespace Comet3
         /// <summary>
         /// Runs the retrieve: RetrieveExecutor over the shared transport, or CloudRetrieveExecutor
         /// for a cloud station. The files land in folder (the station's yyyy/MM/"dd HH-mm-ss"),
-        /// the status window shows them, the choices are saved to Device.XML, and the retrieval
-        /// picker and the Station Data and Charts pages show the new retrieval.
+        /// the status window shows them, the choices are saved to Device.XML, and the station
+        /// tree, the retrieval picker and the Station Data and Charts pages show the new retrieval.
         /// </summary>
         private async Task RetrieveData(string protocol, string deviceNumber, RetrieveRequest request,
             Action<string> status, string folder, DeviceInfo station)
@@ -227,7 +228,18 @@ namespace Comet3
             SaveLastRetrieve(request, files.Count > 0);
 
             // The new retrieval shows in the picker and on the Station Data and Charts pages.
-            PopulateRetrievalPicker(GetSelectedStationPath(), null);
+            string stationPath = GetSelectedStationPath();
+            PopulateRetrievalPicker(stationPath, null);
+            // The station's node in the tree gets its retrievals again, the new one among them.
+            if (FindStationNode(treeViewStations.Nodes, stationPath) is TreeNode stationNode)
+            {
+                stationNode.Nodes.Clear();
+                foreach (TreeNode node in _cometTreeBuilder.BuildStationNode(stationPath).Nodes.Cast<TreeNode>().ToArray())
+                {
+                    node.Remove();
+                    stationNode.Nodes.Add(node);
+                }
+            }
             await TryLoadNewestRetrievalAsync(device);
         }
 

@@ -31,6 +31,8 @@ namespace Comet3
         // The execute session: the session of the connected transport (or of the selected cloud
         // station); a retrieve runs on it, so ending the session also cancels the retrieve.
         private CancellationTokenSource _executeCts;
+        // The transport session the execute session was started on (None for a cloud station).
+        private CancellationToken _executeSessionToken;
         private bool _terminalConnectInProgress;
         private bool _detectInProgress;
         private bool _settingsInProgress;

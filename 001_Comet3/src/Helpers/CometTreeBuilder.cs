@@ -534,7 +534,7 @@ namespace Comet3.Helpers
         // Shared station subtree
         // -----------------------------------------------------------------------
 
-        private TreeNode BuildStationNode(string stationPath, string model = null)
+        internal TreeNode BuildStationNode(string stationPath, string model = null)
         {
             string deviceFile = Path.Combine(stationPath, "Device.XML");
             string stationName = "";
