@@ -61,7 +61,7 @@ namespace Instrument
                 "ConcRT(mg/m3),Flow(lpm),WS(m/s),WD(Deg),AT(C),RH(%),BP(mmHg)"),
             Bam("esamplergen1", "E-Sampler Gen 1", Screen.None, new string[0], gen2: true),
             Bam("esamplerlegacy", "E-Sampler (Legacy Mode)", Screen.None, new string[0], gen2: true),
-            Bam("opx1025", "OPX 1025", Screen.None, new[] { "ID=1", "PU=0", "ST=1", "TU=0", "STDT=25" }, "PM2.5(ug/m3),PM10(ug/m3),AT(C),RH(%),BP(mbar)"),
+            Bam("opx1025", "OPX 1025", Screen.None, new[] { "ID=1", "PU=0", "ST=1", "TU=0", "STDT=2" }, "PM2.5(ug/m3),PM10(ug/m3),AT(C),RH(%),BP(mbar)"),
             Bam("bc1054", "BC 1054", Screen.None, BcSeed.Concat(new[] { "K 1..10=1.000", "TCARBON=0" }).ToArray(), "BC1(ng/m3),BC6(ng/m3),Flow(lpm),AT(C)"),
             Bam("bc1060", "BC 1060", Screen.Lcd, BcSeed.Concat(new[] { "K 1..2=1.000" }).ToArray(), "BC(ng/m3),UVPM(ng/m3),Flow(lpm),AT(C)"),
             Bam("c12", "C-12", Screen.Lcd, BcSeed, "BC(ng/m3),Flow(lpm),AT(C)"),
