@@ -227,6 +227,9 @@ box.BorderStyle = BorderStyle.FixedSingle;
 break;
 case NumericUpDown number:
 number.BorderStyle = BorderStyle.FixedSingle;
+// Mono docks the text part before its spinner, so the text runs under the spinner and hides a
+// right-aligned number; the spinner docked first leaves the text the rest (a no-op elsewhere).
+number.Controls.Cast<Control>().FirstOrDefault(c => c.Dock == DockStyle.Right)?.SendToBack();
 break;
 case DateTimePicker picker:
 picker.CalendarMonthBackground = Color.White;

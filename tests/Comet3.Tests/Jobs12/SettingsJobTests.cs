@@ -61,6 +61,9 @@ public class SettingsJobTests
                 NumericUpDown Input() => Get<NumericUpDown>(Get<Panel>(form, "panelSettingsTab").Controls[0], field);
                 await Press(form, "buttonGetSettings");
                 Assert.Equal(3, Input().Value);
+                // The number shows beside the spinner, not under it (Mono lays the two out by docking).
+                var parts = Input().Controls.Cast<Control>().ToList();
+                Assert.True(parts.Single(p => p.Dock == DockStyle.Fill).Right <= parts.Single(p => p.Dock == DockStyle.Right).Left);
 
                 Input().Value = 7;
                 await Press(form, "buttonSetSettings");

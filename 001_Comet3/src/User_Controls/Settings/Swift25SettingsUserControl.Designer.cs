@@ -233,7 +233,7 @@ namespace Comet3.User_Controls.Settings
             checkBoxClearMemory.Name = "checkBoxClearMemory";
             checkBoxClearMemory.Size = new System.Drawing.Size(190, 24);
             checkBoxClearMemory.TabIndex = 13;
-            checkBoxClearMemory.Text = "Sync Device Clock with PC";
+            checkBoxClearMemory.Text = "Clear Memory";
             checkBoxClearMemory.UseVisualStyleBackColor = true;
             resources.ApplyResources(checkBoxClearMemory, "checkBoxClearMemory");
             // 
