@@ -170,7 +170,7 @@ namespace Comet3
                 new(null,
                     Properties.Resources.Tour_WelcomeTitle,
                     Properties.Resources.Tour_WelcomeBody),
-                new(() => GetTourBounds(treeViewStations),
+                new(() => GetTourBounds(_stationExplorer),
                     Properties.Resources.Tour_TreeTitle,
                     Properties.Resources.Tour_TreeBody),
                 new(() => GetTourBounds(buttonNewStation),

@@ -193,6 +193,12 @@ internal sealed class TourOverlay
             // The picture holds the whole window; the client area starts past any frame.
             Point client = _owner.PointToScreen(Point.Empty);
             _snapshotOffset = new Point(client.X - _owner.Left, client.Y - _owner.Top);
+            // Mono's DrawToBitmap paints the control alone, without its children; they are added here.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                using Graphics g = Graphics.FromImage(_snapshot);
+                DrawChildren(_owner, g, _snapshotOffset);
+            }
         }
         finally
         {
@@ -200,9 +206,27 @@ internal sealed class TourOverlay
         }
     }
 
+    /// <summary>Draws the visible children of a control, back to front, each at its place.</summary>
+    private static void DrawChildren(Control parent, Graphics g, Point origin)
+    {
+        for (int i = parent.Controls.Count - 1; i >= 0; i--)
+        {
+            Control child = parent.Controls[i];
+            if (!child.Visible || child.Width <= 0 || child.Height <= 0) continue;
+            Point at = new(origin.X + child.Left, origin.Y + child.Top);
+            using (var picture = new Bitmap(child.Width, child.Height))
+            {
+                child.DrawToBitmap(picture, new Rectangle(Point.Empty, child.Size));
+                g.DrawImage(picture, at);
+            }
+            DrawChildren(child, g, at);
+        }
+    }
+
     private void SetTourVisible(bool visible)
     {
-        foreach (DimStrip strip in _strips) strip.Visible = visible;
+        // Mono keeps a window's old size when it is given none, so an empty strip is hidden.
+        foreach (DimStrip strip in _strips) strip.Visible = visible && strip.Width > 0 && strip.Height > 0;
         _card.Visible = visible;
     }
 
