@@ -151,6 +151,9 @@ namespace Comet3
             bool open = !panelDescription.Visible;
             panelDescription.Visible = open;
             panel21.Width += open ? panelDescription.Width : -panelDescription.Width;
+            // The empty-list hint stays over the list, beside the menu.
+            _emptyTreeHintPanel?.SetBounds(_stationExplorer.Left + 4, 0, _stationExplorer.Width - 16, 0,
+                BoundsSpecified.X | BoundsSpecified.Width);
         }
 
         private void buttonNewStation_Click(object sender, EventArgs e)

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -23,9 +24,31 @@ internal static class WindowDrag
 
         // Mouse capture is released first. Otherwise the control that was clicked keeps the mouse
         // and the non-client drag started by the next line does not begin. Mono has no
-        // ReleaseCapture; the message below still reaches the window there.
+        // ReleaseCapture, and its user32 SendMessage is an empty stand-in, so there the window
+        // follows the pointer itself.
         try { ReleaseCapture(); }
-        catch (EntryPointNotFoundException) { }
+        catch (EntryPointNotFoundException)
+        {
+            Follow(form);
+            return;
+        }
         _ = SendMessage(form.Handle, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+    }
+
+    /// <summary>Moves the window with the pointer until the left button is released.</summary>
+    private static void Follow(Form form)
+    {
+        Point grab = new(Cursor.Position.X - form.Left, Cursor.Position.Y - form.Top);
+        var timer = new System.Windows.Forms.Timer { Interval = 15 };
+        timer.Tick += (_, _) =>
+        {
+            if ((Control.MouseButtons & MouseButtons.Left) == 0 || form.IsDisposed)
+            {
+                timer.Dispose();
+                return;
+            }
+            form.Location = new Point(Cursor.Position.X - grab.X, Cursor.Position.Y - grab.Y);
+        };
+        timer.Start();
     }
 }
