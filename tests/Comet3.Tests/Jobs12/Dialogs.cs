@@ -15,7 +15,7 @@ internal sealed class Dialogs : IDisposable
     {
         _timer.Tick += (_, _) =>
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f is not MainForm).ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 // Mono's message box keeps its text in a private field.
                 Seen.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));

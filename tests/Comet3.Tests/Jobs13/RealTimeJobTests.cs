@@ -79,7 +79,7 @@ public class RealTimeJobTests
             using var closer = new System.Windows.Forms.Timer { Interval = 100 };
             closer.Tick += (_, _) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f is not MainForm).ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(box)!);
                     box.Close();

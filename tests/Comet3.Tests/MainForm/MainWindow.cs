@@ -31,6 +31,10 @@ internal static class MainWindow
                 finally
                 {
                     form.Close();
+                    // Windows the job left open (a result window handed off, a dialog) go too, so
+                    // that no later test meets them.
+                    foreach (Form left in Application.OpenForms.Cast<Form>().Where(f => !f.InvokeRequired).ToList())
+                        left.Close();
                 }
             });
         }
