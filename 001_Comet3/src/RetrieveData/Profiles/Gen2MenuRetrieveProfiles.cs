@@ -1,7 +1,6 @@
 namespace Comet3.RetrieveData.Profiles
 {
     using Comet3.Objects;
-    using System;
 
     // First-generation instruments grouped with the legacy Gen 2 BAM hardware: no settings
     // commands over the connection, the stored values are in the settings (EEPROM) report
@@ -9,38 +8,20 @@ namespace Comet3.RetrieveData.Profiles
     // BAM1020Gen2RetrieveProfile (raw menu keys sent without terminator) for the settings report,
     // the data log and the alarm log.
 
-    public sealed class EBamGen1RetrieveProfile : IUnterminatedCommandProfile
+    public sealed class EBamGen1RetrieveProfile : MirroredRetrieveProfile<BAM1020Gen2RetrieveProfile>, IUnterminatedCommandProfile
     {
-        private static readonly BAM1020Gen2RetrieveProfile Gen2 = new BAM1020Gen2RetrieveProfile();
+        public EBamGen1RetrieveProfile() : base(RetrieveItem.SettingsReport, RetrieveItem.UserData, RetrieveItem.Alarms) { }
 
-        public bool SupportsItem(RetrieveItem item) =>
-            item == RetrieveItem.SettingsReport ||
-            item == RetrieveItem.UserData ||
-            item == RetrieveItem.Alarms;
-
-        public bool SendWithoutTerminator(RetrieveItem item, string command) => Gen2.SendWithoutTerminator(item, command);
-
-        public string BuildCommand(RetrieveRequest request, RetrieveItem item) => SupportsItem(item)
-            ? Gen2.BuildCommand(request, item)
-            : throw new InvalidOperationException($"Unsupported retrieve item: {item}");
+        public bool SendWithoutTerminator(RetrieveItem item, string command) => Sibling.SendWithoutTerminator(item, command);
     }
 
     /// <summary>
     /// Also used for a V2 E-Sampler set to its legacy protocol.
     /// </summary>
-    public sealed class ESamplerGen1RetrieveProfile : IUnterminatedCommandProfile
+    public sealed class ESamplerGen1RetrieveProfile : MirroredRetrieveProfile<BAM1020Gen2RetrieveProfile>, IUnterminatedCommandProfile
     {
-        private static readonly BAM1020Gen2RetrieveProfile Gen2 = new BAM1020Gen2RetrieveProfile();
+        public ESamplerGen1RetrieveProfile() : base(RetrieveItem.SettingsReport, RetrieveItem.UserData, RetrieveItem.Alarms) { }
 
-        public bool SupportsItem(RetrieveItem item) =>
-            item == RetrieveItem.SettingsReport ||
-            item == RetrieveItem.UserData ||
-            item == RetrieveItem.Alarms;
-
-        public bool SendWithoutTerminator(RetrieveItem item, string command) => Gen2.SendWithoutTerminator(item, command);
-
-        public string BuildCommand(RetrieveRequest request, RetrieveItem item) => SupportsItem(item)
-            ? Gen2.BuildCommand(request, item)
-            : throw new InvalidOperationException($"Unsupported retrieve item: {item}");
+        public bool SendWithoutTerminator(RetrieveItem item, string command) => Sibling.SendWithoutTerminator(item, command);
     }
 }
