@@ -1,82 +1,12 @@
-using System;
-using System.Collections.Generic;
-using System.Threading.Tasks;
-
 namespace Comet3.RetrieveData.Profiles
 {
     /// <summary>
     /// Aerocet 532 settings profile: the DR-528 command family (ESC code, reply "CODE value"),
     /// with six K factors in place of the alarms and the thirty location names.
     /// </summary>
-    public class Aerocet532SettingsProfile : ISettingsProfile
+    public class Aerocet532SettingsProfile : AerocetSettingsProfile
     {
         // Single-value settings, read and written in this order.
-        private static readonly string[] Codes = { "MM", "CM", "ST", "SH", "SM", "CU", "TU" };
-
-        public async Task<Dictionary<string, string>> GetSettingsAsync(Func<string, Task<string>> executeCommand)
-        {
-            var settings = new Dictionary<string, string>();
-
-            foreach (var code in Codes)
-            {
-                var response = await executeCommand($"\u001B{code}");
-                if (response != null && response.StartsWith(code + " ", StringComparison.OrdinalIgnoreCase))
-                {
-                    settings[code] = response.Substring(code.Length + 1).Trim();
-                }
-            }
-
-            for (int i = 1; i <= 6; i++)
-            {
-                var response = await executeCommand($"\u001BSK {i}");
-                // The trailing space keeps the reply tied to index i.
-                if (response != null && response.StartsWith($"SK {i} ", StringComparison.OrdinalIgnoreCase))
-                {
-                    settings[$"SK{i}"] = response.Substring($"SK {i} ".Length).Trim();
-                }
-            }
-
-            for (int i = 1; i <= 30; i++)
-            {
-                var response = await executeCommand($"\u001BLN {i}");
-                string lnPrefix = $"LN {i} ";
-                // The trailing space stops "LN 1 " from matching a reply for "LN 10".
-                if (response != null && response.StartsWith(lnPrefix, StringComparison.OrdinalIgnoreCase))
-                {
-                    settings[$"LN{i}"] = response.Substring(lnPrefix.Length).Trim();
-                }
-            }
-
-            return settings;
-        }
-
-        public async Task<bool> SetSettingsAsync(Dictionary<string, string> settings, Func<string, Task<string>> executeCommand)
-        {
-            foreach (var code in Codes)
-            {
-                if (settings.TryGetValue(code, out var value)) await executeCommand($"\u001B{code} {value}");
-            }
-
-            for (int i = 1; i <= 6; i++)
-            {
-                // "SK3" is written back as "SK 3 value", restoring the space removed on read.
-                if (settings.TryGetValue($"SK{i}", out var sk)) await executeCommand($"\u001BSK {i} {sk}");
-            }
-
-            for (int i = 1; i <= 30; i++)
-            {
-                if (settings.TryGetValue($"LN{i}", out var lnVal)) await executeCommand($"\u001BLN {i} {lnVal}");
-            }
-
-            if (settings.TryGetValue("SyncClock", out var syncClock) && syncClock == "true")
-            {
-                // Local PC time, not UTC.
-                var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                await executeCommand($"\u001BDT {now}");
-            }
-
-            // Always true. Replies are not checked.
-            return true;
-        }
+        public Aerocet532SettingsProfile() : base(new[] { "MM", "CM", "ST", "SH", "SM", "CU", "TU" }, locationNames: 30) { }
     }
 }
