@@ -7,38 +7,19 @@ namespace Comet3.Helpers;
 
 /// <summary>
 /// One Real Time channel: its code and unit, the latest value and a line of the last
-/// <see cref="MaxSamples"/> values. Dragging the tile starts a move with the tile itself as the
-/// payload, which the tile panel's drop handlers read back to reorder the tiles.
+/// <see cref="MaxSamples"/> values.
 /// </summary>
-internal sealed class RealTimeTile : Control
+internal sealed class RealTimeTile : SampleTile<double>
 {
     private readonly List<double> _values = new();
-    private int _maxSamples = 60;
     private string _code = "";
     private string _unit = "";
-    private Point _mouseDownAt;
-    private bool _mouseDown;
 
-    public RealTimeTile()
+    public RealTimeTile() : base(150)
     {
-        SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-                 ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
-        Size = new Size(260, 150);
-        Margin = new Padding(6);
-        BackColor = Theme.CardBg;
-        Cursor = Cursors.SizeAll;
     }
 
-    /// <summary>How many recent values the line keeps; lowering it drops the oldest at once.</summary>
-    public int MaxSamples
-    {
-        get => _maxSamples;
-        set
-        {
-            _maxSamples = Math.Max(1, value);
-            if (Trim()) Invalidate();
-        }
-    }
+    protected override List<double> Samples => _values;
 
     public void SetChannelInfo(string code, string unit)
     {
@@ -47,50 +28,7 @@ internal sealed class RealTimeTile : Control
         Invalidate();
     }
 
-    public void AddValue(double value)
-    {
-        _values.Add(value);
-        Trim();
-        Invalidate();
-    }
-
-    public void ClearData()
-    {
-        _values.Clear();
-        Invalidate();
-    }
-
-    private bool Trim()
-    {
-        if (_values.Count <= _maxSamples) return false;
-        _values.RemoveRange(0, _values.Count - _maxSamples);
-        return true;
-    }
-
-    protected override void OnMouseDown(MouseEventArgs e)
-    {
-        base.OnMouseDown(e);
-        _mouseDown = e.Button == MouseButtons.Left;
-        _mouseDownAt = e.Location;
-    }
-
-    protected override void OnMouseUp(MouseEventArgs e)
-    {
-        base.OnMouseUp(e);
-        _mouseDown = false;
-    }
-
-    protected override void OnMouseMove(MouseEventArgs e)
-    {
-        base.OnMouseMove(e);
-        // The drag starts once the pointer leaves the system drag rectangle, so a click stays a click.
-        var drag = SystemInformation.DragSize;
-        if (_mouseDown && (Math.Abs(e.X - _mouseDownAt.X) > drag.Width / 2 || Math.Abs(e.Y - _mouseDownAt.Y) > drag.Height / 2))
-        {
-            _mouseDown = false;
-            DoDragDrop(this, DragDropEffects.Move);
-        }
-    }
+    public void AddValue(double value) => Append(value);
 
     protected override void OnPaint(PaintEventArgs e)
     {
@@ -122,7 +60,7 @@ internal sealed class RealTimeTile : Control
         var points = new PointF[_values.Count];
         for (int i = 0; i < _values.Count; i++)
         {
-            float x = area.Left + area.Width * i / Math.Max(1, _maxSamples - 1);
+            float x = area.Left + area.Width * i / Math.Max(1, MaxSamples - 1);
             float y = area.Bottom - (float)((_values[i] - min) / span) * area.Height;
             points[i] = new PointF(x, y);
         }

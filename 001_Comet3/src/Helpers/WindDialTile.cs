@@ -10,79 +10,19 @@ namespace Comet3.Helpers;
 /// the latest speed in the pair's unit, and a fading trail of the last <see cref="MaxSamples"/>
 /// directions. Dragged like <see cref="RealTimeTile"/>, with itself as the payload.
 /// </summary>
-internal sealed class WindDialTile : Control
+internal sealed class WindDialTile : SampleTile<(double Speed, double Direction)>
 {
     private readonly WindChannelPair _pair;
     private readonly List<(double Speed, double Direction)> _samples = new();
-    private int _maxSamples = 60;
-    private Point _mouseDownAt;
-    private bool _mouseDown;
 
-    public WindDialTile(WindChannelPair pair)
+    public WindDialTile(WindChannelPair pair) : base(300)
     {
         _pair = pair;
-        SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
-                 ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
-        Size = new Size(260, 300);
-        Margin = new Padding(6);
-        BackColor = Theme.CardBg;
-        Cursor = Cursors.SizeAll;
     }
 
-    /// <summary>How many recent samples the trail keeps; lowering it drops the oldest at once.</summary>
-    public int MaxSamples
-    {
-        get => _maxSamples;
-        set
-        {
-            _maxSamples = Math.Max(1, value);
-            if (Trim()) Invalidate();
-        }
-    }
+    protected override List<(double Speed, double Direction)> Samples => _samples;
 
-    public void AddSample(double speed, double directionDegrees)
-    {
-        _samples.Add((speed, directionDegrees));
-        Trim();
-        Invalidate();
-    }
-
-    public void ClearData()
-    {
-        _samples.Clear();
-        Invalidate();
-    }
-
-    private bool Trim()
-    {
-        if (_samples.Count <= _maxSamples) return false;
-        _samples.RemoveRange(0, _samples.Count - _maxSamples);
-        return true;
-    }
-
-    protected override void OnMouseDown(MouseEventArgs e)
-    {
-        base.OnMouseDown(e);
-        _mouseDown = e.Button == MouseButtons.Left;
-        _mouseDownAt = e.Location;
-    }
-
-    protected override void OnMouseUp(MouseEventArgs e)
-    {
-        base.OnMouseUp(e);
-        _mouseDown = false;
-    }
-
-    protected override void OnMouseMove(MouseEventArgs e)
-    {
-        base.OnMouseMove(e);
-        var drag = SystemInformation.DragSize;
-        if (_mouseDown && (Math.Abs(e.X - _mouseDownAt.X) > drag.Width / 2 || Math.Abs(e.Y - _mouseDownAt.Y) > drag.Height / 2))
-        {
-            _mouseDown = false;
-            DoDragDrop(this, DragDropEffects.Move);
-        }
-    }
+    public void AddSample(double speed, double directionDegrees) => Append((speed, directionDegrees));
 
     protected override void OnPaint(PaintEventArgs e)
     {
