@@ -1,6 +1,8 @@
 using System.Xml.Linq;
+using Comet3.Forms;
 using Comet3.Helpers;
 using Comet3.User_Controls;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Instrument;
 using Xunit;
@@ -36,11 +38,11 @@ public class StationJobs
                 .At<AddStation>(d => Get<Button>(d, "buttonAddStation").PerformClick(),
                     d => Get<TextBox>(d, "textBoxModel").Text.Length > 0);
 
-            Call(form, "buttonNewStation_Click", form, EventArgs.Empty);
+            Click(form, "buttonNewStation");
             await Until(() => Get<TextBox>(form, "textBoxStation").Text.Length > 0);
 
             user.AssertDone();
-            Assert.Equal("Please enter a station name.", Assert.Single(user.Messages));
+            Assert.Equal("Please enter a station name.", Assert.Single(user.Messages).Text);
             string station = Assert.Single(Directory.GetDirectories(Path.Combine(folder.Root, "BAM-1020")));
             XElement device = XDocument.Load(Path.Combine(station, "Device.XML")).Root!.Element("Device")!;
             Assert.Equal(("North Ridge", instrument.State.Serial, "TCPIP", "STANDARD"),
@@ -68,7 +70,7 @@ public class StationJobs
             Get<Button>(form, "buttonUpdateStation").PerformClick();
 
             user.AssertDone();
-            Assert.Equal("The station was updated.", user.Messages.Single());
+            Assert.Equal("The station was updated.", user.Messages.Single().Text);
             string renamed = station.Replace("North Ridge", "North Ridge East");
             XElement device = XDocument.Load(Path.Combine(renamed, "Device.XML")).Root!.Element("Device")!;
             Assert.Equal(("North Ridge East", "Hilltop", "DISABLED", "local-cloud-key"),
@@ -105,7 +107,7 @@ public class StationJobs
             Get<ToolStripMenuItem>(form, "deleteMenuItem").PerformClick();
 
             user.AssertDone();
-            Assert.StartsWith("Delete the folder", user.Messages[1]);
+            Assert.StartsWith("Delete the folder", user.Messages[1].Text);
             Assert.False(Directory.Exists(station));
             Assert.False(Get<StationExplorer>(form, "_stationExplorer").TrySelectStation(station));
         });
@@ -119,7 +121,7 @@ public class StationJobs
         string valley = folder.AddStation("E-BAM", "Valley Floor", "X40832");
         Run(folder.Root, form =>
         {
-            using var user = new User(form).SiteName("Hilltop").SiteName("Hilltop North").SiteName("Valley").Answer(DialogResult.Yes);
+            using var user = new User(form).At(SiteName("Hilltop")).At(SiteName("Hilltop North")).At(SiteName("Valley")).Answer(DialogResult.Yes);
             Get<Comet3.UI.SegmentedToggle>(form, "_groupingToggle").SelectedIndex = 1;
             // Rows: Ungrouped, North Ridge, Valley Floor.
             Menu(form, 0, "_newSiteMenuItem");
@@ -158,7 +160,7 @@ public class StationJobs
     {
         using var instrument = InstrumentServer.Start("bam1020", 0);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM-1020", "North Ridge", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "North Ridge");
         Run(folder.Root, async form =>
         {
             AppSettings.Default.TerminalLogMode = 1;
@@ -198,6 +200,13 @@ public class StationJobs
         Get<TextBox>(terminal, "_input").Text = line;
         Call(terminal, "Input_KeyDown", terminal, new KeyEventArgs(Keys.Enter));
     }
+
+    /// <summary>Types a name into the site name dialog and confirms it.</summary>
+    private static Action<SiteNameDialog> SiteName(string name) => dialog =>
+    {
+        Get<TextBox>(dialog, "_nameBox").Text = name;
+        Click(dialog, "OkButton");
+    };
 
     /// <summary>A right click on a row of the station list, then an item of its menu.</summary>
     private static void Menu(MainForm form, int row, string item)

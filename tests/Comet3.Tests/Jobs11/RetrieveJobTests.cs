@@ -3,6 +3,7 @@ using CloudServer;
 using Comet3.Forms;
 using Comet3.Helpers;
 using Comet3.Objects;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Instrument;
 using Xunit;
@@ -27,19 +28,19 @@ public class RetrieveJobTests
     {
         using var instrument = InstrumentServer.Start(family, 0);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation(instrument.State.Family.Model, "Field", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Field");
         Run(folder.Root, async form =>
         {
             AppSettings.Default.IdleTimeout = 1;
             await SelectStation(form, station);
-            Call(form, "btnTerminalConnect_Click", form, EventArgs.Empty);
+            Click(form, "btnTerminalConnect");
             await Until(() => Get<CancellationTokenSource>(form, "_executeCts") != null);
             if (protocolAfterConnect != null)
                 instrument.State.Settings["PT"] = protocolAfterConnect;
 
             var retrieve = Get<DataRetrieval>(form, "retrieveData1");
             Choose(retrieve, boxes.Split(' '), range);
-            Call(retrieve, "buttonRetrieveData_Click", retrieve, EventArgs.Empty);
+            Click(retrieve, "buttonRetrieveData");
             await Until(() => Get<RetrieveStatusForm>(form, "_retrieveResultForm") != null, 40);
 
             string retrieval = Assert.Single(Directory.GetDirectories(station, "* *", SearchOption.AllDirectories));
@@ -64,16 +65,16 @@ public class RetrieveJobTests
         var heard = new System.Collections.Concurrent.ConcurrentQueue<string>();
         using var instrument = InstrumentServer.Start("bam1020", 0, heard.Enqueue);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM-1020", "Field", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Field");
         Run(folder.Root, async form =>
         {
             AppSettings.Default.IdleTimeout = 10;
             await SelectStation(form, station);
-            Call(form, "btnTerminalConnect_Click", form, EventArgs.Empty);
+            Click(form, "btnTerminalConnect");
             await Until(() => Get<CancellationTokenSource>(form, "_executeCts") != null);
             var retrieve = Get<DataRetrieval>(form, "retrieveData1");
             Choose(retrieve, new[] { "checkBoxSettingsFile", "checkBoxUserData" }, "radioButtonAllRecords");
-            Call(retrieve, "buttonRetrieveData_Click", retrieve, EventArgs.Empty);
+            Click(retrieve, "buttonRetrieveData");
             // The settings report has come back; the run waits for the line to go quiet.
             await Until(() => heard.Any(line => line.StartsWith("TX ") && line.EndsWith(" lines")));
 
@@ -99,7 +100,7 @@ public class RetrieveJobTests
             await SelectStation(form, station);
             var retrieve = Get<DataRetrieval>(form, "retrieveData1");
             Choose(retrieve, new[] { "checkBoxUserData" }, "radioButtonNewRecords");
-            Call(retrieve, "buttonRetrieveData_Click", retrieve, EventArgs.Empty);
+            Click(retrieve, "buttonRetrieveData");
             await Until(() => Get<RetrieveStatusForm>(form, "_retrieveResultForm") != null, 30);
 
             string userData = Assert.Single(Directory.GetFiles(station, "*.csv", SearchOption.AllDirectories));
@@ -130,10 +131,11 @@ public class RetrieveJobTests
             await Until(() => charts.TabPages.Count == 1);
 
             Assert.Equal(new[] { "Alarms.txt", "UserData.csv" }, data.TabPages.Cast<TabPage>().Select(p => p.Text));
-            Assert.Equal("UserData.csv", charts.TabPages[0].Text);
-            Assert.Equal(new[] { "ConcRT(mg/m3)", "WS(m/s)", "WD(Deg)" }, Find<CheckedListBox>(charts.TabPages[0])!.Items.Cast<object>().Select(i => i.ToString()));
-            Find<Comet3.UI.SegmentedToggle>(charts.TabPages[0])!.SelectedIndex = 1;
-            var rose = Find<WindRoseControl>(charts.TabPages[0])!;
+            var chart = charts.TabPages[0];
+            Assert.Equal("UserData.csv", chart.Text);
+            Assert.Equal(new[] { "ConcRT(mg/m3)", "WS(m/s)", "WD(Deg)" }, Descendants(chart).OfType<CheckedListBox>().First().Items.Cast<object>().Select(i => i.ToString()));
+            Descendants(chart).OfType<Comet3.UI.SegmentedToggle>().First().SelectedIndex = 1;
+            var rose = Descendants(chart).OfType<WindRoseControl>().First();
             await Until(() => rose.Data != null);
             Assert.Equal(3, rose.Data!.TotalRows);
         });
@@ -149,20 +151,11 @@ public class RetrieveJobTests
             await SelectStation(form, station);
             var retrieve = Get<DataRetrieval>(form, "retrieveData1");
             Choose(retrieve, new string[0], "radioButtonAllRecords");
-            string? message = null;
-            using var closer = new System.Windows.Forms.Timer { Interval = 200 };
-            closer.Tick += (_, _) =>
-            {
-                Form? box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (box == null) return;
-                message = box.Text;
-                box.Close();
-            };
-            closer.Start();
-            Call(retrieve, "buttonRetrieveData_Click", retrieve, EventArgs.Empty);
-            await Until(() => message != null);
+            using var user = new User(form).AnswerAll(DialogResult.OK);
+            Click(retrieve, "buttonRetrieveData");
+            await Until(() => user.Messages.Count > 0);
 
-            Assert.Equal(Comet3.Properties.Resources.RetrieveData_Caption, message);
+            Assert.Equal(Comet3.Properties.Resources.RetrieveData_Caption, Assert.Single(user.Messages).Caption);
             Assert.False(Get<bool>(form, "_retrieveInProgress"));
             Assert.Empty(Directory.GetDirectories(station));
         });
@@ -179,7 +172,4 @@ public class RetrieveJobTests
 
     private static IEnumerable<TreeNode> TreeNodes(TreeNodeCollection nodes) =>
         nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(TreeNodes(node.Nodes)));
-
-    private static T? Find<T>(Control parent) where T : Control =>
-        parent.Controls.OfType<T>().FirstOrDefault() ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(found => found != null);
 }

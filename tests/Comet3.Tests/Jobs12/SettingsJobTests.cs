@@ -1,5 +1,6 @@
 using System.Text.Json;
 using Text = Comet3.Properties.Resources;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Instrument;
 using Xunit;
@@ -18,7 +19,7 @@ public class SettingsJobTests
     {
         using var instrument = InstrumentServer.Start(family, 0);
         using var folder = new DataFolder();
-        job(instrument, folder, folder.AddTcpStation(instrument.State.Family.Model, "Station", instrument.State.Serial, instrument.Port));
+        job(instrument, folder, folder.AddTcpStation(instrument, "Station"));
     }
 
     /// <summary>Opens the station's Settings tab and returns the control DisplaySettings put there.</summary>
@@ -32,9 +33,8 @@ public class SettingsJobTests
     /// <summary>Clicks Get or Set Settings and waits until the exchange is over.</summary>
     private static async Task Press(MainForm form, string button)
     {
-        var control = Get<Button>(form, button);
-        Call(form, button + "_Click", control, EventArgs.Empty);
-        await Until(() => control.Enabled && !Get<bool>(form, "_settingsInProgress"), 60);
+        Click(form, button);
+        await Until(() => Get<Button>(form, button).Enabled && !Get<bool>(form, "_settingsInProgress"), 60);
     }
 
     // One row per command family of the profiles (the stand-in answers each in its way):
@@ -53,9 +53,9 @@ public class SettingsJobTests
         WithStation(family, (instrument, folder, station) =>
         {
             instrument.State.Settings["ID"] = held;
-            using var dialogs = new Dialogs();
             Run(folder.Root, async form =>
             {
+                using var user = new User(form).AnswerAll(DialogResult.Yes);
                 await OpenSettings<Control>(form, station);
                 // A BAM-1020's first Get reads its protocol and may put a new control in place.
                 NumericUpDown Input() => Get<NumericUpDown>(Get<Panel>(form, "panelSettingsTab").Controls[0], field);
@@ -70,9 +70,9 @@ public class SettingsJobTests
                 Input().Value = 3;
                 await Press(form, "buttonGetSettings");
                 Assert.Equal(7, Input().Value);
+                Assert.Equal(new[] { (Text.Common_Success, Text.MainForm_SettingsSaved) }, user.Messages);
             });
             Assert.Equal(stored, instrument.State.Settings["ID"]);
-            Assert.Equal(new[] { Text.Common_Success + ": " + Text.MainForm_SettingsSaved }, dialogs.Seen);
         });
 
     [Theory]
@@ -82,14 +82,14 @@ public class SettingsJobTests
     public void LegacyInstrumentsPointToTheSettingsReport(string family) =>
         WithStation(family, (instrument, folder, station) =>
         {
-            using var dialogs = new Dialogs();
             Run(folder.Root, async form =>
             {
+                using var user = new User(form).AnswerAll(DialogResult.Yes);
                 await SelectStation(form, station);
                 Assert.Empty(Get<Panel>(form, "panelSettingsTab").Controls);
                 await Press(form, "buttonGetSettings");
+                Assert.Contains("report on the Retrieve tab", Assert.Single(user.Messages).Text);
             });
-            Assert.Contains("report on the Retrieve tab", Assert.Single(dialogs.Seen));
         });
 
     [Fact]
@@ -98,9 +98,9 @@ public class SettingsJobTests
         {
             string sch = Path.Combine(folder.Root, "schedule.sch");
             DateTime start = DateTime.Today.AddDays(5).AddHours(8);
-            using var dialogs = new Dialogs();
             Run(folder.Root, async form =>
             {
+                using var user = new User(form).AnswerAll(DialogResult.Yes);
                 var scheduler = await OpenSettings<Control>(form, station);
                 var grid = Get<DataGridView>(scheduler, "dataGridViewEvents");
                 await Press(form, "buttonGetSettings");
@@ -108,7 +108,7 @@ public class SettingsJobTests
 
                 Get<DateTimePicker>(scheduler, "dateTimePickerStartTime").Value = start;
                 Get<TextBox>(scheduler, "textBoxFilterID").Text = "NEW1";
-                Call(scheduler, "ButtonAddEvent_Click", null!, EventArgs.Empty);
+                Click(scheduler, "ButtonAddEvent");
                 // The cell editor refuses an ID another event uses and puts the old one back.
                 grid.CurrentCell = grid.Rows[4].Cells[3];
                 grid.BeginEdit(true);
@@ -121,15 +121,15 @@ public class SettingsJobTests
                 grid.Rows.Clear();
                 await Press(form, "buttonGetSettings");
                 Assert.Equal(5, grid.Rows.Count);
+                Assert.Equal(new[]
+                {
+                    (Text.Scheduler_InvalidEvent_Caption, Text.Scheduler_FilterIdInUse + Environment.NewLine + Text.Scheduler_PreviousValueRestored),
+                    (Text.MainForm_SetSettings_Caption, string.Format(Text.MainForm_ConfirmReplaceSchedule, "E-SEQ-FRM", 5)),
+                    (Text.Common_Success, Text.MainForm_SettingsSaved)
+                }, user.Messages);
             });
             Assert.Equal($"NEW1,0,{start:yyyy-MM-dd HH:mm}:00,01d 00h 00m,4,2", File.ReadAllLines(sch)[4]);
             Assert.Equal(5, instrument.State.Schedule.Count);
-            Assert.Equal(new[]
-            {
-                Text.Scheduler_InvalidEvent_Caption + ": " + Text.Scheduler_FilterIdInUse + Environment.NewLine + Text.Scheduler_PreviousValueRestored,
-                Text.MainForm_SetSettings_Caption + ": " + string.Format(Text.MainForm_ConfirmReplaceSchedule, "E-SEQ-FRM", 5),
-                Text.Common_Success + ": " + Text.MainForm_SettingsSaved
-            }, dialogs.Seen);
         });
 
     // The inputs that pick channels for an event: check boxes, a canister set (the second item,
@@ -145,9 +145,9 @@ public class SettingsJobTests
         {
             string sch = Path.Combine(folder.Root, instrument.State.Serial + ".sch"), json = Path.ChangeExtension(sch, ".json");
             DateTime start = DateTime.Today.AddDays(5).AddHours(8);
-            using var dialogs = new Dialogs();
             Run(folder.Root, async form =>
             {
+                using var user = new User(form).AnswerAll(DialogResult.Yes);
                 var scheduler = await OpenSettings<Control>(form, station);
                 await Press(form, "buttonGetSettings");
                 await Press(form, "buttonSetSettings");
@@ -158,7 +158,7 @@ public class SettingsJobTests
                     if (Get<Control>(scheduler, pick) is CheckBox box) box.Checked = true;
                     else Get<ComboBox>(scheduler, pick).SelectedIndex = 1;
                 }
-                Call(scheduler, "ButtonAddEvent_Click", null!, EventArgs.Empty);
+                Click(scheduler, "ButtonAddEvent");
                 Assert.Equal(rows, Get<DataGridView>(scheduler, "dataGridViewEvents").Rows.Count);
 
                 // As Save to USB writes them once its file dialog has a name.
@@ -172,10 +172,9 @@ public class SettingsJobTests
                     Call(scheduler, "GenerateUsbFile", sch);
                     Call(scheduler, "GenerateJsonFile", json);
                 }
+                var usbOnly = (Text.MainForm_UnsupportedDevice_Caption, string.Format(Text.MainForm_SettingsUsbOnly, instrument.State.Family.Model));
+                Assert.Equal(new[] { usbOnly, usbOnly }, user.Messages);
             });
-            string usbOnly = Text.MainForm_UnsupportedDevice_Caption + ": " + string.Format(Text.MainForm_SettingsUsbOnly, instrument.State.Family.Model);
-            Assert.Equal(new[] { usbOnly, usbOnly }, dialogs.Seen);
-
             string[] lines = File.ReadAllLines(sch);
             Assert.Equal(rows, lines.Length);
             Assert.EndsWith($",{start:yyyy-MM-dd HH:mm}:00,01 d 00 h 00 m,", lines[0]);

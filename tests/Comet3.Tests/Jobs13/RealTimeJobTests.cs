@@ -1,8 +1,8 @@
 using System.Collections.Concurrent;
 using System.Globalization;
-using System.Reflection;
 using Comet3.Helpers;
 using Comet3.Services;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Instrument;
 using Xunit;
@@ -19,7 +19,7 @@ public class RealTimeJobTests
         var log = new ConcurrentQueue<string>();
         using var instrument = InstrumentServer.Start("bam1020", 0, log.Enqueue);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM-1020", "Ridge", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Ridge");
         Run(folder.Root, async form =>
         {
             var channels = await Detect(form, station);
@@ -34,9 +34,9 @@ public class RealTimeJobTests
                 channels.SetItemChecked(channels.Items.IndexOf(channel), true);
                 await Until(() => tiles.Controls.Count == channels.CheckedItems.Count);
             }
-            Call(form, "buttonStart_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStart");
             await Until(() => log.Count(l => l == "RX <ESC>RQ") >= 6);
-            Call(form, "buttonStop_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStop");
             await Until(() => !Get<bool>(form, "_rtPollingActive"));
             int polls = log.Count(l => l == "RX <ESC>RQ");
             await Task.Delay(1500);
@@ -57,39 +57,29 @@ public class RealTimeJobTests
             Call(form, "flowLayoutPanelTiles_DragDrop", tiles, new DragEventArgs(new DataObject(byCode["AT"]), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
             Assert.Equal(new Control[] { byCode["AT"], target, wind }, tiles.Controls.Cast<Control>());
 
-            Call(form, "buttonClear_Click", null!, EventArgs.Empty);
+            Click(form, "buttonClear");
             Assert.Empty(Values(byCode["ConcRT"]).Concat(Values(byCode["AT"])));
             Assert.Empty(Get<List<(double, double)>>(wind, "_samples"));
         });
     }
 
     [Theory]
-    [InlineData("model804", "Model 804", "MainForm_RealTimeHandheld")]
-    [InlineData("esamplergen1", "E-Sampler Gen 1", "MainForm_RealTimeNotSupported")]
-    public void ModelsWithoutRealTimeSaySoAndAreNotAsked(string family, string model, string message)
+    [InlineData("model804", "MainForm_RealTimeHandheld")]
+    [InlineData("esamplergen1", "MainForm_RealTimeNotSupported")]
+    public void ModelsWithoutRealTimeSaySoAndAreNotAsked(string family, string message)
     {
         var log = new ConcurrentQueue<string>();
         using var instrument = InstrumentServer.Start(family, 0, log.Enqueue);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation(model, "Blocked", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Blocked");
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            var shown = new List<string>();
-            using var closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += (_, _) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(box)!);
-                    box.Close();
-                }
-            };
-            closer.Start();
-            Call(form, "buttonDetect_Click", null!, EventArgs.Empty);
-            await Until(() => shown.Count > 0 && Get<Button>(form, "buttonDetect").Enabled);
+            using var user = new User(form).AnswerAll(DialogResult.OK);
+            Click(form, "buttonDetect");
+            await Until(() => user.Messages.Count > 0 && Get<Button>(form, "buttonDetect").Enabled);
 
-            Assert.Equal(new[] { Properties.Resources.ResourceManager.GetString(message) }, shown);
+            Assert.Equal(new[] { Properties.Resources.ResourceManager.GetString(message) }, user.Messages.Select(m => m.Text));
             Assert.DoesNotContain(log, l => l.StartsWith("RX"));
             Assert.Empty(Get<CheckedListBox>(form, "checkedListBoxChannels").Items);
         });
@@ -101,7 +91,7 @@ public class RealTimeJobTests
         var log = new ConcurrentQueue<string>();
         using var instrument = InstrumentServer.Start("tacmet", 0, log.Enqueue);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("TACMET II", "Mast", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Mast");
         Run(folder.Root, async form =>
         {
             var channels = await Detect(form, station);
@@ -114,10 +104,10 @@ public class RealTimeJobTests
             channels.SetItemChecked(channels.Items.IndexOf("AT"), true);
             channels.SetItemChecked(channels.Items.IndexOf("Wind"), true);
             await Until(() => Get<FlowLayoutPanel>(form, "flowLayoutPanelTiles").Controls.Count == 2);
-            Call(form, "buttonStart_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStart");
             var at = Get<Dictionary<string, RealTimeTile>>(form, "_tiles")["AT"];
             await Until(() => Values(at).Count() >= 2);
-            Call(form, "buttonStop_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStop");
             await Until(() => !Get<bool>(form, "_rtPollingActive"));
 
             Assert.Equal(new[] { "RX ?" }, log.Where(l => l.StartsWith("RX")));
@@ -134,14 +124,14 @@ public class RealTimeJobTests
         var log = new ConcurrentQueue<string>();
         using var instrument = InstrumentServer.Start("bam1020", 0, log.Enqueue);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM-1020", "Ridge", instrument.State.Serial, instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Ridge");
         Run(folder.Root, async form =>
         {
             await Detect(form, station);
             Get<NumericUpDown>(form, "numericUpDownRTSamplePeriod").Value = 1;
-            Call(form, "buttonStart_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStart");
             await Until(() => log.Count(l => l == "RX <ESC>RQ") >= 2);
-            Call(form, "buttonStop_Click", null!, EventArgs.Empty);
+            Click(form, "buttonStop");
             await Until(() => !Get<bool>(form, "_rtPollingActive"));
 
             Assert.Empty(Get<FlowLayoutPanel>(form, "flowLayoutPanelTiles").Controls);
@@ -154,7 +144,7 @@ public class RealTimeJobTests
     {
         await SelectStation(form, station);
         Get<TabControl>(form, "wizardControlMain").SelectedTab = Get<TabPage>(form, "tabPageRT");
-        Call(form, "buttonDetect_Click", null!, EventArgs.Empty);
+        Click(form, "buttonDetect");
         var channels = Get<CheckedListBox>(form, "checkedListBoxChannels");
         await Until(() => channels.Items.Count > 0 && Get<Button>(form, "buttonDetect").Enabled, 15);
         return channels;

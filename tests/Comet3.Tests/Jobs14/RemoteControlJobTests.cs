@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using Comet3.Objects;
 using AppResources = Comet3.Properties.Resources;
 using Comet3.Services;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Instrument;
 using Xunit;
@@ -17,22 +18,21 @@ public class RemoteControlJobTests
 {
     /// <summary>The LCD keypad (002) and the BC 1060 LCD (003): connect, screen, a key, disconnect.</summary>
     [Theory]
-    [InlineData("met136", "136 Multi-Met", "buttonConnectLCDRC", "remoteControlInterface1", "richTextBox1")]
-    [InlineData("bc1060", "BC 1060", "buttonConnectBCLCDRC", "bC1060Control1", "pictureBoxLCD")]
-    public void LcdShowsTheScreenFollowsKeysAndDisconnects(string family, string model, string connect, string keypad, string display)
+    [InlineData("met136", "buttonConnectLCDRC", "remoteControlInterface1", "richTextBox1")]
+    [InlineData("bc1060", "buttonConnectBCLCDRC", "bC1060Control1", "pictureBoxLCD")]
+    public void LcdShowsTheScreenFollowsKeysAndDisconnects(string family, string connect, string keypad, string display)
     {
         using var instrument = InstrumentServer.Start(family, 0);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation(model, "Remote", "X1", instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Remote");
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            Call(form, "buttonRemote_Click", form, EventArgs.Empty);
-            var button = Get<Button>(form, connect);
+            Click(form, "buttonRemote");
             var control = Get<Control>(form, keypad);
             Func<string[]> rows = () => control.Controls.Find(display, true)[0].Text.Split('\n');
 
-            Call(form, connect + "_Click", button, EventArgs.Empty);
+            Click(form, connect);
             // Eight rows; the bar between the key labels on the last comes as the byte 0xB3.
             await Until(() => rows().Length == 8 && rows()[0].StartsWith("OPERATE") && rows()[7].StartsWith("CURRENT\u2502AVERAGE"));
             Assert.True(Get<bool>(form, "_isRcSessionActive"));
@@ -40,9 +40,9 @@ public class RemoteControlJobTests
             ((Button)control.Controls.Find("buttonSetup", true)[0]).PerformClick();
             await Until(() => rows()[0].StartsWith("SETUP"));
 
-            Call(form, connect + "_Click", button, EventArgs.Empty);
+            Click(form, connect);
             await Until(() => Get<IRawTransport>(form, "_rcTransport") == null);
-            Assert.Equal(AppResources.Common_Connect, button.Text);
+            Assert.Equal(AppResources.Common_Connect, Get<Button>(form, connect).Text);
         });
     }
 
@@ -51,12 +51,12 @@ public class RemoteControlJobTests
     {
         using var instrument = InstrumentServer.Start("automet580", 0);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("AutoMet 580", "Remote", "X1", instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Remote");
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
             var keypad = Get<RemoteControl.RemoteControlInterface>(form, "remoteControlInterface1");
-            Call(form, "buttonConnectLCDRC_Click", form, EventArgs.Empty);
+            Click(form, "buttonConnectLCDRC");
             await Until(() => keypad.currentStatus == RemoteControl.RemoteControlInterface.EventStatus.ONLINE);
 
             // What its watchdog reports after the third silent restart.
@@ -71,21 +71,21 @@ public class RemoteControlJobTests
     {
         using var instrument = InstrumentServer.Start("bam1022", 0);
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM 1022", "Remote", "X1", instrument.Port);
+        string station = folder.AddTcpStation(instrument, "Remote");
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            Call(form, "buttonRemote_Click", form, EventArgs.Empty);
+            Click(form, "buttonRemote");
             var plugin = Get<Control>(form, "baM1022rc1");
             var screen = Get<TextBox>(plugin, "screen");
 
-            Call(form, "buttonConnectGUIRC_Click", form, EventArgs.Empty);
+            Click(form, "buttonConnectGUIRC");
             await Until(() => screen.Text.Contains("MAIN") && screen.Text.Contains("> OPERATE"));
 
             Descendants(plugin).OfType<Button>().First(b => b.Text == "▼").PerformClick();
             await Until(() => screen.Text.Contains("> SETUP"));
 
-            Call(form, "buttonConnectGUIRC_Click", form, EventArgs.Empty);
+            Click(form, "buttonConnectGUIRC");
             await Until(() => Get<IRawTransport>(form, "_rcTransport") == null && !Get<bool>(form, "_isRcSessionActive"));
         });
     }
@@ -100,20 +100,21 @@ public class RemoteControlJobTests
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            Call(form, "buttonRemote_Click", form, EventArgs.Empty);
+            Click(form, "buttonRemote");
             Get<NumericUpDown>(form, "numericUpDownVNCPort").Value = server.Port;
             var connect = Get<Button>(form, "buttonConnect");
 
-            Task<string> message = CloseNextMessageBox();
-            Call(form, "buttonConnect_Click", connect, EventArgs.Empty);
-            Assert.Equal(AppResources.MainForm_VncPasswordRequired, await message);
+            using var user = new User(form).Answer(DialogResult.OK);
+            Click(form, "buttonConnect");
+            await Until(() => user.Done);
+            Assert.Equal(AppResources.MainForm_VncPasswordRequired, Assert.Single(user.Messages).Text);
             await Until(() => !Get<bool>(form, "_isBusy"));
             Assert.False(Get<bool>(form, "_isConnected"));
             // The refused attempt's socket is closed, not left to the collector.
             await Until(() => server.Sessions[0].Task.IsCompleted, 2);
 
             Get<TextBox>(form, "textBoxPassword").Text = "opx1025";
-            Call(form, "buttonConnect_Click", connect, EventArgs.Empty);
+            Click(form, "buttonConnect");
             var viewer = Get<Control>(form, "vncControl1");
             await Until(() => viewer.GetType().GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(viewer) is Bitmap shown
                 && shown.GetPixel(0, 0).ToArgb() == Color.Red.ToArgb() && shown.GetPixel(1, 0).ToArgb() == Color.Lime.ToArgb());
@@ -125,7 +126,7 @@ public class RemoteControlJobTests
 
             await SelectStation(form, station);
             await Until(() => Get<TextBox>(form, "textBoxStation").Text == "Optic");
-            Call(form, "buttonConnect_Click", connect, EventArgs.Empty);
+            Click(form, "buttonConnect");
             await Until(() => Get<bool>(form, "_isConnected"));
         });
         // Run closed the window.
@@ -140,7 +141,7 @@ public class RemoteControlJobTests
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            Call(form, "buttonRemote_Click", form, EventArgs.Empty);
+            Click(form, "buttonRemote");
 
             Assert.Same(Get<TabPage>(form, "tabPageNone"), Get<TabControl>(form, "wizardControlRC").SelectedTab);
             Assert.Contains(Descendants(Get<TabPage>(form, "tabPageNone")), c => c.Text == AppResources.RemoteControl_NoneAvailable);
@@ -168,26 +169,6 @@ public class RemoteControlJobTests
             }
             return Task.CompletedTask;
         });
-    }
-
-    private static IEnumerable<Control> Descendants(Control parent) =>
-        parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-
-    /// <summary>Closes the next message box from a timer, as its OK button does, and gives its text.</summary>
-    private static Task<string> CloseNextMessageBox()
-    {
-        var text = new TaskCompletionSource<string>();
-        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-        timer.Tick += (_, _) =>
-        {
-            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box == null) return;
-            timer.Dispose();
-            text.SetResult(Get<string>(box, "msgbox_text"));
-            box.Close();
-        };
-        timer.Start();
-        return text.Task;
     }
 
     /// <summary>

@@ -1,13 +1,12 @@
 using System.Collections.Concurrent;
-using System.Configuration;
 using System.Globalization;
 using System.Reflection;
 using AppResources = Comet3.Properties.Resources;
+using Comet3.Tests.MainWindow;
 using Comet3.Tests.Shell;
 using Comet3.User_Controls;
 using Instrument;
 using Xunit;
-using static Comet3.Tests.Jobs15.Dialogs;
 using static Comet3.Tests.MainWindow.MainWindow;
 using AppSettings = Comet3.Properties.Settings;
 
@@ -25,9 +24,8 @@ public class ShellJobTests
         string newStation = second.AddStation("E-BAM", "Harbour East", "E11223");
         Run(first.Root, form =>
         {
-            Answer((() => Open(f => f is Options) != null, () =>
+            using var user = new User(form).At<Options>(options =>
             {
-                var options = (Options)Open(f => f is Options)!;
                 Get<TextBox>(options, "textBoxDataFolder").Text = second.Root;
                 Get<NumericUpDown>(options, "numericUpDownTimeout").Value = 25;
                 Get<RadioButton>(options, "radioButtonTerminalLogRaw").Checked = true;
@@ -35,9 +33,9 @@ public class ShellJobTests
                 // What the colour dialogs leave on the swatches.
                 Get<Button>(options, "_swatchTerminalTextColor").BackColor = Color.Yellow;
                 Get<Button>(options, "_swatchTerminalBackColor").BackColor = Color.Navy;
-                Call(options, "buttonOK_Click", null!, EventArgs.Empty);
-            }));
-            Call(form, "buttonOptions_Click", null!, EventArgs.Empty);
+                Click(options, "buttonOK");
+            });
+            Click(form, "buttonOptions");
 
             var explorer = Get<StationExplorer>(form, "_stationExplorer");
             Assert.True(explorer.TrySelectStation(newStation));
@@ -59,16 +57,7 @@ public class ShellJobTests
     {
         using var folder = new DataFolder();
         folder.AddStation("BAM-1020", "North Ridge", "X98436");
-        var settings = AppSettings.Default;
-        var saved = settings.Properties.Cast<SettingsProperty>().ToDictionary(p => p.Name, p => settings[p.Name]);
         var (culture, defaultCulture) = (Thread.CurrentThread.CurrentUICulture, CultureInfo.DefaultThreadCurrentUICulture);
-        settings.Language = "zh-Hans";
-        settings.UpgradeRequired = false;
-        settings.WelcomeTourShown = true;
-        settings.DataFolderPath = folder.Root;
-        settings.LastSelectedStationPath = "";
-        settings.UpdateFeedUrl = "";
-        settings.Save();
         (string Version, string UpdateStation, string Title)? seen = null;
         EventHandler idle = (_, _) =>
         {
@@ -78,20 +67,28 @@ public class ShellJobTests
                 form.Close();
             }
         };
-        Application.Idle += idle;
-        try
+        KeepSettings(() =>
         {
-            typeof(MainForm).Assembly.GetType("Comet3.Program")!.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
-        }
-        finally
-        {
-            Application.Idle -= idle;
-            Thread.CurrentThread.CurrentUICulture = culture;
-            CultureInfo.DefaultThreadCurrentUICulture = defaultCulture;
-            foreach (var entry in saved)
-                settings[entry.Key] = entry.Value;
+            var settings = AppSettings.Default;
+            settings.Language = "zh-Hans";
+            settings.UpgradeRequired = false;
+            settings.WelcomeTourShown = true;
+            settings.DataFolderPath = folder.Root;
+            settings.LastSelectedStationPath = "";
+            settings.UpdateFeedUrl = "";
             settings.Save();
-        }
+            Application.Idle += idle;
+            try
+            {
+                typeof(MainForm).Assembly.GetType("Comet3.Program")!.GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
+            }
+            finally
+            {
+                Application.Idle -= idle;
+                Thread.CurrentThread.CurrentUICulture = culture;
+                CultureInfo.DefaultThreadCurrentUICulture = defaultCulture;
+            }
+        });
 
         // The label that zh-Hans leaves out (the product name) stays English.
         Assert.Equal(("版本 " + typeof(MainForm).Assembly.GetName().Version.ToString(3), "更新站点", "Comet3"), seen!.Value);
@@ -109,28 +106,23 @@ public class ShellJobTests
         {
             await SelectStation(form, station);
             // The terminal's session makes the station's log folder the current one.
-            Call(form, "btnTerminalConnect_Click", null!, EventArgs.Empty);
+            Click(form, "btnTerminalConnect");
             await Until(() => Get<Comet3.Services.ITerminalTransport>(form, "_transport")?.IsConnected == true);
             string[] aboutTexts = null!;
-            string message = null!;
-            Form about = null!;
-            Answer(
-                (() => (about = Open(f => f != form && f.Text == "Comet3")!) != null, () =>
+            Func<Form, bool> isAbout = f => f.Text == "Comet3";
+            using var user = new User(form)
+                .At(about =>
                 {
-                    aboutTexts = All(about).OfType<Label>().Select(l => l.Text).ToArray();
-                    All(about).OfType<Button>().Single(b => b.Text == AppResources.About_OpenLogFolder).PerformClick();
-                }),
-                (() => OpenMessageBox() != null, () =>
-                {
-                    message = MessageText(OpenMessageBox()!);
-                    OpenMessageBox()!.Close();
-                    about.Close();
-                }));
-            Call(form, "buttonAbout_Click", null!, EventArgs.Empty);
+                    aboutTexts = Descendants(about).OfType<Label>().Select(l => l.Text).ToArray();
+                    Descendants(about).OfType<Button>().Single(b => b.Text == AppResources.About_OpenLogFolder).PerformClick();
+                }, isAbout)
+                .Answer(DialogResult.OK)
+                .At(about => about.Close(), isAbout);
+            Click(form, "buttonAbout");
 
             string logFolder = Path.Combine(station, "TerminalLogs");
             Assert.Equal(new[] { "Comet3", Get<Label>(form, "labelVersion").Text, logFolder }, aboutTexts);
-            Assert.Equal(string.Format(AppResources.About_OpenLogFolder_Failed, logFolder), message);
+            Assert.Equal(string.Format(AppResources.About_OpenLogFolder_Failed, logFolder), Assert.Single(user.Messages).Text);
         });
     }
 
@@ -139,31 +131,20 @@ public class ShellJobTests
     {
         using var feed = UpdateFeed.FeedServer.Start(0, "99.1.0");
         using var folder = new DataFolder();
-        string previousFeed = AppSettings.Default.UpdateFeedUrl;
-        AppSettings.Default.UpdateFeedUrl = feed.Url;
-        try
+        KeepSettings(() =>
         {
+            AppSettings.Default.UpdateFeedUrl = feed.Url;
             Run(folder.Root, async form =>
             {
                 var updates = Get<Button>(form, "buttonUpdates");
                 await Until(() => updates.Visible);
-                string updaterSays = null!;
-                Answer((() => OpenMessageBox() != null, () =>
-                {
-                    updaterSays = MessageText(OpenMessageBox()!);
-                    OpenMessageBox()!.Close();
-                }));
-                Call(form, "buttonUpdates_Click", updates, EventArgs.Empty);
+                using var user = new User(form).Answer(DialogResult.OK);
+                Click(form, "buttonUpdates");
 
                 Assert.Contains("99.1.0", Get<ToolTip>(form, "toolTipMain").GetToolTip(updates));
-                Assert.StartsWith($"Version 99.1.0 would be installed from\r\n{feed.PackageUrl}", updaterSays);
+                Assert.StartsWith($"Version 99.1.0 would be installed from\r\n{feed.PackageUrl}", Assert.Single(user.Messages).Text);
             });
-        }
-        finally
-        {
-            AppSettings.Default.UpdateFeedUrl = previousFeed;
-            AppSettings.Default.Save();
-        }
+        });
     }
 
     [Theory]
@@ -210,9 +191,9 @@ public class ShellJobTests
             Call(form, "OnShown", EventArgs.Empty);
             Assert.Null(TourTitle(form));
 
-            Answer((() => Open(f => f is Options) != null, () =>
-                All(Open(f => f is Options)!).OfType<Button>().Single(b => b.Text == AppResources.Options_ShowTour).PerformClick()));
-            Call(form, "buttonOptions_Click", null!, EventArgs.Empty);
+            using var user = new User(form).At<Options>(options =>
+                Descendants(options).OfType<Button>().Single(b => b.Text == AppResources.Options_ShowTour).PerformClick());
+            Click(form, "buttonOptions");
             Assert.Equal(AppResources.Tour_WelcomeTitle, TourTitle(form));
             TourButton(form, AppResources.Tour_Skip).PerformClick();
             Assert.Null(TourTitle(form));
@@ -232,16 +213,16 @@ public class ShellJobTests
             var menu = Get<Panel>(form, "panelDescription");
             var list = Get<StationExplorer>(form, "_stationExplorer");
             int listWidth = list.Width;
-            Call(form, "buttonMenuToggle_Click", null!, EventArgs.Empty);
+            Click(form, "buttonMenuToggle");
             Assert.Equal((true, listWidth), (menu.Visible, list.Width));
-            Call(form, "buttonMenuToggle_Click", null!, EventArgs.Empty);
+            Click(form, "buttonMenuToggle");
             Assert.Equal((false, listWidth), (menu.Visible, list.Width));
 
             await SelectStation(form, station);
             Assert.Equal(station, Get<ToolStripStatusLabel>(form, "toolStripStatusLabelPath").Text);
-            Call(form, "btnTerminalConnect_Click", null!, EventArgs.Empty);
+            Click(form, "btnTerminalConnect");
             await Until(() => log.Any(l => l.Contains("Connected")));
-            Call(form, "buttonClose_Click", null!, EventArgs.Empty);
+            Click(form, "buttonClose");
             await Until(() => log.Any(l => l.Contains("Disconnected")));
             Assert.True(form.IsDisposed);
         });

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Comet3.Objects;
 using Comet3.Services;
+using Instrument;
 
 namespace Comet3.Tests.Shell;
 
@@ -19,6 +20,10 @@ internal sealed class DataFolder : IDisposable
     public string AddTcpStation(string model, string name, string serial, int port) =>
         AddStation(new DeviceInfo { Model = model, StationName = name, SerialNumber = serial, PartNumber = "1", Firmware = "1",
             ConnectType = "TCPIP", IpAddress = "127.0.0.1", IpPort = port.ToString(), WaitFirstByte = "3000", WaitNextByte = "100" });
+
+    /// <summary>A TCP station for the stand-in instrument, with the model and serial it reports.</summary>
+    public string AddTcpStation(InstrumentServer instrument, string name) =>
+        AddTcpStation(instrument.State.Family.Model, name, instrument.State.Serial, instrument.Port);
 
     public string AddStation(DeviceInfo device, params string[] retrievals)
     {
