@@ -516,9 +516,12 @@ namespace Comet3
 
                         string siteFolder = stationDi.Parent.FullName;
                         // Only the part of the folder name equal to the old station name is
-                        // replaced. For example, old "North" and new "South" turn folder
-                        // "North_BAM" into "South_BAM".
-                        string newStation = stationDi.Name.Replace(deviceInfo.StationName, newStationName);
+                        // replaced: its first occurrence, the name the folder was made from, so a
+                        // timestamp holding the same digits stays. For example, old "North" and
+                        // new "South" turn folder "North_BAM" into "South_BAM".
+                        int oldNameAt = stationDi.Name.IndexOf(deviceInfo.StationName, StringComparison.Ordinal);
+                        string newStation = oldNameAt < 0 ? stationDi.Name
+                            : stationDi.Name.Remove(oldNameAt, deviceInfo.StationName.Length).Insert(oldNameAt, newStationName);
 
                         string newStationPath = Path.Combine(siteFolder, newStation);
                         // When the target folder exists, the rename is skipped and the XML keeps

@@ -52,16 +52,19 @@ public class StationJobs
         });
     }
 
-    [Fact]
-    public void StationInfoSavesNameSiteAndConnectionAndRenamesTheFolder()
+    // "20" also stands in the folder's creation timestamp (20261214...), which the rename keeps.
+    [Theory]
+    [InlineData("North Ridge", "North Ridge East")]
+    [InlineData("20", "North")]
+    public void StationInfoSavesNameSiteAndConnectionAndRenamesTheFolder(string oldName, string newName)
     {
         using var folder = new DataFolder();
-        string station = folder.AddTcpStation("BAM-1020", "North Ridge", "X98436", 7500);
+        string station = folder.AddTcpStation("BAM-1020", oldName, "X98436", 7500);
         new SiteService(folder.Root).CreateSite("Hilltop");
         Run(folder.Root, async form =>
         {
             await SelectStation(form, station);
-            Get<TextBox>(form, "textBoxStation").Text = "North Ridge East";
+            Get<TextBox>(form, "textBoxStation").Text = newName;
             Get<ComboBox>(form, "_siteCombo").SelectedItem = "Hilltop";
             Get<RadioButton>(form, "radioButtonCloud").Checked = true;
             Get<TextBox>(form, "textBoxAPIKey").Text = "local-cloud-key";
@@ -71,9 +74,10 @@ public class StationJobs
 
             user.AssertDone();
             Assert.Equal("The station was updated.", user.Messages.Single().Text);
-            string renamed = station.Replace("North Ridge", "North Ridge East");
+            string timestamp = Path.GetFileName(station).Substring(oldName.Length);
+            string renamed = Path.Combine(Path.GetDirectoryName(station)!, newName + timestamp);
             XElement device = XDocument.Load(Path.Combine(renamed, "Device.XML")).Root!.Element("Device")!;
-            Assert.Equal(("North Ridge East", "Hilltop", "DISABLED", "local-cloud-key"),
+            Assert.Equal((newName, "Hilltop", "DISABLED", "local-cloud-key"),
                 (device.Element("StationName")!.Value, device.Element("Site")!.Value,
                  device.Element("Connection")!.Element("ConnectType")!.Value, device.Element("Connection")!.Element("ApiKey")!.Value));
             Assert.False(Directory.Exists(station));
