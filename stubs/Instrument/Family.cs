@@ -71,8 +71,8 @@ namespace Instrument
             Bam("met136", "136 Multi-Met", Screen.Lcd, new[] { "ID=1", "SS=#", "ST=0" }, MetChannels, setNeedsPassword: true),
             Bam("automet580", "AutoMet 580", Screen.Lcd, new[] { "ID=1", "SS=#", "ST=0" }, MetChannels, setNeedsPassword: true),
 
-            Handheld("aerocet531s", "Aerocet 531S", CounterChannels, "ID=1", "MM=0", "SH=0", "SM=0", "SR=0", "CU=0", "TU=0", "SK1..6=1.00"),
-            Handheld("aerocet532", "Aerocet 532", DustChannels, "MM=1", "CM=0", "ST=0", "SH=0", "SM=1", "CU=0", "TU=0", "SK1..6=1.00", "LN 1..30=LOC#"),
+            Handheld("aerocet531s", "Aerocet 531S", CounterChannels, "ID=1", "MM=0", "SH=0", "SM=0", "SR=0", "CU=0", "TU=0", "SK 1..6=1.00"),
+            Handheld("aerocet532", "Aerocet 532", DustChannels, "MM=1", "CM=0", "ST=0", "SH=0", "SM=1", "CU=0", "TU=0", "SK 1..6=1.00", "LN 1..30=LOC#"),
             Handheld("dr528", "DR-528", DustChannels, DustSeed.Concat(new[] { "AL 1..8=#000" }).ToArray()),
             Handheld("dr324", "DR-324", DustChannels, DustSeed.Concat(new[] { "AL 1..4=#000" }).ToArray()),
             Handheld("es642", "ES-642", DustChannels, "ID=1", "SS=#", "SK=1.000", "AR=1", "AV=60 SEC", "SPA=1"),

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.Json;
 using Text = Comet3.Properties.Resources;
 using Comet3.Tests.MainWindow;
@@ -41,18 +42,23 @@ public class SettingsJobTests
     // ESC + code (also BAM 1022, E-BAM, E-Sampler V2, OPX 1025, BC 1054/1060, Swift 25/6, DR-528,
     // DR-324, Aerocet 531S/532, GT-521S, GT-526S, BT-6xx), ESC after the PW 7111 password, bare
     // code, bare code without CR, starred replies without CR, checksum frames, single letters.
+    // The Aerocet rows take a K factor, which their profile reads and writes as "SK n".
     [Theory]
-    [InlineData("bam1020", "numericUpDownLocationID", "3", "7")]
-    [InlineData("met136", "numericUpDownLocationId", "3", "7")]
-    [InlineData("gt324", "numericUpDownLocationId", "3", "7")]
-    [InlineData("model804", "numericUpDownLocationId", "3", "7")]
-    [InlineData("model831", "numericUpDownLocationId", "00003", "00007")]
-    [InlineData("es642", "numericUpDownId", "3", "7")]
-    [InlineData("gt521", "numericUpDownLocationId", "3", "7")]
-    public void GetShowsTheInstrumentsValueAndSetWritesTheChangedOne(string family, string field, string held, string stored) =>
+    [InlineData("bam1020", "ID", "numericUpDownLocationID", "3", "7")]
+    [InlineData("met136", "ID", "numericUpDownLocationId", "3", "7")]
+    [InlineData("gt324", "ID", "numericUpDownLocationId", "3", "7")]
+    [InlineData("model804", "ID", "numericUpDownLocationId", "3", "7")]
+    [InlineData("model831", "ID", "numericUpDownLocationId", "00003", "00007")]
+    [InlineData("es642", "ID", "numericUpDownId", "3", "7")]
+    [InlineData("gt521", "ID", "numericUpDownLocationId", "3", "7")]
+    [InlineData("aerocet531s", "SK 2", "numericUpDownKFactorPM25", "1.10", "1.25")]
+    [InlineData("aerocet532", "SK 2", "numericUpDownKFactorPM25", "1.10", "1.25")]
+    public void GetShowsTheInstrumentsValueAndSetWritesTheChangedOne(string family, string key, string field, string held, string stored) =>
         WithStation(family, (instrument, folder, station) =>
         {
-            instrument.State.Settings["ID"] = held;
+            decimal shown = decimal.Parse(held, CultureInfo.InvariantCulture), typed = decimal.Parse(stored, CultureInfo.InvariantCulture);
+            Assert.True(instrument.State.Settings.ContainsKey(key), "the instrument holds " + key);
+            instrument.State.Settings[key] = held;
             Run(folder.Root, async form =>
             {
                 using var user = new User(form).AnswerAll(DialogResult.Yes);
@@ -60,19 +66,19 @@ public class SettingsJobTests
                 // A BAM-1020's first Get reads its protocol and may put a new control in place.
                 NumericUpDown Input() => Get<NumericUpDown>(Get<Panel>(form, "panelSettingsTab").Controls[0], field);
                 await Press(form, "buttonGetSettings");
-                Assert.Equal(3, Input().Value);
+                Assert.Equal(shown, Input().Value);
                 // The number shows beside the spinner, not under it (Mono lays the two out by docking).
                 var parts = Input().Controls.Cast<Control>().ToList();
                 Assert.True(parts.Single(p => p.Dock == DockStyle.Fill).Right <= parts.Single(p => p.Dock == DockStyle.Right).Left);
 
-                Input().Value = 7;
+                Input().Value = typed;
                 await Press(form, "buttonSetSettings");
-                Input().Value = 3;
+                Input().Value = shown;
                 await Press(form, "buttonGetSettings");
-                Assert.Equal(7, Input().Value);
+                Assert.Equal(typed, Input().Value);
                 Assert.Equal(new[] { (Text.Common_Success, Text.MainForm_SettingsSaved) }, user.Messages);
             });
-            Assert.Equal(stored, instrument.State.Settings["ID"]);
+            Assert.Equal(stored, instrument.State.Settings[key]);
         });
 
     [Theory]
