@@ -6,8 +6,9 @@ using Xunit;
 namespace Comet3.Tests.Settings;
 
 /// <summary>
-/// Each command family: the profile the resolver picks reads a scripted report into values and
-/// writes them back as the family's set commands.
+/// The reply rules that the settings job tests (Jobs12) do not reach: a reply for another key,
+/// asterisks and padding, a wrong checksum, size pairs and trailing text. The profile the
+/// resolver picks reads a scripted report into values and writes them back.
 /// </summary>
 public class SettingsProfileTests
 {
@@ -27,49 +28,6 @@ public class SettingsProfileTests
     }
 
     private static ISettingsProfile Resolve(string model) => SettingsProfileResolver.Resolve(new DeviceInfo { Model = model });
-
-    [Fact]
-    public async Task EscFamilyAerocet532ReadsAndWritesItsKeys()
-    {
-        var device = new FakeDevice(new()
-        {
-            [Esc + "MM"] = "MM 1", [Esc + "ST"] = "ST 3", [Esc + "TU"] = "TU 0",
-            [Esc + "SK 2"] = "SK 2 1.25", [Esc + "SK 6"] = "SK 6 0.80",
-            [Esc + "LN 1"] = "LN 1 LOBBY", [Esc + "LN 10"] = "LN 10 ROOF",
-            // A reply for another index is not taken as this one's.
-            [Esc + "LN 2"] = "LN 20 WRONG"
-        });
-        var profile = Resolve("AEROCET 532");
-
-        var settings = await profile.GetSettingsAsync(device.Execute);
-
-        Assert.Equal("1", settings["MM"]);
-        Assert.Equal("1.25", settings["SK2"]);
-        Assert.Equal("0.80", settings["SK6"]);
-        Assert.Equal("ROOF", settings["LN10"]);
-        Assert.False(settings.ContainsKey("LN2"));
-        Assert.False(settings.ContainsKey("CM"));
-
-        device.Sent.Clear();
-        await profile.SetSettingsAsync(new() { ["ST"] = "3", ["SK2"] = "1.25", ["LN10"] = "ROOF" }, device.Execute);
-        Assert.Equal(new[] { Esc + "ST 3", Esc + "SK 2 1.25", Esc + "LN 10 ROOF" }, device.Sent);
-    }
-
-    [Fact]
-    public async Task EscFamilyAerocet531sCarriesIdAndReportMode()
-    {
-        var device = new FakeDevice(new() { [Esc + "ID"] = "ID 12", [Esc + "SR"] = "SR 1", [Esc + "SK 1"] = "SK 1 1.00" });
-        var profile = Resolve("AEROCET 531S");
-
-        var settings = await profile.GetSettingsAsync(device.Execute);
-        Assert.Equal(new[] { "ID", "SK1", "SR" }, settings.Keys.OrderBy(k => k, StringComparer.Ordinal));
-        Assert.DoesNotContain(device.Sent, c => c.StartsWith(Esc + "LN"));
-
-        device.Sent.Clear();
-        await profile.SetSettingsAsync(new() { ["ID"] = "12", ["SyncClock"] = "true" }, device.Execute);
-        Assert.Equal(Esc + "ID 12", device.Sent[0]);
-        Assert.StartsWith(Esc + "DT ", device.Sent[1]);
-    }
 
     [Fact]
     public async Task BareFamilyModel831StripsAsterisksAndPadding()
