@@ -4,7 +4,8 @@ namespace Comet3.UI;
 
 /// <summary>
 /// Restyles a device-settings control, built by the designer with default look, in the page style:
-/// captions, inputs, choices, buttons and grids of every nested level.
+/// captions, inputs, choices, buttons and grids of every nested level; and lays out the fields of
+/// a settings control built in code.
 /// </summary>
 internal static class DeviceSettingsStyle
 {
@@ -36,5 +37,17 @@ internal static class DeviceSettingsStyle
         // Only containers are walked: inputs such as NumericUpDown hold inner parts of their own.
         foreach (Control child in control.Controls)
             Apply(child);
+    }
+
+    // Adds the input, then its caption above it (both docked to the top), for a settings control
+    // laid out in code.
+    public static void AddField(Panel host, string caption, Control input)
+    {
+        input.Dock = DockStyle.Top;
+        host.Controls.Add(input);
+        host.Controls.Add(new Label
+        {
+            Dock = DockStyle.Top, Height = 23, Text = caption, TextAlign = System.Drawing.ContentAlignment.BottomLeft
+        });
     }
 }

@@ -88,15 +88,7 @@ namespace Comet3.User_Controls
 
         public string GetAllText() => _transcript.Text;
 
-        private void Append(string text, Color color)
-        {
-            _transcript.SelectionStart = _transcript.TextLength;
-            _transcript.SelectionLength = 0;
-            _transcript.SelectionColor = color;
-            _transcript.AppendText(text);
-            _transcript.SelectionColor = _transcript.ForeColor;
-            _transcript.ScrollToCaret();
-        }
+        private void Append(string text, Color color) => Helpers.RichTextBoxHelper.AppendColoredText(_transcript, text, color);
 
         private void Input_KeyDown(object sender, KeyEventArgs e)
         {

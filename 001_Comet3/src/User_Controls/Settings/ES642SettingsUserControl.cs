@@ -1,6 +1,7 @@
 using System.Globalization;
 using Comet3.Properties;
 using Comet3.RetrieveData;
+using Comet3.UI;
 
 namespace Comet3.User_Controls.Settings;
 
@@ -101,12 +102,12 @@ public class ES642SettingsUserControl : UserControl, ISettingsControl
 
         SuspendLayout();
         // Top-docked controls stack in reverse order of adding, so the last field is added first.
-        AddField(panel1, "SPA", textBoxSpa);
-        AddField(panel1, "Averaging Algorithm", textBoxAveraging);
-        AddField(panel1, Resources.Settings_Field_DacVoltage, comboBoxDacVoltage);
-        AddField(panel1, "K Factor", numericUpDownKFactor);
-        AddField(panel1, "Serial Number", textBoxSerialNumber);
-        AddField(panel1, "Station ID", numericUpDownId);
+        DeviceSettingsStyle.AddField(panel1, "SPA", textBoxSpa);
+        DeviceSettingsStyle.AddField(panel1, "Averaging Algorithm", textBoxAveraging);
+        DeviceSettingsStyle.AddField(panel1, Resources.Settings_Field_DacVoltage, comboBoxDacVoltage);
+        DeviceSettingsStyle.AddField(panel1, "K Factor", numericUpDownKFactor);
+        DeviceSettingsStyle.AddField(panel1, "Serial Number", textBoxSerialNumber);
+        DeviceSettingsStyle.AddField(panel1, "Station ID", numericUpDownId);
         panelMain.Controls.Add(panel1);
 
         AutoScaleDimensions = new SizeF(7F, 15F);
@@ -116,17 +117,6 @@ public class ES642SettingsUserControl : UserControl, ISettingsControl
         Name = "ES642SettingsUserControl";
         Size = new Size(644, 586);
         ResumeLayout(false);
-    }
-
-    // Adds the input, then its caption above it (both docked to the top).
-    private static void AddField(Panel host, string caption, Control input)
-    {
-        input.Dock = DockStyle.Top;
-        host.Controls.Add(input);
-        host.Controls.Add(new Label
-        {
-            Dock = DockStyle.Top, Height = 23, Text = caption, TextAlign = ContentAlignment.BottomLeft
-        });
     }
 }
 #pragma warning restore 8618

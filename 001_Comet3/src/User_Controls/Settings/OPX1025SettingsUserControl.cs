@@ -1,6 +1,7 @@
 using System.Globalization;
 using Comet3.Properties;
 using Comet3.RetrieveData;
+using Comet3.UI;
 
 namespace Comet3.User_Controls.Settings;
 
@@ -106,11 +107,11 @@ public class OPX1025SettingsUserControl : UserControl, ISettingsControl
         // Top-docked controls stack in reverse order of adding, so the last field is added first.
         panel1.Controls.Add(checkBoxSyncClock);
         panel1.Controls.Add(new Panel { Dock = DockStyle.Top, Height = 5 });
-        AddField(panel1, Resources.Settings_Field_StandardTemperature, comboBoxStandardTemp);
-        AddField(panel1, Resources.Settings_Field_TemperatureUnits, comboBoxTempUnits);
-        AddField(panel1, Resources.Settings_Field_ReportAveraging, textBoxReportAveraging);
-        AddField(panel1, Resources.Settings_Field_PressureUnits, comboBoxPressureUnits);
-        AddField(panel1, "Location ID", numericUpDownLocationId);
+        DeviceSettingsStyle.AddField(panel1, Resources.Settings_Field_StandardTemperature, comboBoxStandardTemp);
+        DeviceSettingsStyle.AddField(panel1, Resources.Settings_Field_TemperatureUnits, comboBoxTempUnits);
+        DeviceSettingsStyle.AddField(panel1, Resources.Settings_Field_ReportAveraging, textBoxReportAveraging);
+        DeviceSettingsStyle.AddField(panel1, Resources.Settings_Field_PressureUnits, comboBoxPressureUnits);
+        DeviceSettingsStyle.AddField(panel1, "Location ID", numericUpDownLocationId);
         panelMain.Controls.Add(panel1);
 
         AutoScaleDimensions = new SizeF(7F, 15F);
@@ -127,17 +128,6 @@ public class OPX1025SettingsUserControl : UserControl, ISettingsControl
         var cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, FormattingEnabled = true, Name = name };
         cb.Items.AddRange(items);
         return cb;
-    }
-
-    // Adds the input, then its caption above it (both docked to the top).
-    private static void AddField(Panel host, string caption, Control input)
-    {
-        input.Dock = DockStyle.Top;
-        host.Controls.Add(input);
-        host.Controls.Add(new Label
-        {
-            Dock = DockStyle.Top, Height = 23, Text = caption, TextAlign = ContentAlignment.BottomLeft
-        });
     }
 }
 #pragma warning restore 8618
