@@ -45,10 +45,10 @@ namespace Comet3 {
       // The hourly box is always hidden for a loaded device, and BuildRequest never adds it to a
       // request.
       checkBoxHourlyConc.Visible = false;
-      checkBoxSettingsFile.Checked = _deviceInfo.RetrieveSettingsChecked;
-      checkBoxUserData.Checked = _deviceInfo.RetrieveDataChecked;
-      checkBoxDiagnosticData.Checked = _deviceInfo.RetrieveDiagnosticChecked;
-      checkBoxAlarms.Checked = _deviceInfo.RetrieveAlarmsChecked;
+      checkBoxSettingsFile.Checked = profile.SupportsItem(Comet3.Objects.RetrieveItem.SettingsReport) && _deviceInfo.RetrieveSettingsChecked;
+      checkBoxUserData.Checked = profile.SupportsItem(Comet3.Objects.RetrieveItem.UserData) && _deviceInfo.RetrieveDataChecked;
+      checkBoxDiagnosticData.Checked = profile.SupportsItem(Comet3.Objects.RetrieveItem.DiagnosticData) && _deviceInfo.RetrieveDiagnosticChecked;
+      checkBoxAlarms.Checked = profile.SupportsItem(Comet3.Objects.RetrieveItem.Alarms) && _deviceInfo.RetrieveAlarmsChecked;
       // The daylight-saving option applies only to cloud profiles. For any other profile it is
       // hidden and forced off.
       bool cloudProfile = profile is Comet3.RetrieveData.Profiles.CloudRetrieveProfile;
