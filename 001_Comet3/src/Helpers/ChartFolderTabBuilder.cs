@@ -425,7 +425,8 @@ namespace Comet3.Helpers
                     // Flat data gives equal floor and ceiling values (for example, 5.0 gives 5 and
                     // 5). Forcing max above min keeps the manual range usable, since equal limits
                     // are ignored.
-                    if (max <= min) max = min + 1;
+                    if (max <= min && min + 1 <= numYMax.Maximum) max = min + 1;
+                    else if (max <= min) min = max - 1;
 
                     // The flag stops the two Value assignments from each triggering a re-plot. A
                     // single UpdateChart runs at the end instead.

@@ -142,6 +142,25 @@ public class RetrieveJobTests
     }
 
     [Fact]
+    public void ChartsManualRangeStartsFromCountsOfAMillionAndMore()
+    {
+        using var folder = new DataFolder();
+        string station = folder.AddStation("GT-526S", "Field", "X1", "2026/01/05 10-00-00");
+        File.WriteAllText(Path.Combine(station, "2026", "01", "05 10-00-00", "UserData.csv"), "Time,0.3u(#/ft3)\r\n2026-01-05 08:00:00,1500000\r\n2026-01-05 09:00:00,1600000\r\n");
+        Run(folder.Root, async form =>
+        {
+            await SelectStation(form, station);
+            var charts = Get<TabControl>(form, "tabControlChartFiles");
+            await Until(() => charts.TabPages.Count == 1);
+            var chart = charts.TabPages[0];
+            Descendants(chart).OfType<CheckedListBox>().First().SetItemChecked(0, true);
+            await Task.Delay(200); // the chart re-plots the ticked channel on the next message
+            Descendants(chart).OfType<CheckBox>().Single(c => c.Text == Comet3.Properties.Resources.Charts_AutoScaleY).Checked = false;
+            Assert.Equal(new[] { 999_999m, 1_000_000m }, Descendants(chart).OfType<NumericUpDown>().Select(n => n.Value));
+        });
+    }
+
+    [Fact]
     public void RetrieveWithNoItemTickedIsRefusedWithAMessage()
     {
         using var folder = new DataFolder();
