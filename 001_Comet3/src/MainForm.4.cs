@@ -916,7 +916,7 @@ namespace Comet3
                 }
                 catch { /* best-effort only — cancellation below still unblocks the C# workflow */ }
 
-                _retrieveCancellationTokenSource.Cancel();
+                _retrieveCancellationTokenSource?.Cancel();
             }
         }
 
