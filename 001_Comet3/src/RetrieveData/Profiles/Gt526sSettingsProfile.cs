@@ -204,7 +204,7 @@ namespace Comet3.RetrieveData.Profiles
                 DateTime now = DateTime.Now;
                 // This model takes date and time as two commands, for example "D 03/05/24" then "T
                 // 14:07:09".
-                await executeCommand($"{(char)27}D {now.ToString("MM/dd/yy")}");
+                await executeCommand($"{(char)27}D {now.ToString("MM/dd/yy", System.Globalization.CultureInfo.InvariantCulture)}");
                 await executeCommand($"{(char)27}T {now.ToString("HH:mm:ss")}");
             }
 
