@@ -301,7 +301,7 @@ namespace Comet3.RetrieveData
                 }
                 else if (model.Contains("Super SASS 2", StringComparison.OrdinalIgnoreCase) || model.Contains("SASS 2", StringComparison.OrdinalIgnoreCase) ||
                          model.Contains("63857 SASS", StringComparison.OrdinalIgnoreCase) || model.Contains("I-SASS", StringComparison.OrdinalIgnoreCase) ||
-                         model.Contains("P-SASS", StringComparison.OrdinalIgnoreCase))
+                         model.Contains("India", StringComparison.OrdinalIgnoreCase) || model.Contains("P-SASS", StringComparison.OrdinalIgnoreCase))
                 {
                     // T_RESUMO structure variable length
                     bool headerWritten = false;
