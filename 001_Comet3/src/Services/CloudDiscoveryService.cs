@@ -64,7 +64,7 @@ namespace Comet3.Services
                     JsonElement targetElement = root;
 
                     // If wrapped in "component", as an object or as a list whose first entry is used
-                    if (root.TryGetProperty("component", out JsonElement compProp))
+                    if (root.ValueKind == JsonValueKind.Object && root.TryGetProperty("component", out JsonElement compProp))
                     {
                         targetElement = compProp.ValueKind == JsonValueKind.Array && compProp.GetArrayLength() > 0 ? compProp[0] : compProp;
                     }
