@@ -216,9 +216,14 @@ namespace Comet3.Services
                 while (!cancellationToken.IsCancellationRequested && _stream != null)
                 {
                     int bytesRead = await _stream.ReadAsync(buffer, 0, buffer.Length, cancellationToken);
-                    // A remote close ends the loop with no status event, and IsConnected may still
-                    // report true.
-                    if (bytesRead == 0) break; // remote closed the connection
+                    // A remote close closes the client, so IsConnected reports false, and raises a
+                    // status event before the loop ends.
+                    if (bytesRead == 0) // remote closed the connection
+                    {
+                        _client?.Close();
+                        StatusChanged?.Invoke(this, "RC TCP disconnected");
+                        break;
+                    }
                     byte[] actual = new byte[bytesRead];
                     Array.Copy(buffer, actual, bytesRead);
                     DataReceived?.Invoke(this, actual);
