@@ -76,10 +76,12 @@ namespace Instrument
             lock (_sessions) foreach (var session in _sessions) session.Write(line);
         }
 
+        /// <summary>Stops listening and ends the open connections, as switching the instrument off does.</summary>
         public void Dispose()
         {
             _stream?.Dispose();
             _listener.Stop();
+            lock (_sessions) foreach (var session in _sessions) session.Close();
         }
     }
 

@@ -62,6 +62,8 @@ namespace Instrument
             }
         }
 
+        public void Close() => _socket.Close();
+
         /// <summary>Writes text, each char as the byte of the same code.</summary>
         public void Write(string text)
         {

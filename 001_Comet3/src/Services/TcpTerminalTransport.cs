@@ -185,6 +185,8 @@ namespace Comet3.Services
                     var bytesRead = await _stream.ReadAsync(buffer, 0, buffer.Length, cancellationToken);
                     if (bytesRead == 0)
                     {
+                        _client?.Close();
+                        StatusChanged?.Invoke(this, "TCP connection closed by remote host");
                         break; // Connection closed
                     }
 

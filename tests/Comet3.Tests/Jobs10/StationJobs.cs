@@ -195,6 +195,12 @@ public class StationJobs
             Assert.Contains("TX: <ESC>IDN", log);
             Assert.Contains("RX: IDN BAM-1020", log);
             Assert.Contains("RX: DATA MENU", log);
+
+            // The instrument closing the link ends the session: the terminal offers Connect again.
+            connect.PerformClick();
+            await Until(() => connect.Text == Comet3.Properties.Resources.Common_Disconnect);
+            instrument.Dispose();
+            await Until(() => connect.Text == Comet3.Properties.Resources.Common_Connect);
         });
     }
 
