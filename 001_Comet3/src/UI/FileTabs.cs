@@ -91,7 +91,23 @@ internal sealed class FileTabs
     /// Removal fires while the page is still in the collection, so the rebuild waits for the
     /// message loop to run after the removal completes.
     /// </summary>
-    private void BeginRebuild() => _strip.BeginInvoke(Rebuild);
+    private void BeginRebuild()
+    {
+        if (_strip.IsHandleCreated)
+        {
+            _strip.BeginInvoke(Rebuild);
+            return;
+        }
+        // No handle yet: wait for it, subscribing at most once.
+        _strip.HandleCreated -= RebuildOnHandleCreated;
+        _strip.HandleCreated += RebuildOnHandleCreated;
+    }
+
+    private void RebuildOnHandleCreated(object? sender, EventArgs e)
+    {
+        _strip.HandleCreated -= RebuildOnHandleCreated;
+        _strip.BeginInvoke(Rebuild);
+    }
 
     private void Rebuild()
     {
