@@ -1,5 +1,6 @@
 using Comet3.Properties;
 using Comet3.RetrieveData;
+using System.Globalization;
 
 namespace Comet3.User_Controls.Settings
 {
@@ -35,7 +36,7 @@ namespace Comet3.User_Controls.Settings
 
         private void BindNumeric(Dictionary<string, string> settings, string key, NumericUpDown nud)
         {
-            if (settings.TryGetValue(key, out var vStr) && decimal.TryParse(vStr, out var val))
+            if (settings.TryGetValue(key, out var vStr) && decimal.TryParse(vStr, NumberStyles.Number, CultureInfo.InvariantCulture, out var val))
             {
                 // Values outside the control's range are ignored and the previous value stays. For
                 // K the range is 0.1 to 2, so a device value of 2.5 is dropped without notice.
@@ -70,7 +71,7 @@ namespace Comet3.User_Controls.Settings
 
             changes["ID"] = numericUpDownLocationID.Value.ToString("0");
             // Three decimals match the control's DecimalPlaces, so 1.25 is sent as "1.250".
-            changes["K"] = numericUpDownK.Value.ToString("0.000");
+            changes["K"] = numericUpDownK.Value.ToString("0.000", CultureInfo.InvariantCulture);
 
             changes["ST"] = GetComboValue(comboBoxST, Resources.Settings_Field_DataLogPeriod);
             changes["CU"] = GetComboValue(comboBoxCU, Resources.Settings_Field_ConcentrationUnits);
