@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Comet3.User_Controls.Settings
@@ -102,11 +103,11 @@ namespace Comet3.User_Controls.Settings
 
         /// <summary>
         /// Unparsable or out-of-range values are ignored. The control then keeps its previous
-        /// value, or its designer default on first load. Parsing uses the current culture.
+        /// value, or its designer default on first load. Parsing uses the invariant culture.
         /// </summary>
         private void BindNumeric(Dictionary<string, string> settings, string key, NumericUpDown nud)
         {
-            if (settings.TryGetValue(key, out string val) && decimal.TryParse(val, out decimal dec))
+            if (settings.TryGetValue(key, out string val) && decimal.TryParse(val, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dec))
             {
                 if (dec >= nud.Minimum && dec <= nud.Maximum)
                     nud.Value = dec;
@@ -142,7 +143,7 @@ namespace Comet3.User_Controls.Settings
             var dict = new Dictionary<string, string>();
 
             dict["ID"] = numericUpDownLocationID.Value.ToString("0");
-            dict["K"] = numericUpDownK.Value.ToString("0.000");
+            dict["K"] = numericUpDownK.Value.ToString("0.000", CultureInfo.InvariantCulture);
             dict["RTPER"] = numericUpDownRTPER.Value.ToString();
             dict["TPRES"] = numericUpDownTPRES.Value.ToString();
 
