@@ -1,6 +1,7 @@
 using Comet3.RetrieveData;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace Comet3.User_Controls.Settings
@@ -39,7 +40,7 @@ namespace Comet3.User_Controls.Settings
         {
             // A missing, unparsable or out-of-range value is silently skipped, and the control
             // keeps its previous value. For the K-factor controls the range is 0.1 to 9.99.
-            if (settings.TryGetValue(key, out string? val) && decimal.TryParse(val, out decimal dVal))
+            if (settings.TryGetValue(key, out string? val) && decimal.TryParse(val, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal dVal))
             {
                 // Setting Value outside Minimum..Maximum would throw, so the value is checked
                 // first.
@@ -78,19 +79,19 @@ namespace Comet3.User_Controls.Settings
         {
             Dictionary<string, string> changes = new Dictionary<string, string>();
 
-            changes["K1"] = numericUpDownKFactorChannel1.Value.ToString("0.000");
-            changes["K2"] = numericUpDownKFactorChannel2.Value.ToString("0.000");
-            changes["K3"] = numericUpDownKFactorChannel3.Value.ToString("0.000");
-            changes["K4"] = numericUpDownKFactorChannel4.Value.ToString("0.000");
-            changes["K5"] = numericUpDownKFactorChannel5.Value.ToString("0.000");
-            changes["K6"] = numericUpDownKFactorChannel6.Value.ToString("0.000");
-            changes["K7"] = numericUpDownKFactorChannel7.Value.ToString("0.000");
-            changes["K8"] = numericUpDownKFactorChannel8.Value.ToString("0.000");
-            changes["K9"] = numericUpDownKFactorChannel9.Value.ToString("0.000");
-            changes["K10"] = numericUpDownKFactorChannel10.Value.ToString("0.000");
+            changes["K1"] = numericUpDownKFactorChannel1.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K2"] = numericUpDownKFactorChannel2.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K3"] = numericUpDownKFactorChannel3.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K4"] = numericUpDownKFactorChannel4.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K5"] = numericUpDownKFactorChannel5.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K6"] = numericUpDownKFactorChannel6.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K7"] = numericUpDownKFactorChannel7.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K8"] = numericUpDownKFactorChannel8.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K9"] = numericUpDownKFactorChannel9.Value.ToString("0.000", CultureInfo.InvariantCulture);
+            changes["K10"] = numericUpDownKFactorChannel10.Value.ToString("0.000", CultureInfo.InvariantCulture);
 
             changes["LocationID"] = numericUpDownLocationID.Value.ToString("0");
-            changes["FlowTempSP"] = numericUpDownFlowTempSP.Value.ToString("0.0");
+            changes["FlowTempSP"] = numericUpDownFlowTempSP.Value.ToString("0.0", CultureInfo.InvariantCulture);
             changes["LoadingLevel"] = numericUpDownLoadingLevel.Value.ToString("0");
 
             changes["FlowRateSP"] = GetComboValue(comboBoxFlowRateSP, Comet3.Properties.Resources.Settings_Field_FlowRateSetPoint);
