@@ -1,3 +1,4 @@
+using System.Globalization;
 using Comet3.Properties;
 
 namespace Comet3.User_Controls.Settings;
@@ -30,7 +31,7 @@ public partial class BC1060SettingsUserControl : UserControl, RetrieveData.ISett
         // Values that are missing, unparsable or outside the control's Minimum/Maximum leave the
         // control unchanged, because setting Value out of range throws.
         if (settings.TryGetValue(key, out var raw)
-            && decimal.TryParse(raw, out var val)
+            && decimal.TryParse(raw, NumberStyles.Number, CultureInfo.InvariantCulture, out var val)
             && val >= nud.Minimum
             && val <= nud.Maximum)
         {
@@ -64,10 +65,10 @@ public partial class BC1060SettingsUserControl : UserControl, RetrieveData.ISett
     {
         var changes = new Dictionary<string, string>
         {
-            ["K1"]          = numericUpDownKFactorChannel1.Value.ToString("0.000"),
-            ["K2"]          = numericUpDownKFactorChannel2.Value.ToString("0.000"),
+            ["K1"]          = numericUpDownKFactorChannel1.Value.ToString("0.000", CultureInfo.InvariantCulture),
+            ["K2"]          = numericUpDownKFactorChannel2.Value.ToString("0.000", CultureInfo.InvariantCulture),
             ["LocationID"]   = numericUpDownLocationID.Value.ToString("0"),
-            ["FlowTempSP"]     = numericUpDownFlowTempSP.Value.ToString("0.0"),
+            ["FlowTempSP"]     = numericUpDownFlowTempSP.Value.ToString("0.0", CultureInfo.InvariantCulture),
             ["LoadingLevel"] = numericUpDownLoadingLevel.Value.ToString("0"),
             ["TapeAdvance"]  = GetComboValue(comboBoxTapeAdvance, Resources.Settings_Field_TapeAdvancePeriod),
             ["LoadingEnable"] = GetComboValue(comboBoxLoadingEnable, Resources.Settings_Field_LoadingEnable),
