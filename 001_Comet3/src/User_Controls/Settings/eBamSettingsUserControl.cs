@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using static Comet3.Properties.Resources;
 
@@ -41,7 +42,7 @@ namespace Comet3.User_Controls.Settings
         /// </summary>
         private void BindNumeric(Dictionary<string, string> settings, string key, NumericUpDown nud)
         {
-            if (settings.TryGetValue(key, out string? val) && decimal.TryParse(val, out decimal num))
+            if (settings.TryGetValue(key, out string? val) && decimal.TryParse(val, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal num))
             {
                 if (num >= nud.Minimum && num <= nud.Maximum)
                     nud.Value = num;
@@ -80,7 +81,7 @@ namespace Comet3.User_Controls.Settings
             
             // Whole numbers are sent without decimals. K keeps three, so 1.2345 becomes "1.235".
             ret["ID"] = numericUpDownLocationID.Value.ToString("0");
-            ret["K"] = numericUpDownK.Value.ToString("0.000");
+            ret["K"] = numericUpDownK.Value.ToString("0.000", CultureInfo.InvariantCulture);
             ret["RTPER"] = numericUpDownRTPER.Value.ToString("0");
             ret["TPRES"] = numericUpDownTPRES.Value.ToString("0");
             
