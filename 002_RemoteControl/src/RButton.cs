@@ -14,7 +14,9 @@ namespace RemoteControl
 
             // Placed 5 pixels from the left edge and 20 pixels above the bottom, so a
             // 23-pixel-tall button draws it at y=3.
-            pevent.Graphics.DrawString(Text2, new Font("Microsoft Sans Serif", 10f, FontStyle.Bold), new SolidBrush(Color.Red), new Point(5, this.ClientSize.Height - 20));
+            using (Font font = new Font("Microsoft Sans Serif", 10f, FontStyle.Bold))
+            using (SolidBrush brush = new SolidBrush(Color.Red))
+                pevent.Graphics.DrawString(Text2, font, brush, new Point(5, this.ClientSize.Height - 20));
         }
 
         [Category ("Appearance")]
