@@ -182,9 +182,11 @@ namespace RemoteControl
                             break;
                         }
                         /// Start a refresh - command: Esc[m
-                        if ((charPrevious == '[') && (charPreviousPrevious == (char)0x1B))
+                        if (((charPrevious == '[') && (charPreviousPrevious == (char)0x1B))
+                            || ((charPrevious == '0') && (charPreviousPrevious == '[')
+                            && (charPreviousPreviousPrevious == (char)0x1B)))
                         {
-                            /// Reset to normal text - command: Esc[m
+                            /// Reset to normal text - command: Esc[m or Esc[0m
                             IsTextInverted = false;
                             break;
                         }
