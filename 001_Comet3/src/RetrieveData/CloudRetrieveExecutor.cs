@@ -73,7 +73,7 @@ namespace Comet3.RetrieveData
                 // The definition may arrive as an object, as {"component": [...]}, or as a bare
                 // array; the first component is used in each case.
                 var comp = root;
-                if (root.TryGetProperty("component", out var compProp))
+                if (root.ValueKind == System.Text.Json.JsonValueKind.Object && root.TryGetProperty("component", out var compProp))
                 {
                     comp = (compProp.ValueKind == System.Text.Json.JsonValueKind.Array && compProp.GetArrayLength() > 0)
                          ? compProp[0] : compProp;
