@@ -53,12 +53,28 @@ public class SettingsJobTests
     [InlineData("gt521", "ID", "numericUpDownLocationId", "3", "7")]
     [InlineData("aerocet531s", "SK 2", "numericUpDownKFactorPM25", "1.10", "1.25")]
     [InlineData("aerocet532", "SK 2", "numericUpDownKFactorPM25", "1.10", "1.25")]
-    public void GetShowsTheInstrumentsValueAndSetWritesTheChangedOne(string family, string key, string field, string held, string stored) =>
+    // On a PC with a decimal comma the instrument's decimal point is still read and written, and
+    // its clock is set.
+    [InlineData("bam1020", "K", "numericUpDownK", "1.100", "1.050", "de-DE")]
+    [InlineData("bam1022", "K", "numericUpDownK", "1.100", "1.050", "de-DE")]
+    [InlineData("ebam", "K", "numericUpDownK", "1.100", "1.050", "de-DE")]
+    [InlineData("bc1054", "K 1", "numericUpDownKFactorChannel1", "1.100", "1.050", "de-DE")]
+    [InlineData("bc1060", "K 1", "numericUpDownKFactorChannel1", "1.100", "1.050", "de-DE")]
+    [InlineData("gt526s", "ID", "numericUpDownLocationId", "3", "7", "de-DE")]
+    public void GetShowsTheInstrumentsValueAndSetWritesTheChangedOne(string family, string key, string field, string held, string stored, string culture = "") =>
         WithStation(family, (instrument, folder, station) =>
         {
             decimal shown = decimal.Parse(held, CultureInfo.InvariantCulture), typed = decimal.Parse(stored, CultureInfo.InvariantCulture);
             Assert.True(instrument.State.Settings.ContainsKey(key), "the instrument holds " + key);
             instrument.State.Settings[key] = held;
+            CultureInfo before = CultureInfo.CurrentCulture;
+            if (culture.Length > 0)
+            {
+                CultureInfo.CurrentCulture = new CultureInfo(culture);
+                instrument.State.SetClock(new DateTime(2020, 1, 1));
+            }
+            try
+            {
             Run(folder.Root, async form =>
             {
                 using var user = new User(form).AnswerAll(DialogResult.Yes);
@@ -72,13 +88,21 @@ public class SettingsJobTests
                 Assert.True(parts.Single(p => p.Dock == DockStyle.Fill).Right <= parts.Single(p => p.Dock == DockStyle.Right).Left);
 
                 Input().Value = typed;
+                if (culture.Length > 0)
+                    Get<CheckBox>(Get<Panel>(form, "panelSettingsTab").Controls[0], "checkBoxSyncClock").Checked = true;
                 await Press(form, "buttonSetSettings");
                 Input().Value = shown;
                 await Press(form, "buttonGetSettings");
                 Assert.Equal(typed, Input().Value);
                 Assert.Equal(new[] { (Text.Common_Success, Text.MainForm_SettingsSaved) }, user.Messages);
             });
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = before;
+            }
             Assert.Equal(stored, instrument.State.Settings[key]);
+            Assert.Equal(DateTime.Today, instrument.State.Now.Date);
         });
 
     [Theory]
