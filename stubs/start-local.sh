@@ -19,7 +19,7 @@ fi
 
 dotnet build Comet3.slnx
 root=$(pwd)
-exe="$root/001_Comet3/bin/Debug/net48/Comet3.exe"
+exe="$root/Comet3/bin/Debug/net48/Comet3.exe"
 stubs="$root/stubs"
 instrument_port=${INSTRUMENT_PORT:-7500}
 cloud_port=${CLOUD_PORT:-8750}

@@ -81,7 +81,7 @@ public class ResourceManifestTests
         var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!File.Exists(Path.Combine(dir.FullName, "Comet3.slnx")))
             dir = dir.Parent;
-        return Path.Combine(dir.FullName, "001_Comet3", "src");
+        return Path.Combine(dir.FullName, "Comet3", "src");
     }
 
     /// <summary>Top-level arguments of the call whose opening parenthesis ends just before
