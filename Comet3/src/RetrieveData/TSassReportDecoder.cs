@@ -86,9 +86,9 @@ internal static class TSassReportDecoder
                 break;
 
             var items = new List<int>();
+            var filterTemps = new List<double>();
             var actuals = new List<double>();
             var standards = new List<double>();
-            var tParams = new List<double>();
             bool truncated = false;
 
             for (int i = 0; i < flowCount; i++)
@@ -102,9 +102,9 @@ internal static class TSassReportDecoder
                 }
 
                 items.Add(reader.ReadInt32());
+                filterTemps.Add(reader.ReadDouble());
                 actuals.Add(reader.ReadDouble());
                 standards.Add(reader.ReadDouble());
-                tParams.Add(reader.ReadDouble());
             }
 
             if (truncated)
@@ -132,7 +132,7 @@ internal static class TSassReportDecoder
             csv.Append(FormattableString.Invariant($"{dateTime:yyyy-MM-dd HH:mm:ss},{ambientTemp},{pressure}"));
             for (int i = 0; i < items.Count; i++)
             {
-                csv.Append(FormattableString.Invariant($",{standards[i]},{tParams[i]}"));
+                csv.Append(FormattableString.Invariant($",{actuals[i]},{standards[i]}"));
             }
             csv.Append(FormattableString.Invariant($",{pumpTemp}"));
             csv.AppendLine();
