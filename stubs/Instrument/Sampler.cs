@@ -86,9 +86,9 @@ namespace Instrument
                         w.Write(bp); w.Write(at); w.Write(at + 5); w.Write(3);
                         for (int i = 1; i <= 3; i++) { w.Write(i); w.Write(ft + i * 0.1); w.Write(flow / 2 + i * 0.01); }
                         break;
-                    case Layout.TSass: // time, ambient T, pressure, pump T, count, then item, actual, standard, T
+                    case Layout.TSass: // time, ambient T, pressure, pump T, count, then item, filter T, actual, standard
                         w.Write(at); w.Write(bp); w.Write(at + 5); w.Write(2);
-                        for (int i = 1; i <= 2; i++) { w.Write(i); w.Write(flow); w.Write(flow * 0.98); w.Write(ft); }
+                        for (int i = 1; i <= 2; i++) { w.Write(i); w.Write(ft); w.Write(flow); w.Write(flow * 0.98); }
                         break;
                 }
             }
