@@ -46,8 +46,7 @@ public class ScheduleAndChartTests
         });
         try
         {
-            // The tab path needs the Resources strings (issue 8); the csv reading it rests on is
-            // reached directly.
+            // The csv reading the chart tab rests on is reached directly.
             var method = typeof(ChartFolderTabBuilder).GetMethod("LoadCsvChartDataAsync", BindingFlags.NonPublic | BindingFlags.Instance)!;
             var task = (Task)method.Invoke(new ChartFolderTabBuilder(), new object[] { file })!;
             await task;
