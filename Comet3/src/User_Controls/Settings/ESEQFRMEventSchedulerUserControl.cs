@@ -166,7 +166,7 @@ namespace Comet3.User_Controls.Settings
                 Warn(Properties.Resources.Scheduler_EnterFilterId, Properties.Resources.Scheduler_MissingInfo_Caption);
                 return;
             }
-            if (filterId.Length > 8)
+            if (filterId.Length > ESeqFrmScheduleEvent.MaxFilterIdLength)
             {
                 Warn(Properties.Resources.Scheduler_FilterIdTooLong, Properties.Resources.Scheduler_InvalidEvent_Caption);
                 return;
@@ -269,25 +269,25 @@ namespace Comet3.User_Controls.Settings
             foreach (DataGridViewRow row in dataGridViewEvents.Rows)
             {
                 if (row.IsNewRow) continue;
-                string N(int i) => row.Cells[i].Value?.ToString() ?? string.Empty;
+                string CellText(int i) => row.Cells[i].Value?.ToString() ?? string.Empty;
 
-                bool blank = Array.IndexOf(BlankItems, N(ColBlank)) == 1;
+                bool blank = Array.IndexOf(BlankItems, CellText(ColBlank)) == 1;
                 // Text that is not in PmTypeItems gives IndexOf -1, which becomes type 1.
-                int pmType = Math.Max(0, Array.IndexOf(PmTypeItems, N(ColPmType))) + 1;
+                int pmType = Math.Max(0, Array.IndexOf(PmTypeItems, CellText(ColPmType))) + 1;
                 // Text that is not in StdTempItems gives value 0 here, not the 2 used when adding
                 // an event.
-                int stdTemp = Math.Max(0, Array.IndexOf(StdTempItems, N(ColStdTemp)));
+                int stdTemp = Math.Max(0, Array.IndexOf(StdTempItems, CellText(ColStdTemp)));
 
                 // If parsing fails, start stays default(DateTime). The row is still returned, and
                 // Validate in GetPendingChanges decides whether that is rejected.
-                DateTime.TryParse(N(ColStart), out var start);
+                DateTime.TryParse(CellText(ColStart), out var start);
                 // A duration that fails to parse becomes TimeSpan.Zero.
-                var dur = ESeqFrmScheduleEvent.TryParseDuration(N(ColDuration), out var d)
+                var dur = ESeqFrmScheduleEvent.TryParseDuration(CellText(ColDuration), out var d)
                           ? d : default;
 
                 // The ID is trimmed so the duplicate check in ButtonAddEvent_Click compares like
                 // with like.
-                list.Add(new ESeqFrmScheduleEvent(N(ColFilterId).Trim(), blank, start, dur, pmType, stdTemp));
+                list.Add(new ESeqFrmScheduleEvent(CellText(ColFilterId).Trim(), blank, start, dur, pmType, stdTemp));
             }
             return list;
         }

@@ -12,8 +12,8 @@ namespace Comet3.User_Controls.Settings
 
         public void BindSettings(Dictionary<string, string> settings)
         {
-            if (settings.TryGetValue("SS", out var v0))
-                textBoxSS.Text = v0;
+            if (settings.TryGetValue("SS", out var serial))
+                textBoxSS.Text = serial;
 
             BindCombo(settings, "ST", comboBoxST);
             BindCombo(settings, "STPER", comboBoxSTPER);

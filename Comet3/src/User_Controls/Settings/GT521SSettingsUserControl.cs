@@ -49,16 +49,16 @@ public class GT521SSettingsUserControl : UserControl, RetrieveData.ISettingsCont
     /// </summary>
     public void BindSettings(Dictionary<string, string> settings)
     {
-        IntegerUpDown(settings, "ID", numericUpDownLocationId);
-        IntegerUpDown(settings, "ST", numericUpDownSampleTime);
-        IntegerUpDown(settings, "SH", numericUpDownHoldTime);
-        IntegerUpDown(settings, "SN", numericUpDownSampleCount);
-        IntegerUpDown(settings, "FA1", numericUpDownAlarm1);
-        IntegerUpDown(settings, "FA2", numericUpDownAlarm2);
+        BindNumeric(settings, "ID", numericUpDownLocationId);
+        BindNumeric(settings, "ST", numericUpDownSampleTime);
+        BindNumeric(settings, "SH", numericUpDownHoldTime);
+        BindNumeric(settings, "SN", numericUpDownSampleCount);
+        BindNumeric(settings, "FA1", numericUpDownAlarm1);
+        BindNumeric(settings, "FA2", numericUpDownAlarm2);
 
-        ComboBox(settings, "CU", comboBoxCountUnit);
-        ComboBox(settings, "TU", comboBoxTempUnit);
-        ComboBox(settings, "SR", comboBoxReportMode);
+        BindComboBox(settings, "CU", comboBoxCountUnit);
+        BindComboBox(settings, "TU", comboBoxTempUnit);
+        BindComboBox(settings, "SR", comboBoxReportMode);
 
         // Channel sizes are display-only: a missing or blank value leaves the "---" placeholder,
         // and they are never returned as pending changes.
@@ -72,10 +72,10 @@ public class GT521SSettingsUserControl : UserControl, RetrieveData.ISettingsCont
             labelChannel2SizeValue.Text = cs2 + " u";
         }
 
-        CheckBox(settings, "SF", checkBoxAlarmEnabled);
+        BindCheckBox(settings, "SF", checkBoxAlarmEnabled);
     }
 
-    private void IntegerUpDown(Dictionary<string, string> settings, string key, NumericUpDown nud)
+    private void BindNumeric(Dictionary<string, string> settings, string key, NumericUpDown nud)
     {
         // Values that are missing, unparsable or outside the control's Minimum..Maximum are
         // ignored, leaving the current value; e.g. "ST" of "3" is below the minimum of 6 and keeps
@@ -89,7 +89,7 @@ public class GT521SSettingsUserControl : UserControl, RetrieveData.ISettingsCont
         }
     }
 
-    private void ComboBox(Dictionary<string, string> settings, string key, ComboBox cb)
+    private void BindComboBox(Dictionary<string, string> settings, string key, ComboBox cb)
     {
         if (!settings.TryGetValue(key, out string? value) || string.IsNullOrWhiteSpace(value))
         {
@@ -112,7 +112,7 @@ public class GT521SSettingsUserControl : UserControl, RetrieveData.ISettingsCont
         }
     }
 
-    private void CheckBox(Dictionary<string, string> settings, string key, System.Windows.Forms.CheckBox cb)
+    private void BindCheckBox(Dictionary<string, string> settings, string key, System.Windows.Forms.CheckBox cb)
     {
         if (!settings.TryGetValue(key, out string? value) || string.IsNullOrWhiteSpace(value))
         {

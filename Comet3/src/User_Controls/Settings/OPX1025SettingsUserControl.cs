@@ -36,7 +36,7 @@ public class OPX1025SettingsUserControl : UserControl, ISettingsControl
         }
         BindComboBox(settings, "PressureUnits", comboBoxPressureUnits);
         // The averaging value has no item list in the profile, so it is shown and sent as read.
-        if (settings.TryGetValue("ReportAveraging", out var st)) textBoxReportAveraging.Text = st;
+        if (settings.TryGetValue("ReportAveraging", out var averaging)) textBoxReportAveraging.Text = averaging;
         BindComboBox(settings, "TempUnits", comboBoxTempUnits);
         BindComboBox(settings, "StandardTemp", comboBoxStandardTemp);
     }

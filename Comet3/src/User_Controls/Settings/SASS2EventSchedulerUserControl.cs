@@ -29,9 +29,7 @@ namespace Comet3.User_Controls.Settings
             buttonClearAll.Click += ButtonClearAll_Click;
             buttonSaveToUSB.Click += ButtonSaveToUSB_Click;
             dataGridViewEvents.CellClick += DataGridViewEvents_CellClick;
-            FilterIdCellEditor.Attach(dataGridViewEvents,
-                                      CanisterCount,
-                                      FilterIdCellEditor.Rules.Sass(0));
+            FilterIdCellEditor.Attach(dataGridViewEvents, 5, FilterIdCellEditor.Rules.Sass(0));
             dateTimePickerStartTime.ValueChanged += TimeControls_ValueChanged;
             numericUpDownDurationDays.ValueChanged += TimeControls_ValueChanged;
             numericUpDownDurationHours.ValueChanged += TimeControls_ValueChanged;
@@ -398,7 +396,7 @@ namespace Comet3.User_Controls.Settings
             {
                 if (row.IsNewRow) continue;
 
-                string log = row.Cells[0].Value?.ToString() ?? "";
+                string group = row.Cells[0].Value?.ToString() ?? "";
                 string startTime = row.Cells[1].Value?.ToString() ?? "";
                 string duration = row.Cells[2].Value?.ToString() ?? "";
                 string canister = row.Cells[4].Value?.ToString() ?? "";
@@ -408,7 +406,7 @@ namespace Comet3.User_Controls.Settings
 
                 // Each line is Group, canister, filter ID, start and duration, followed by a
                 // trailing comma.
-                sb.AppendLine($"{log},{canister},{filterId},{startTime},{duration},");
+                sb.AppendLine($"{group},{canister},{filterId},{startTime},{duration},");
             }
             return sb.ToString();
         }

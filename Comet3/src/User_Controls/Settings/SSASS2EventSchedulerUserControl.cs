@@ -191,7 +191,7 @@ namespace Comet3.User_Controls.Settings
             // The group key is the start time as Unix seconds. Every row added in one click shares
             // it, and a later add with the same start time joins that group, so removal and JSON
             // aggregation treat the two adds as one event.
-            long epochMs = new DateTimeOffset(startTime).ToUnixTimeSeconds();
+            long startTimestamp = new DateTimeOffset(startTime).ToUnixTimeSeconds();
 
             foreach (int filterNum in selectedFilters)
             {
@@ -200,7 +200,7 @@ namespace Comet3.User_Controls.Settings
                 // GenerateJsonFile and the filter ID editor on index 5 all read cells by these
                 // positions.
                 dataGridViewEvents.Rows.Add(
-                    epochMs.ToString(),
+                    startTimestamp.ToString(),
                     startTime.ToString("yyyy-MM-dd HH:mm:00"),
                     $"{(int)duration.TotalDays:00} d {duration.Hours:00} h {duration.Minutes:00} m",
                     stopTime.ToString("yyyy-MM-dd HH:mm:00"),
@@ -238,7 +238,7 @@ namespace Comet3.User_Controls.Settings
             {
                 // The key is read from the clicked row. Every row sharing it is removed, not just
                 // the clicked one.
-                var cnName = dataGridViewEvents.Rows[e.RowIndex].Cells[0].Value?.ToString() ?? "";
+                var groupKey = dataGridViewEvents.Rows[e.RowIndex].Cells[0].Value?.ToString() ?? "";
                 DialogResult res = MessageBox.Show(Properties.Resources.Scheduler_ConfirmDeleteGroup, Properties.Resources.Scheduler_DeleteRecords_Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 
                 if (res == DialogResult.Yes)
@@ -247,7 +247,7 @@ namespace Comet3.User_Controls.Settings
                     // checked yet.
                     for (int i = dataGridViewEvents.Rows.Count - 1; i >= 0; i--)
                     {
-                        if (dataGridViewEvents.Rows[i].Cells[0].Value?.ToString() == cnName)
+                        if (dataGridViewEvents.Rows[i].Cells[0].Value?.ToString() == groupKey)
                             dataGridViewEvents.Rows.RemoveAt(i);
                     }
                 }
@@ -318,7 +318,7 @@ namespace Comet3.User_Controls.Settings
             {
                 if (!row.IsNewRow)
                 {
-                    string cellcnNumber = row.Cells[0].Value?.ToString() ?? "";
+                    string cellGroupKey = row.Cells[0].Value?.ToString() ?? "";
                     string cellStartTime = row.Cells[1].Value?.ToString() ?? "";
                     string cellDuration = row.Cells[2].Value?.ToString() ?? "";
                     string cellFilter = row.Cells[4].Value?.ToString() ?? "";
@@ -328,7 +328,7 @@ namespace Comet3.User_Controls.Settings
 
                     // One line per row: group key, channel, filter ID, start, duration, followed
                     // by a trailing comma.
-                    sb.AppendLine($"{cellcnNumber},{cellFilter},{cellFilterId},{cellStartTime},{cellDuration},");
+                    sb.AppendLine($"{cellGroupKey},{cellFilter},{cellFilterId},{cellStartTime},{cellDuration},");
                 }
             }
             File.WriteAllText(filePath, sb.ToString());
@@ -342,7 +342,7 @@ namespace Comet3.User_Controls.Settings
             {
                 if (!row.IsNewRow)
                 {
-                    string cellcnNumber = row.Cells[0].Value?.ToString() ?? "";
+                    string cellGroupKey = row.Cells[0].Value?.ToString() ?? "";
                     string cellStartTime = row.Cells[1].Value?.ToString() ?? "";
                     string cellDurationStr = row.Cells[2].Value?.ToString() ?? "";
                     string cellFilter = row.Cells[4].Value?.ToString() ?? "";
@@ -350,7 +350,7 @@ namespace Comet3.User_Controls.Settings
 
                     // Only the first row of a group sets the ID, start time and duration. Later
                     // rows with the same key only add their channel and filter ID.
-                    if (!eventAggregator.ContainsKey(cellcnNumber))
+                    if (!eventAggregator.ContainsKey(cellGroupKey))
                     {
                         // Splits the grid duration text built in ButtonAddEvent_Click. For
                         // example, "01 d 02 h 05 m" gives ["01", "02", "05"], which is 1 day, 2
@@ -359,7 +359,7 @@ namespace Comet3.User_Controls.Settings
                         string[] parts = cellDurationStr.Split(new[] { " d ", " h ", " m" }, StringSplitOptions.RemoveEmptyEntries);
                         TimeSpan duration = new TimeSpan(int.Parse(parts[0]), int.Parse(parts[1]), int.Parse(parts[2]), 0);
 
-                        eventAggregator[cellcnNumber] = new SassEventDto
+                        eventAggregator[cellGroupKey] = new SassEventDto
                         {
                             ID = Guid.NewGuid(),
                             StartTime = DateTime.Parse(cellStartTime),
@@ -371,10 +371,10 @@ namespace Comet3.User_Controls.Settings
                     {
                         // Keyed by channel, so a duplicate channel within a group keeps the filter
                         // ID of the last row.
-                        eventAggregator[cellcnNumber].FilterIDs[filterVal] = cellFilterId;
+                        eventAggregator[cellGroupKey].FilterIDs[filterVal] = cellFilterId;
                         // Rebuilt after each channel so it stays sorted whatever the row order.
                         // For example, rows for channels 7 and 2 give "{2,7}".
-                        eventAggregator[cellcnNumber].Canisters = "{" + string.Join(",", eventAggregator[cellcnNumber].FilterIDs.Keys.OrderBy(k => k)) + "}";
+                        eventAggregator[cellGroupKey].Canisters = "{" + string.Join(",", eventAggregator[cellGroupKey].FilterIDs.Keys.OrderBy(k => k)) + "}";
                     }
                 }
             }

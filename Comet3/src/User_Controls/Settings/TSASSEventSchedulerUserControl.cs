@@ -373,16 +373,14 @@ namespace Comet3.User_Controls.Settings
                 if (!row.IsNewRow)
                 {
                     string groupEventID = row.Cells[0].Value?.ToString() ?? "";
-                    // Column 1 holds the formatted start time, not the Unix timestamp; the
-                    // variable name refers to the column's contents.
-                    string timestamp = row.Cells[1].Value?.ToString() ?? "";
+                    string startTimeText = row.Cells[1].Value?.ToString() ?? "";
                     string duration = row.Cells[2].Value?.ToString() ?? "";
                     string filterNumber = row.Cells[4].Value?.ToString() ?? "";
                     string filterValue = row.Cells[5].Value?.ToString() ?? filterNumber;
 
                     // One line per channel row, in grid order: group ID, channel, Filter ID, start
                     // text, duration text, and a trailing comma.
-                    sb.AppendLine($"{groupEventID},{filterNumber},{filterValue},{timestamp},{duration},");
+                    sb.AppendLine($"{groupEventID},{filterNumber},{filterValue},{startTimeText},{duration},");
                 }
             }
 
@@ -399,7 +397,7 @@ namespace Comet3.User_Controls.Settings
                 if (!row.IsNewRow)
                 {
                     string groupEventID = row.Cells[0].Value?.ToString() ?? "";
-                    string timestamp = row.Cells[1].Value?.ToString() ?? "";
+                    string startTimeText = row.Cells[1].Value?.ToString() ?? "";
                     string duration = row.Cells[2].Value?.ToString() ?? "";
                     string filterNumber = row.Cells[4].Value?.ToString() ?? "";
                     string filterValue = row.Cells[5].Value?.ToString() ?? filterNumber;
@@ -418,7 +416,7 @@ namespace Comet3.User_Controls.Settings
                         groupedEvents[groupEventID] = new SassEventDto
                         {
                             ID = Guid.NewGuid(),
-                            StartTime = DateTime.Parse(timestamp),
+                            StartTime = DateTime.Parse(startTimeText),
                             Duration = durationTime,
                         };
                     }

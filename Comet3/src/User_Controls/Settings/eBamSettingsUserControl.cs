@@ -58,12 +58,12 @@ namespace Comet3.User_Controls.Settings
             if (!settings.TryGetValue(key, out string? val) || string.IsNullOrWhiteSpace(val)) return;
             
             // Format is typically "ID-Description" or just "ID"
-            string searchSuffix = val.Contains("-") ? val.Split('-')[0] + "-" : val;
+            string searchPrefix = val.Contains("-") ? val.Split('-')[0] + "-" : val;
             for (int i = 0; i < cb.Items.Count; i++)
             {
                 // With a dash, "3-0 ug/m3" becomes "3-", so a different description still matches
                 // item "3-0 ug/m3". Without one, "3" is matched as a prefix.
-                if (cb.Items[i].ToString()!.StartsWith(searchSuffix) || cb.Items[i].ToString() == val)
+                if (cb.Items[i].ToString()!.StartsWith(searchPrefix) || cb.Items[i].ToString() == val)
                 {
                     cb.SelectedIndex = i;
                     break;
