@@ -261,7 +261,7 @@ namespace Comet3.RetrieveData
         /// </summary>
         private static string DecodeFilterSamplerBinary(string path, DeviceInfo device)
         {
-            string txtPath = Path.ChangeExtension(path, ".csv"); // Tabular data, so output CSV.
+            string csvPath = Path.ChangeExtension(path, ".csv"); // Tabular data, so output CSV.
             try
             {
                 byte[] bytes = File.ReadAllBytes(path);
@@ -327,7 +327,7 @@ namespace Comet3.RetrieveData
                             // Garbage check
                             if (filter_count < 0 || filter_count > 100) break;
 
-                            var filTs = new List<int>();
+                            var filterIds = new List<int>();
                             var filT = new List<double>();
                             var filQ = new List<double>();
 
@@ -341,7 +341,7 @@ namespace Comet3.RetrieveData
                                     breakOuter = true;
                                     break;
                                 }
-                                filTs.Add(br.ReadInt32());
+                                filterIds.Add(br.ReadInt32());
                                 filT.Add(br.ReadDouble());
                                 filQ.Add(br.ReadDouble());
                             }
@@ -350,14 +350,14 @@ namespace Comet3.RetrieveData
                             // For plain SASS 2 style models, only the first filter's temperature
                             // is shown. For example, 3 filters give 1 temperature column and 3
                             // flow columns.
-                            int filTCols = FilterTemperatureColumns(model, filTs.Count);
+                            int filTCols = FilterTemperatureColumns(model, filterIds.Count);
 
                             // Column titles come from the first valid row's filter ids and count.
                             if (!headerWritten)
                             {
                                 sb.Append("Date/Time,Ambient T (C),Pressure (mmHg)");
-                                for (int k = 0; k < filTCols; k++) sb.Append($",Filter [{filTs[k]}] (C)");
-                                for (int k = 0; k < filTs.Count; k++) sb.Append($",Flow [{filTs[k]}] (L/min)");
+                                for (int k = 0; k < filTCols; k++) sb.Append($",Filter [{filterIds[k]}] (C)");
+                                for (int k = 0; k < filterIds.Count; k++) sb.Append($",Flow [{filterIds[k]}] (L/min)");
                                 sb.Append(",PumpBox T (C)");
                                 sb.AppendLine();
                                 headerWritten = true;
@@ -366,7 +366,7 @@ namespace Comet3.RetrieveData
                             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Unspecified).AddSeconds(rTime);
                             sb.Append(FormattableString.Invariant($"{dt:yyyy-MM-dd HH:mm:ss},{amb_temp:F1},{pressure:F0}"));
                             for (int k = 0; k < filTCols; k++) sb.Append(FormattableString.Invariant($",{filT[k]:F1}"));
-                            for (int k = 0; k < filTs.Count; k++) sb.Append(FormattableString.Invariant($",{filQ[k]:F2}"));
+                            for (int k = 0; k < filterIds.Count; k++) sb.Append(FormattableString.Invariant($",{filQ[k]:F2}"));
                             // The board temperature goes last, under the PumpBox header.
                             sb.Append(FormattableString.Invariant($",{board_temp:F1}"));
                             sb.AppendLine();
@@ -375,8 +375,8 @@ namespace Comet3.RetrieveData
                 }
 
                 if (sb.Length == 0) return path;
-                File.WriteAllText(txtPath, sb.ToString());
-                return txtPath;
+                File.WriteAllText(csvPath, sb.ToString());
+                return csvPath;
             }
             catch
             {
@@ -643,7 +643,7 @@ namespace Comet3.RetrieveData
                                 summary.Event.Add(("Status", GetSass2StatusString(iState).ToUpperInvariant()));
                                 summary.Event.Add(("Start", SamplerEventSummary.Date(rStart)));
                                 summary.Event.Add(("Stop", SamplerEventSummary.Date(rStop)));
-                                summary.Event.Add(("Elapse", SamplerEventSummary.TimeSpanString((long)rSampTime)));
+                                summary.Event.Add(("Elapse", SamplerEventSummary.TimeSpanString(rSampTime)));
                                 summary.Event.Add(("Unit ID", usUnit.ToString()));
                                 summary.Event.Add(("POC", szPOC));
                                 summary.Event.Add(("Serial No", szSerial));
@@ -783,14 +783,14 @@ namespace Comet3.RetrieveData
             if ((ulAlarms & 0x10) > 0) return "TRANSPORT";
             if ((ulAlarms & 0x20) > 0) return "SENSOR RANGE";
 
-            var sb = new List<string>();
-            if ((ulAlarms & 0x01) > 0) sb.Add("POWER OUTAGE");
-            if ((ulAlarms & 0x02) > 0) sb.Add("FLOW FAILURE");
-            if ((ulAlarms & 0x04) > 0) sb.Add("TEMP DELTA");
-            if ((ulAlarms & 0x08) > 0) sb.Add("ELAPSED TIME");
-            if ((ulAlarms & 0x80) > 0) sb.Add("MAINTENANCE");
+            var alarmNames = new List<string>();
+            if ((ulAlarms & 0x01) > 0) alarmNames.Add("POWER OUTAGE");
+            if ((ulAlarms & 0x02) > 0) alarmNames.Add("FLOW FAILURE");
+            if ((ulAlarms & 0x04) > 0) alarmNames.Add("TEMP DELTA");
+            if ((ulAlarms & 0x08) > 0) alarmNames.Add("ELAPSED TIME");
+            if ((ulAlarms & 0x80) > 0) alarmNames.Add("MAINTENANCE");
 
-            return sb.Count > 0 ? string.Join(", ", sb) : ulAlarms.ToString();
+            return alarmNames.Count > 0 ? string.Join(", ", alarmNames) : ulAlarms.ToString();
         }
 
         /// <summary>
@@ -817,21 +817,19 @@ namespace Comet3.RetrieveData
             => $"Filter [{itemNum}] {name}".TrimEnd();
 
         /// <summary>
-        /// The tuple names here differ from Read(). Going by position, t is the average, tf the
-        /// range minimum, tfm the range maximum, rest.t the minimum time and rest.m the maximum
-        /// time. Max and Min rows use the range values, not vMax and vMin.
+        /// The Max and Min rows use the range values, not vMax and vMin.
         /// </summary>
-        private static void AddSass2Ambient(SamplerEventSummary summary, (int item, string nome, double t, double q, double m, double tf, double tfm, (uint t, uint m) rest) at, (int item, string nome, double t, double q, double m, double tf, double tfm, (uint t, uint m) rest) bp, (int item, string nome, double t, double q, double m, double tf, double tfm, (uint t, uint m) rest) boardTemp)
+        private static void AddSass2Ambient(SamplerEventSummary summary, (int itemNum, string nome, double vAvg, double vMax, double vMin, double vRangeMin, double vRangeMax, (uint min_time, uint max_time) rest) ambientTemp, (int itemNum, string nome, double vAvg, double vMax, double vMin, double vRangeMin, double vRangeMax, (uint min_time, uint max_time) rest) pressure, (int itemNum, string nome, double vAvg, double vMax, double vMin, double vRangeMin, double vRangeMax, (uint min_time, uint max_time) rest) boardTemp)
         {
-            summary.Ambient.Add(new("Ambient Avg T(C)", SamplerEventSummary.N1(at.t), ""));
-            summary.Ambient.Add(new("Ambient Max T(C)", SamplerEventSummary.N1(at.tfm), SamplerEventSummary.Date(at.rest.m)));
-            summary.Ambient.Add(new("Ambient Min T(C)", SamplerEventSummary.N1(at.tf), SamplerEventSummary.Date(at.rest.t)));
-            summary.Ambient.Add(new("Avg Pressure(mmHg)", SamplerEventSummary.N1(bp.t), ""));
-            summary.Ambient.Add(new("Max Pressure(mmHg)", SamplerEventSummary.N1(bp.tfm), SamplerEventSummary.Date(bp.rest.m)));
-            summary.Ambient.Add(new("Min Pressure(mmHg)", SamplerEventSummary.N1(bp.tf), SamplerEventSummary.Date(bp.rest.t)));
-            summary.Ambient.Add(new("Pump Box Avg T(C)", SamplerEventSummary.N1(boardTemp.t), ""));
-            summary.Ambient.Add(new("Pump Box Max T(C)", SamplerEventSummary.N1(boardTemp.tfm), SamplerEventSummary.Date(boardTemp.rest.m)));
-            summary.Ambient.Add(new("Pump Box Min T(C)", SamplerEventSummary.N1(boardTemp.tf), SamplerEventSummary.Date(boardTemp.rest.t)));
+            summary.Ambient.Add(new("Ambient Avg T(C)", SamplerEventSummary.N1(ambientTemp.vAvg), ""));
+            summary.Ambient.Add(new("Ambient Max T(C)", SamplerEventSummary.N1(ambientTemp.vRangeMax), SamplerEventSummary.Date(ambientTemp.rest.max_time)));
+            summary.Ambient.Add(new("Ambient Min T(C)", SamplerEventSummary.N1(ambientTemp.vRangeMin), SamplerEventSummary.Date(ambientTemp.rest.min_time)));
+            summary.Ambient.Add(new("Avg Pressure(mmHg)", SamplerEventSummary.N1(pressure.vAvg), ""));
+            summary.Ambient.Add(new("Max Pressure(mmHg)", SamplerEventSummary.N1(pressure.vRangeMax), SamplerEventSummary.Date(pressure.rest.max_time)));
+            summary.Ambient.Add(new("Min Pressure(mmHg)", SamplerEventSummary.N1(pressure.vRangeMin), SamplerEventSummary.Date(pressure.rest.min_time)));
+            summary.Ambient.Add(new("Pump Box Avg T(C)", SamplerEventSummary.N1(boardTemp.vAvg), ""));
+            summary.Ambient.Add(new("Pump Box Max T(C)", SamplerEventSummary.N1(boardTemp.vRangeMax), SamplerEventSummary.Date(boardTemp.rest.max_time)));
+            summary.Ambient.Add(new("Pump Box Min T(C)", SamplerEventSummary.N1(boardTemp.vRangeMin), SamplerEventSummary.Date(boardTemp.rest.min_time)));
         }
 
         private static string GetSass2StatusString(int status)

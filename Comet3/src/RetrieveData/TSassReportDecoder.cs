@@ -257,7 +257,7 @@ internal static class TSassReportDecoder
                     filterThresholds.Add((itemNum, warningTime, maxDtTime, maxDt));
                 }
 
-                int flowCutOffDevice = reader.ReadInt32();
+                int timeLimit = reader.ReadInt32();
                 int flowCutOffItemNum = reader.ReadInt32();
                 double flowCutoffDeviation = reader.ReadDouble();
                 uint flowCutoffDeviationTime = reader.ReadUInt32();
@@ -268,8 +268,8 @@ internal static class TSassReportDecoder
                 {
                     int itemNum = reader.ReadInt32();
                     uint warningTime = reader.ReadUInt32();
-                    double cutoffHit = reader.ReadDouble();
-                    flowThresholds.Add((itemNum, warningTime, cutoffHit));
+                    double maxError = reader.ReadDouble();
+                    flowThresholds.Add((itemNum, warningTime, maxError));
                 }
 
                 // Zero entries are read so the stream stays aligned, but they are left out of the
@@ -330,7 +330,7 @@ internal static class TSassReportDecoder
                         SamplerEventSummary.Date(flowCutoffDeviationTime)));
                 }
 
-                s.Warnings.Add(SamplerEventSummary.ElapseWarning(elapse, flowCutOffDevice));
+                s.Warnings.Add(SamplerEventSummary.ElapseWarning(elapse, timeLimit));
 
                 foreach (var filter in filterThresholds)
                 {

@@ -60,63 +60,63 @@ namespace Comet3.RetrieveData
         /// Events are spaced 100000 seconds apart, more than one day, so event windows never
         /// overlap. For example, event 1 starts at 1700100000.
         /// </summary>
-        internal static uint EventStart(int eventIndex) => (uint)(1700000000 + eventIndex * 100000);
+        internal static uint EventStart(int eventIndex) => (uint)(BaseEpoch + eventIndex * 100000);
 
         internal static uint EventEnd(int eventIndex) => EventStart(eventIndex) + 86400;
 
-        internal static double AtMean(int i) => 24.75 + (double)i;
+        internal static double AtMean(int i) => 24.75 + i;
 
-        internal static double AtInitial(int i) => 21.0 + (double)i;
+        internal static double AtInitial(int i) => 21.0 + i;
 
-        internal static double AtFinal(int i) => 26.0 + (double)i;
+        internal static double AtFinal(int i) => 26.0 + i;
 
-        internal static double BpMean(int i) => 760.5 - (double)i;
+        internal static double BpMean(int i) => 760.5 - i;
 
-        internal static double BpInitial(int i) => 758.25 - (double)i;
+        internal static double BpInitial(int i) => 758.25 - i;
 
-        internal static double BpFinal(int i) => 762.75 - (double)i;
+        internal static double BpFinal(int i) => 762.75 - i;
 
-        internal static double BoardMean(int i) => 30.125 + (double)i;
+        internal static double BoardMean(int i) => 30.125 + i;
 
-        internal static double BoardInitial(int i) => 28.5 + (double)i;
+        internal static double BoardInitial(int i) => 28.5 + i;
 
-        internal static double BoardFinal(int i) => 31.5 + (double)i;
+        internal static double BoardFinal(int i) => 31.5 + i;
 
         internal static string FilterName(int n) => $"FLT-{n}";
 
-        internal static double FilterTempMean(int i, int n) => 20.0 + (double)n + 0.5 * (double)i;
+        internal static double FilterTempMean(int i, int n) => 20.0 + n + 0.5 * i;
 
-        internal static double FilterTempMin(int i, int n) => 18.0 + (double)n + 0.5 * (double)i;
+        internal static double FilterTempMin(int i, int n) => 18.0 + n + 0.5 * i;
 
-        internal static double FilterTempMax(int i, int n) => 23.0 + (double)n + 0.5 * (double)i;
+        internal static double FilterTempMax(int i, int n) => 23.0 + n + 0.5 * i;
 
-        internal static double FilterTempInitial(int i, int n) => 19.0 + (double)n + 0.5 * (double)i;
+        internal static double FilterTempInitial(int i, int n) => 19.0 + n + 0.5 * i;
 
-        internal static double FilterTempFinal(int i, int n) => 21.5 + (double)n + 0.5 * (double)i;
+        internal static double FilterTempFinal(int i, int n) => 21.5 + n + 0.5 * i;
 
-        internal static double ActFlowMean(int i, int n) => 16.7 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double ActFlowMean(int i, int n) => 16.7 + 0.01 * n + 0.1 * i;
 
-        internal static double ActFlowVolume(int i, int n) => 24.048 + 0.001 * (double)n + 0.01 * (double)i;
+        internal static double ActFlowVolume(int i, int n) => 24.048 + 0.001 * n + 0.01 * i;
 
-        internal static double ActFlowStDev(int i, int n) => 0.05 + 0.01 * (double)n;
+        internal static double ActFlowStDev(int i, int n) => 0.05 + 0.01 * n;
 
-        internal static double ActFlowCv(int i, int n) => 0.3 + 0.1 * (double)n;
+        internal static double ActFlowCv(int i, int n) => 0.3 + 0.1 * n;
 
-        internal static double ActFlowInitial(int i, int n) => 16.5 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double ActFlowInitial(int i, int n) => 16.5 + 0.01 * n + 0.1 * i;
 
-        internal static double ActFlowFinal(int i, int n) => 16.9 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double ActFlowFinal(int i, int n) => 16.9 + 0.01 * n + 0.1 * i;
 
-        internal static double StdFlowMean(int i, int n) => 15.9 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double StdFlowMean(int i, int n) => 15.9 + 0.01 * n + 0.1 * i;
 
-        internal static double StdFlowVolume(int i, int n) => 22.896 + 0.001 * (double)n + 0.01 * (double)i;
+        internal static double StdFlowVolume(int i, int n) => 22.896 + 0.001 * n + 0.01 * i;
 
-        internal static double StdFlowStDev(int i, int n) => 0.04 + 0.01 * (double)n;
+        internal static double StdFlowStDev(int i, int n) => 0.04 + 0.01 * n;
 
-        internal static double StdFlowCv(int i, int n) => 0.25 + 0.1 * (double)n;
+        internal static double StdFlowCv(int i, int n) => 0.25 + 0.1 * n;
 
-        internal static double StdFlowInitial(int i, int n) => 15.7 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double StdFlowInitial(int i, int n) => 15.7 + 0.01 * n + 0.1 * i;
 
-        internal static double StdFlowFinal(int i, int n) => 16.1 + 0.01 * (double)n + 0.1 * (double)i;
+        internal static double StdFlowFinal(int i, int n) => 16.1 + 0.01 * n + 0.1 * i;
 
         internal static uint FilterWarnTime(int i) => EventStart(i) + 3600;
 
@@ -132,19 +132,19 @@ namespace Comet3.RetrieveData
         /// Samples are one minute apart, starting at BaseEpoch. For example, record 2 is at
         /// 1700000120.
         /// </summary>
-        internal static uint SampleTime(int r) => (uint)(1700000000 + 60 * r);
+        internal static uint SampleTime(int r) => (uint)(BaseEpoch + 60 * r);
 
-        internal static double SampleAt(int r) => 25.5 + (double)r;
+        internal static double SampleAt(int r) => 25.5 + r;
 
-        internal static double SampleBp(int r) => 760.25 - (double)r;
+        internal static double SampleBp(int r) => 760.25 - r;
 
-        internal static double SampleBoardTemp(int r) => 30.125 + (double)r;
+        internal static double SampleBoardTemp(int r) => 30.125 + r;
 
-        internal static double SampleFilterTemp(int r, int n) => 20.0 + (double)n + 0.1 * (double)r;
+        internal static double SampleFilterTemp(int r, int n) => 20.0 + n + 0.1 * r;
 
-        internal static double SampleActFlow(int r, int n) => 16.7 + 0.01 * (double)n;
+        internal static double SampleActFlow(int r, int n) => 16.7 + 0.01 * n;
 
-        internal static double SampleStdFlow(int r, int n) => 15.9 + 0.01 * (double)n;
+        internal static double SampleStdFlow(int r, int n) => 15.9 + 0.01 * n;
 
         /// <summary>
         /// Builds three user-data records in little-endian BinaryWriter layout. Each record is a
@@ -155,21 +155,17 @@ namespace Comet3.RetrieveData
         internal static byte[] BuildUserDataPayload(bool includeXmodemPadding = true)
         {
 
-            byte[] result;
-
             using (var stream = new MemoryStream())
             using (var w = new BinaryWriter(stream))
             {
-                // The loop bound 3 and the filter count 4 are written as literals. They must stay
-                // equal to DatalogRecordCount and FilterCount, which RunSelfTest relies on.
-                for (int r = 0; r < 3; r++)
+                for (int r = 0; r < DatalogRecordCount; r++)
                 {
                     w.Write(SampleTime(r));
                     w.Write(SampleAt(r));
                     w.Write(SampleBp(r));
                     w.Write(SampleBoardTemp(r));
-                    w.Write(4);
-                    for (int n = 1; n <= 4; n++)
+                    w.Write(FilterCount);
+                    for (int n = 1; n <= FilterCount; n++)
                     {
                         w.Write(n);
                         w.Write(SampleFilterTemp(r, n));
@@ -184,9 +180,8 @@ namespace Comet3.RetrieveData
                     WriteXmodemPadding(w);
                 }
                 w.Flush();
-                result = stream.ToArray();
+                return stream.ToArray();
             }
-            return result;
         }
 
         /// <summary>
@@ -195,50 +190,45 @@ namespace Comet3.RetrieveData
         /// </summary>
         internal static byte[] BuildEventLogPayload(bool includeXmodemPadding = true)
         {
-            byte[] result;
-
             using (var stream = new MemoryStream())
             using (var w = new BinaryWriter(stream))
             {
-                for (int i = 0; i < 2; i++)
+                for (int i = 0; i < EventCount; i++)
                 {
                     w.Write(EventStart(i));
-                    // These literals equal Signature and ModelCode; they are written as ushort so
-                    // each takes two bytes.
-                    w.Write((ushort)48879);
-                    w.Write((ushort)64);
+                    w.Write(Signature);
+                    w.Write(ModelCode);
                     WriteFixedString(w, Revision, 14);
                     w.Write(UnitId(i));
                     WriteFixedString(w, SerialNumber(i), 8);
                     WriteFixedString(w, Poc, 20);
-                    // 5 matches EventStatusFinished, which the self-test expects to appear as
-                    // "Status FINISHED".
-                    w.Write(5);
+                    // The self-test expects this status to appear as "Status FINISHED".
+                    w.Write(EventStatusFinished);
                     w.Write(EventStart(i));
                     w.Write(EventEnd(i));
                     // The end time is written twice, in consecutive fields, both set to EventEnd.
                     w.Write(EventEnd(i));
-                    w.Write((uint)86400u);
-                    w.Write(1440);
+                    w.Write(EventElapsedSeconds);
+                    w.Write(EventNumSamples);
                     WriteStat(w, 0, "AT", AtFinal(i), 0.0, AtMean(i), 0.5, 2.02, AtMean(i) - 4.0, AtMean(i) + 4.0, EventStart(i) + 100, EventStart(i) + 200, 35640.0, 900000.0, AtInitial(i), AtFinal(i));
                     WriteStat(w, 0, "BP", BpFinal(i), 0.0, BpMean(i), 1.25, 0.16, BpMean(i) - 3.0, BpMean(i) + 3.0, EventStart(i) + 300, EventStart(i) + 400, 1095120.0, 830000000.0, BpInitial(i), BpFinal(i));
                     WriteStat(w, 0, "BOARD", BoardFinal(i), 0.0, BoardMean(i), 0.75, 2.49, BoardMean(i) - 2.0, BoardMean(i) + 2.0, EventStart(i) + 500, EventStart(i) + 600, 43380.0, 1310000.0, BoardInitial(i), BoardFinal(i));
-                    w.Write(4);
-                    for (int n = 1; n <= 4; n++)
+                    w.Write(FilterCount);
+                    for (int n = 1; n <= FilterCount; n++)
                     {
                         WriteStat(w, n, FilterName(n), FilterTempFinal(i, n), 0.0, FilterTempMean(i, n), 0.2, 0.9, FilterTempMin(i, n), FilterTempMax(i, n), EventStart(i) + 700, EventStart(i) + 800, 30000 + n, 640000 + n, FilterTempInitial(i, n), FilterTempFinal(i, n));
                         // Each filter-temperature block is followed by one uint timestamp; the
                         // flow blocks below follow the same pattern.
                         w.Write(EventStart(i) + 1800);
                     }
-                    w.Write(4);
-                    for (int n = 1; n <= 4; n++)
+                    w.Write(FilterCount);
+                    for (int n = 1; n <= FilterCount; n++)
                     {
                         WriteStat(w, n, FilterName(n), ActFlowFinal(i, n), ActFlowVolume(i, n), ActFlowMean(i, n), ActFlowStDev(i, n), ActFlowCv(i, n), ActFlowMean(i, n) - 0.5, ActFlowMean(i, n) + 0.5, EventStart(i) + 900, EventStart(i) + 1000, 24048 + n, 401600 + n, ActFlowInitial(i, n), ActFlowFinal(i, n));
                         w.Write(EventStart(i) + 300);
                     }
-                    w.Write(4);
-                    for (int n = 1; n <= 4; n++)
+                    w.Write(FilterCount);
+                    for (int n = 1; n <= FilterCount; n++)
                     {
                         WriteStat(w, n, FilterName(n), StdFlowFinal(i, n), StdFlowVolume(i, n), StdFlowMean(i, n), StdFlowStDev(i, n), StdFlowCv(i, n), StdFlowMean(i, n) - 0.5, StdFlowMean(i, n) + 0.5, EventStart(i) + 1100, EventStart(i) + 1200, 22896 + n, 364100 + n, StdFlowInitial(i, n), StdFlowFinal(i, n));
                         w.Write(EventStart(i) + 300);
@@ -249,18 +239,18 @@ namespace Comet3.RetrieveData
                     // warning flag, FlowWarnNum, its time, FlowWarnValue, and a power-fail count
                     // of 2 followed by its two times.
                     w.Write(1);
-                    w.Write(2);
+                    w.Write(FilterWarnNum);
                     w.Write(FilterWarnTime(i));
                     w.Write(FilterWarnMaxTime(i));
-                    w.Write(5.25);
-                    w.Write(90000);
+                    w.Write(FilterWarnMaxDiff);
+                    w.Write(ElapseWarningSeconds);
                     w.Write(0);
                     w.Write(0.0);
-                    w.Write((uint)0u);
+                    w.Write(0u);
                     w.Write(1);
-                    w.Write(3);
+                    w.Write(FlowWarnNum);
                     w.Write(FlowWarnTime(i));
-                    w.Write(14.3);
+                    w.Write(FlowWarnValue);
                     w.Write(2);
                     w.Write(PowerFail1(i));
                     w.Write(PowerFail2(i));
@@ -270,9 +260,8 @@ namespace Comet3.RetrieveData
                     WriteXmodemPadding(w);
                 }
                 w.Flush();
-                result = stream.ToArray();
+                return stream.ToArray();
             }
-            return result;
         }
 
         /// <summary>
@@ -289,7 +278,7 @@ namespace Comet3.RetrieveData
                 return $"UserData: expected {4} CSV lines, got {userDataLines.Length}";
             }
             System.Text.StringBuilder sb = new System.Text.StringBuilder("Date/Time,Ambient T (C),Pressure (mmHg)");
-            for (int n = 1; n <= 4; n++)
+            for (int n = 1; n <= FilterCount; n++)
             {
                 sb.Append($",Act.Flow [{n}] (L/min),Std.Flow [{n}] (L/min)");
             }
@@ -298,7 +287,7 @@ namespace Comet3.RetrieveData
             {
                 return "UserData: header mismatch: '" + userDataLines[0] + "'";
             }
-            for (int r = 0; r < 3; r++)
+            for (int r = 0; r < DatalogRecordCount; r++)
             {
                 // Times are taken as seconds since 1970 with no time-zone shift.
                 DateTime expectedTime = new DateTime(1970, 1, 1).AddSeconds(SampleTime(r));
@@ -306,9 +295,9 @@ namespace Comet3.RetrieveData
                 // them. The CSV carries only the flows for each filter, and board temperature
                 // comes last as "PumpBox T".
                 System.Text.StringBuilder expectedRow = new System.Text.StringBuilder($"{expectedTime:yyyy-MM-dd HH:mm:ss},{SampleAt(r)},{SampleBp(r)}");
-                for (int n2 = 1; n2 <= 4; n2++)
+                for (int n = 1; n <= FilterCount; n++)
                 {
-                    expectedRow.Append($",{SampleActFlow(r, n2)},{SampleStdFlow(r, n2)}");
+                    expectedRow.Append($",{SampleActFlow(r, n)},{SampleStdFlow(r, n)}");
                 }
                 expectedRow.Append($",{SampleBoardTemp(r)}");
                 if (userDataLines[r + 1] != expectedRow.ToString())
@@ -320,11 +309,11 @@ namespace Comet3.RetrieveData
             // depend on the decoder's column alignment.
             string eventLogText = System.Text.RegularExpressions.Regex.Replace(TSassReportDecoder.BuildEventLogText(BuildEventLogPayload(includeXmodemPadding: true), "T-SASS"), "[ \t]+", " ");
             int summaryCount = CountOccurrences(eventLogText, "T-SASS Event Summary");
-            if (summaryCount != 2)
+            if (summaryCount != EventCount)
             {
-                return $"EventLog: expected {2} event summaries, got {summaryCount}";
+                return $"EventLog: expected {EventCount} event summaries, got {summaryCount}";
             }
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < EventCount; i++)
             {
                 string expectedStart = new DateTime(1970, 1, 1).AddSeconds(EventStart(i)).ToString("yyyy-MM-dd HH:mm:ss");
                 string expectedEnd = new DateTime(1970, 1, 1).AddSeconds(EventEnd(i)).ToString("yyyy-MM-dd HH:mm:ss");
@@ -345,9 +334,9 @@ namespace Comet3.RetrieveData
                     "Act.Flow [1] " + FilterName(1) + " ",
                     $"Std.Flow [1] {FilterName(1)} {StdFlowVolume(i, 1):F3} {StdFlowCv(i, 1):F1} {StdFlowMean(i, 1):F2} {StdFlowStDev(i, 1):F2} {StdFlowInitial(i, 1):F2} {StdFlowFinal(i, 1):F2}",
                     $"Filter [1] {FilterName(1)} Avg T(C) {FilterTempMean(i, 1):F1}",
-                    $"Filter [{2}] Warning Yes {ToTimestamp(FilterWarnTime(i))}",
-                    $"Filter [{2}] Max DT {5.25:F1} {ToTimestamp(FilterWarnMaxTime(i))}",
-                    $"Flow [{3}] Yes {14.3:F2} {ToTimestamp(FlowWarnTime(i))}",
+                    $"Filter [{FilterWarnNum}] Warning Yes {ToTimestamp(FilterWarnTime(i))}",
+                    $"Filter [{FilterWarnNum}] Max DT {FilterWarnMaxDiff:F1} {ToTimestamp(FilterWarnMaxTime(i))}",
+                    $"Flow [{FlowWarnNum}] Yes {FlowWarnValue:F2} {ToTimestamp(FlowWarnTime(i))}",
                     "Elapse Warning Yes 1 d 00:00:00 < 1 d 01:00:00",
                     "1 " + ToTimestamp(PowerFail1(i)),
                     "2 " + ToTimestamp(PowerFail2(i))
@@ -360,13 +349,13 @@ namespace Comet3.RetrieveData
                 }
             }
             // Exactly two occurrences are expected, one per event summary for each filter index.
-            for (int n = 1; n <= 4; n++)
+            for (int n = 1; n <= FilterCount; n++)
             {
-                if (CountOccurrences(eventLogText, $"Act.Flow [{n}] {FilterName(n)}") != 2)
+                if (CountOccurrences(eventLogText, $"Act.Flow [{n}] {FilterName(n)}") != EventCount)
                 {
                     return $"EventLog: Act.Flow [{n}] block count mismatch";
                 }
-                if (CountOccurrences(eventLogText, $"Std.Flow [{n}] {FilterName(n)}") != 2)
+                if (CountOccurrences(eventLogText, $"Std.Flow [{n}] {FilterName(n)}") != EventCount)
                 {
                     return $"EventLog: Std.Flow [{n}] block count mismatch";
                 }
@@ -454,7 +443,7 @@ namespace Comet3.RetrieveData
             log?.Invoke("Starting XMODEM transfer sequence...");
             // Sending 'C' (67) instead of NAK asks the sender to use a 16-bit CRC rather than a
             // one-byte checksum.
-            await transport.WriteRawBytesAsync(new byte[] { 67 }, cancellationToken);
+            await transport.WriteRawBytesAsync(new byte[] { C }, cancellationToken);
             // The counter resets after every good block, so the limit of 10 applies to consecutive
             // failures and not to the whole transfer.
             while (retries < 10)
@@ -468,11 +457,11 @@ namespace Comet3.RetrieveData
                 {
                     if (expectedBlockNumber == 1)
                     {
-                        await transport.WriteRawBytesAsync(new byte[] { 67 }, cancellationToken);
+                        await transport.WriteRawBytesAsync(new byte[] { C }, cancellationToken);
                     }
                     else
                     {
-                        await transport.WriteRawBytesAsync(new byte[] { 21 }, cancellationToken);
+                        await transport.WriteRawBytesAsync(new byte[] { NAK }, cancellationToken);
                     }
                     retries++;
                     continue;
@@ -481,14 +470,14 @@ namespace Comet3.RetrieveData
                 // noise is therefore skipped without using up the retry budget.
                 switch (header[0])
                 {
-                    case 4:
+                    case EOT:
                         log?.Invoke("Received EOT. Transfer complete.");
-                        await transport.WriteRawBytesAsync(new byte[] { 6 }, cancellationToken);
+                        await transport.WriteRawBytesAsync(new byte[] { ACK }, cancellationToken);
                         return data.ToArray();
-                    case 24:
+                    case CAN:
                         log?.Invoke("Transfer cancelled by sender.");
                         throw new Exception("XMODEM Transfer cancelled by the device (CAN).");
-                    case 1:
+                    case SOH:
                         {
                             // The 132 bytes after SOH are block number, inverted block number, 128
                             // data bytes and a 2-byte CRC, sent high byte first.
@@ -506,7 +495,7 @@ namespace Comet3.RetrieveData
                             if (totalRead < 132)
                             {
                                 log?.Invoke($"Incomplete block received ({totalRead}/132 bytes). Sending NAK.");
-                                await transport.WriteRawBytesAsync(new byte[] { 21 }, cancellationToken);
+                                await transport.WriteRawBytesAsync(new byte[] { NAK }, cancellationToken);
                                 retries++;
                                 break;
                             }
@@ -525,31 +514,31 @@ namespace Comet3.RetrieveData
                                         data.AddRange(block.Skip(2).Take(128));
                                         expectedBlockNumber++;
                                         retries = 0;
-                                        await transport.WriteRawBytesAsync(new byte[] { 6 }, cancellationToken);
+                                        await transport.WriteRawBytesAsync(new byte[] { ACK }, cancellationToken);
                                     }
                                     else
                                     {
                                         log?.Invoke($"CRC mismatch on block {blockNum}. Sending NAK.");
-                                        await transport.WriteRawBytesAsync(new byte[] { 21 }, cancellationToken);
+                                        await transport.WriteRawBytesAsync(new byte[] { NAK }, cancellationToken);
                                         retries++;
                                     }
                                 }
                                 else if (blockNum == (byte)((expectedBlockNumber - 1) & 0xFF))
                                 {
                                     log?.Invoke($"Received duplicate block {blockNum}. Resending ACK.");
-                                    await transport.WriteRawBytesAsync(new byte[] { 6 }, cancellationToken);
+                                    await transport.WriteRawBytesAsync(new byte[] { ACK }, cancellationToken);
                                 }
                                 else
                                 {
                                     log?.Invoke($"Out of sequence block. Expected {expectedBlockNumber & 0xFF}, got {blockNum}. Sending NAK.");
-                                    await transport.WriteRawBytesAsync(new byte[] { 21 }, cancellationToken);
+                                    await transport.WriteRawBytesAsync(new byte[] { NAK }, cancellationToken);
                                     retries++;
                                 }
                             }
                             else
                             {
                                 log?.Invoke("Block number / inverse block number mismatch. Sending NAK.");
-                                await transport.WriteRawBytesAsync(new byte[] { 21 }, cancellationToken);
+                                await transport.WriteRawBytesAsync(new byte[] { NAK }, cancellationToken);
                                 retries++;
                             }
                             break;

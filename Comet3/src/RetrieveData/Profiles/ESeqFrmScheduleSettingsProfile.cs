@@ -135,7 +135,7 @@ namespace Comet3.RetrieveData.Profiles {
         /// is reported as an unexpected reply.
         /// </summary>
         private async Task<int> ReadCountAsync(Func<string, Task<string>> executeCommand) {
-            string reply = await executeCommand("\x1B" + CountCommand);
+            string reply = await executeCommand(Esc + CountCommand);
             if (reply == null) {
                 throw new InvalidOperationException(string.Format(Resources.Schedule_NoReply, ModelName));
             }
@@ -162,7 +162,7 @@ namespace Comet3.RetrieveData.Profiles {
             List<ESeqFrmScheduleEvent> events = new List<ESeqFrmScheduleEvent>(count);
             for (int i = 1; i <= count; i++) {
                 string command = "RSCH " + i.ToString(CultureInfo.InvariantCulture);
-                string reply = await executeCommand("\x1B" + command);
+                string reply = await executeCommand(Esc + command);
                 if (reply == null) {
                     throw new InvalidOperationException(string.Format(Resources.Schedule_NoReply, ModelName));
                 }
@@ -183,7 +183,7 @@ namespace Comet3.RetrieveData.Profiles {
             // The existing schedule is cleared only when it has events, and the clear is checked
             // by reading the count again; ADDs are never appended to a partly cleared schedule.
             if (await ReadCountAsync(executeCommand) > 0) {
-                await executeCommand("\x1B" + "DEL 0");
+                await executeCommand(Esc + "DEL 0");
                 int leftover = await ReadCountAsync(executeCommand);
                 if (leftover != 0) {
                     throw new InvalidOperationException(string.Format(Resources.Schedule_UnexpectedReply, "DEL 0", "RSCH " + leftover.ToString(CultureInfo.InvariantCulture)));
@@ -194,7 +194,7 @@ namespace Comet3.RetrieveData.Profiles {
             // leaves earlier events on the instrument.
             for (int i = 0; i < wanted.Count; i++) {
                 string args = wanted[i].ToAddArguments();
-                string reply = await executeCommand("\x1B" + "ADD " + args);
+                string reply = await executeCommand(Esc + "ADD " + args);
                 InterpretAddReply(reply, i + 1, wanted[i]);
             }
 
@@ -240,7 +240,7 @@ namespace Comet3.RetrieveData.Profiles {
             for (int i = 0; i < events.Count; i++) {
                 ESeqFrmScheduleEvent evt = events[i];
                 string reference = string.Format(Resources.Schedule_EventRef, i + 1, evt.FilterId);
-                if (evt.FilterId.Length > 8) {
+                if (evt.FilterId.Length > ESeqFrmScheduleEvent.MaxFilterIdLength) {
                     throw new InvalidOperationException(reference + " " + Resources.Scheduler_FilterIdTooLong);
                 }
                 if (!ESeqFrmScheduleEvent.IsValidFilterId(evt.FilterId)) {
