@@ -665,7 +665,7 @@ namespace Comet3
             _statusDot = new Label
             {
                 Dock = DockStyle.Left,
-                Width = TitleBarIconSize,
+                Width = 18,
                 BackColor = Color.White,
                 ImageAlign = ContentAlignment.MiddleCenter,
             };
@@ -736,7 +736,7 @@ namespace Comet3
         private static void PreparePage(TabPage page)
         {
             page.BackColor = Color.White;
-            page.Padding = new Padding(TwoUpGap, CardSpacing, TwoUpGap, 0);
+            page.Padding = new Padding(16, CardSpacing, 16, 0);
         }
 
         /// <summary>Docks the given cards as a top-aligned stack, with a <see cref="CardSpacing"/> tab of
@@ -756,7 +756,7 @@ namespace Comet3
         private static Label MakeEyebrow(int step) => new()
         {
             Dock = DockStyle.Top,
-            Height = TitleBarIconSize,
+            Height = 18,
             Text = string.Format(Properties.Resources.AddStation_Step, step).ToUpperInvariant(),
             Font = Theme.Book(8.25f, FontStyle.Regular),
             ForeColor = Theme.Coral,
@@ -906,7 +906,7 @@ namespace Comet3
             PageStyle.StyleDismiss(dismiss, Theme.ActionButtonSize);
             // Separates the primary button from the dismiss button. Dismiss has no margin, so the
             // row ends flush right.
-            primary.Margin = new Padding(0, 0, CardSpacing - 2, 0);
+            primary.Margin = new Padding(0, 0, 10, 0);
             dismiss.Margin = new Padding(0);
             primary.Parent?.Controls.Remove(primary);
             dismiss.Parent?.Controls.Remove(dismiss);

@@ -497,7 +497,7 @@ namespace Comet3 {
     // surface joins them behind two outlined cards.
     private void ApplyRetrieveStyle() {
       BackColor = System.Drawing.Color.White;
-      panel2.Padding = new System.Windows.Forms.Padding(ItemColumnGap, 12, ItemColumnGap, 12);
+      panel2.Padding = new System.Windows.Forms.Padding(16, 12, 16, 12);
 
       System.Windows.Forms.Panel itemsCard = BuildItemsCard();
       System.Windows.Forms.Panel typeCard = BuildDownloadTypeCard();

@@ -353,8 +353,8 @@ public partial class MainForm : Form
 		// 
 		buttonUpdateStation.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonUpdateStation, "buttonUpdateStation");
-		buttonUpdateStation.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonUpdateStation.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonUpdateStation.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonUpdateStation.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonUpdateStation.Name = "buttonUpdateStation";
 		buttonUpdateStation.UseVisualStyleBackColor = false;
 		buttonUpdateStation.Click += new System.EventHandler(buttonUpdateStation_Click);
@@ -386,7 +386,7 @@ public partial class MainForm : Form
 		// 
 		label16.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label16, "label16");
-		label16.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label16.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label16.Name = "label16";
 		// 
 		// panelTCP
@@ -410,7 +410,7 @@ public partial class MainForm : Form
 		// 
 		label9.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label9, "label9");
-		label9.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label9.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label9.Name = "label9";
 		// 
 		// panel6
@@ -427,7 +427,7 @@ public partial class MainForm : Form
 		// 
 		label10.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label10, "label10");
-		label10.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label10.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label10.Name = "label10";
 		// 
 		// panelSerial
@@ -452,7 +452,7 @@ public partial class MainForm : Form
 		// 
 		label11.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label11, "label11");
-		label11.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label11.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label11.Name = "label11";
 		// 
 		// panel7
@@ -472,7 +472,7 @@ public partial class MainForm : Form
 		// 
 		label12.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label12, "label12");
-		label12.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label12.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label12.Name = "label12";
 		// 
 		// panel8
@@ -513,7 +513,7 @@ public partial class MainForm : Form
 		// 
 		label13.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label13, "label13");
-		label13.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label13.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label13.Name = "label13";
 		// 
 		// panel1
@@ -543,7 +543,7 @@ public partial class MainForm : Form
 		// 
 		label14.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label14, "label14");
-		label14.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label14.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label14.Name = "label14";
 		// 
 		// panel2
@@ -561,7 +561,7 @@ public partial class MainForm : Form
 		// 
 		label8.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label8, "label8");
-		label8.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label8.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label8.Name = "label8";
 		// 
 		// panel5
@@ -579,7 +579,7 @@ public partial class MainForm : Form
 		// 
 		label6.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label6, "label6");
-		label6.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label6.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label6.Name = "label6";
 		// 
 		// panel4
@@ -596,7 +596,7 @@ public partial class MainForm : Form
 		// 
 		label7.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label7, "label7");
-		label7.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label7.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label7.Name = "label7";
 		// 
 		// tabPageData
@@ -656,7 +656,7 @@ public partial class MainForm : Form
 		// 
 		// panel11
 		// 
-		panel11.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		panel11.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		panel11.Controls.Add(panel15);
 		resources.ApplyResources(panel11, "panel11");
 		panel11.Name = "panel11";
@@ -706,7 +706,7 @@ public partial class MainForm : Form
 		verticalTabButtonStationInfo.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(verticalTabButtonStationInfo, "verticalTabButtonStationInfo");
 		verticalTabButtonStationInfo.FlatAppearance.BorderSize = 0;
-		verticalTabButtonStationInfo.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		verticalTabButtonStationInfo.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		verticalTabButtonStationInfo.Name = "verticalTabButtonStationInfo";
 		verticalTabButtonStationInfo.UseVisualStyleBackColor = false;
 		verticalTabButtonStationInfo.Click += new System.EventHandler(verticalTabButtonStationInfo_Click);
@@ -749,8 +749,8 @@ public partial class MainForm : Form
 		// 
 		buttonSetSettings.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonSetSettings, "buttonSetSettings");
-		buttonSetSettings.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonSetSettings.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonSetSettings.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonSetSettings.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonSetSettings.Name = "buttonSetSettings";
 		buttonSetSettings.UseVisualStyleBackColor = false;
 		buttonSetSettings.Click += new System.EventHandler(buttonSetSettings_Click);
@@ -759,8 +759,8 @@ public partial class MainForm : Form
 		// 
 		buttonGetSettings.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonGetSettings, "buttonGetSettings");
-		buttonGetSettings.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonGetSettings.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonGetSettings.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonGetSettings.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonGetSettings.Name = "buttonGetSettings";
 		buttonGetSettings.UseVisualStyleBackColor = false;
 		buttonGetSettings.Click += new System.EventHandler(buttonGetSettings_Click);
@@ -804,8 +804,8 @@ public partial class MainForm : Form
 		// 
 		buttonCopyTerminal.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonCopyTerminal, "buttonCopyTerminal");
-		buttonCopyTerminal.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonCopyTerminal.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonCopyTerminal.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonCopyTerminal.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonCopyTerminal.Name = "buttonCopyTerminal";
 		buttonCopyTerminal.UseVisualStyleBackColor = false;
 		buttonCopyTerminal.Click += new System.EventHandler(buttonCopyTerminal_Click);
@@ -819,8 +819,8 @@ public partial class MainForm : Form
 		// 
 		buttonClearTerminal.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonClearTerminal, "buttonClearTerminal");
-		buttonClearTerminal.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonClearTerminal.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonClearTerminal.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonClearTerminal.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonClearTerminal.Name = "buttonClearTerminal";
 		buttonClearTerminal.UseVisualStyleBackColor = false;
 		buttonClearTerminal.Click += new System.EventHandler(buttonClearTerminal_Click);
@@ -829,8 +829,8 @@ public partial class MainForm : Form
 		// 
 		btnCancelRetrieve.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(btnCancelRetrieve, "btnCancelRetrieve");
-		btnCancelRetrieve.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		btnCancelRetrieve.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		btnCancelRetrieve.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		btnCancelRetrieve.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		btnCancelRetrieve.Name = "btnCancelRetrieve";
 		btnCancelRetrieve.UseVisualStyleBackColor = false;
 		btnCancelRetrieve.Click += new System.EventHandler(btnCancelRetrieve_Click);
@@ -839,8 +839,8 @@ public partial class MainForm : Form
 		// 
 		btnTerminalConnect.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(btnTerminalConnect, "btnTerminalConnect");
-		btnTerminalConnect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		btnTerminalConnect.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		btnTerminalConnect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		btnTerminalConnect.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		btnTerminalConnect.Name = "btnTerminalConnect";
 		btnTerminalConnect.UseVisualStyleBackColor = false;
 		btnTerminalConnect.Click += new System.EventHandler(btnTerminalConnect_Click);
@@ -923,7 +923,7 @@ public partial class MainForm : Form
 		// 
 		label34.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label34, "label34");
-		label34.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label34.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label34.Name = "label34";
 		// 
 		// panel25
@@ -945,7 +945,7 @@ public partial class MainForm : Form
 		// 
 		label36.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label36, "label36");
-		label36.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label36.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label36.Name = "label36";
 		// 
 		// panel24
@@ -964,15 +964,15 @@ public partial class MainForm : Form
 		// 
 		label35.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label35, "label35");
-		label35.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label35.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label35.Name = "label35";
 		// 
 		// buttonConnect
 		// 
 		buttonConnect.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonConnect, "buttonConnect");
-		buttonConnect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonConnect.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonConnect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonConnect.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonConnect.Name = "buttonConnect";
 		buttonConnect.UseVisualStyleBackColor = false;
 		buttonConnect.Click += new System.EventHandler(buttonConnect_Click);
@@ -1007,8 +1007,8 @@ public partial class MainForm : Form
 		// 
 		buttonConnectGUIRC.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonConnectGUIRC, "buttonConnectGUIRC");
-		buttonConnectGUIRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonConnectGUIRC.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonConnectGUIRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonConnectGUIRC.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonConnectGUIRC.Name = "buttonConnectGUIRC";
 		buttonConnectGUIRC.UseVisualStyleBackColor = false;
 		buttonConnectGUIRC.Click += new System.EventHandler(buttonConnectGUIRC_Click);
@@ -1037,8 +1037,8 @@ public partial class MainForm : Form
 		// 
 		buttonConnectLCDRC.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonConnectLCDRC, "buttonConnectLCDRC");
-		buttonConnectLCDRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonConnectLCDRC.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonConnectLCDRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonConnectLCDRC.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonConnectLCDRC.Name = "buttonConnectLCDRC";
 		buttonConnectLCDRC.UseVisualStyleBackColor = false;
 		buttonConnectLCDRC.Click += new System.EventHandler(buttonConnectLCDRC_Click);
@@ -1061,8 +1061,8 @@ public partial class MainForm : Form
 		// 
 		buttonConnectBCLCDRC.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonConnectBCLCDRC, "buttonConnectBCLCDRC");
-		buttonConnectBCLCDRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonConnectBCLCDRC.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonConnectBCLCDRC.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonConnectBCLCDRC.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonConnectBCLCDRC.Name = "buttonConnectBCLCDRC";
 		buttonConnectBCLCDRC.UseVisualStyleBackColor = false;
 		buttonConnectBCLCDRC.Click += new System.EventHandler(buttonConnectBCLCDRC_Click);
@@ -1142,15 +1142,15 @@ public partial class MainForm : Form
 		// 
 		label1.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label1, "label1");
-		label1.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label1.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label1.Name = "label1";
 		// 
 		// buttonDetect
 		// 
 		buttonDetect.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonDetect, "buttonDetect");
-		buttonDetect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonDetect.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonDetect.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonDetect.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonDetect.Name = "buttonDetect";
 		buttonDetect.UseVisualStyleBackColor = false;
 		buttonDetect.Click += new System.EventHandler(buttonDetect_Click);
@@ -1159,8 +1159,8 @@ public partial class MainForm : Form
 		// 
 		buttonClear.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonClear, "buttonClear");
-		buttonClear.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonClear.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonClear.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonClear.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonClear.Name = "buttonClear";
 		buttonClear.UseVisualStyleBackColor = false;
 		buttonClear.Click += new System.EventHandler(buttonClear_Click);
@@ -1185,15 +1185,15 @@ public partial class MainForm : Form
 		// 
 		label37.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(label37, "label37");
-		label37.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		label37.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		label37.Name = "label37";
 		// 
 		// buttonStop
 		// 
 		buttonStop.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonStop, "buttonStop");
-		buttonStop.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonStop.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonStop.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonStop.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonStop.Name = "buttonStop";
 		buttonStop.UseVisualStyleBackColor = false;
 		buttonStop.Click += new System.EventHandler(buttonStop_Click);
@@ -1202,8 +1202,8 @@ public partial class MainForm : Form
 		// 
 		buttonStart.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonStart, "buttonStart");
-		buttonStart.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
-		buttonStart.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonStart.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(44, 80, 120);
+		buttonStart.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonStart.Name = "buttonStart";
 		buttonStart.UseVisualStyleBackColor = false;
 		buttonStart.Click += new System.EventHandler(buttonStart_Click);
@@ -1400,7 +1400,7 @@ public partial class MainForm : Form
 		buttonStation.BackColor = System.Drawing.Color.White;
 		resources.ApplyResources(buttonStation, "buttonStation");
 		buttonStation.FlatAppearance.BorderSize = 0;
-		buttonStation.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonStation.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		buttonStation.Name = "buttonStation";
 		buttonStation.UseVisualStyleBackColor = false;
 		buttonStation.Click += new System.EventHandler(buttonStation_Click);
@@ -1451,7 +1451,7 @@ public partial class MainForm : Form
 		// 
 		// buttonMenuToggle
 		// 
-		buttonMenuToggle.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonMenuToggle.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(buttonMenuToggle, "buttonMenuToggle");
 		buttonMenuToggle.FlatAppearance.BorderSize = 0;
 		buttonMenuToggle.ForeColor = System.Drawing.Color.White;
@@ -1511,7 +1511,7 @@ public partial class MainForm : Form
 		// 
 		// buttonUpdates
 		// 
-		buttonUpdates.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonUpdates.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(buttonUpdates, "buttonUpdates");
 		buttonUpdates.FlatAppearance.BorderSize = 0;
 		buttonUpdates.ForeColor = System.Drawing.Color.White;
@@ -1522,7 +1522,7 @@ public partial class MainForm : Form
 		// 
 		// buttonAbout
 		// 
-		buttonAbout.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonAbout.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(buttonAbout, "buttonAbout");
 		buttonAbout.FlatAppearance.BorderSize = 0;
 		buttonAbout.ForeColor = System.Drawing.Color.White;
@@ -1533,7 +1533,7 @@ public partial class MainForm : Form
 		// 
 		// buttonOptions
 		// 
-		buttonOptions.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonOptions.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(buttonOptions, "buttonOptions");
 		buttonOptions.FlatAppearance.BorderSize = 0;
 		buttonOptions.ForeColor = System.Drawing.Color.White;
@@ -1544,7 +1544,7 @@ public partial class MainForm : Form
 		// 
 		// buttonNewStation
 		// 
-		buttonNewStation.BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		buttonNewStation.BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(buttonNewStation, "buttonNewStation");
 		buttonNewStation.FlatAppearance.BorderSize = 0;
 		buttonNewStation.ForeColor = System.Drawing.Color.White;
@@ -1607,7 +1607,7 @@ public partial class MainForm : Form
 		// toolTipMain
 		// 
 		toolTipMain.BackColor = System.Drawing.Color.White;
-		toolTipMain.ForeColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		toolTipMain.ForeColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		// 
 		// panel21
 		// 
@@ -1628,7 +1628,7 @@ public partial class MainForm : Form
 		// MainForm
 		// 
 		AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-		BackColor = System.Drawing.Color.FromArgb(44, RCPasswordWidth, 120);
+		BackColor = System.Drawing.Color.FromArgb(44, 80, 120);
 		resources.ApplyResources(this, "$this");
 		Controls.Add(wizardControlMain);
 		Controls.Add(splitter1);

@@ -57,7 +57,7 @@ namespace Comet3
             return new Button
             {
                 Dock = DockStyle.Right,
-                Width = FoldButtonSize,
+                Width = 24,
                 FlatStyle = FlatStyle.Flat,
                 BackColor = panelTabs.BackColor,
                 ImageAlign = ContentAlignment.MiddleCenter,

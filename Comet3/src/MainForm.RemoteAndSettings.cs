@@ -549,13 +549,13 @@ namespace Comet3
         }
 
         /// <summary>
-        /// Styles the data and chart tabs: white pages padded with RTFieldGap at the top, file tabs
+        /// Styles the data and chart tabs: white pages padded 12 px at the top, file tabs
         /// attached to both, and the retrieval picker above the data listings.
         /// </summary>
         private void InitializeDataChartsStyle()
         {
-            tabPageData.Padding = new Padding(16, RTFieldGap, 16, 16);
-            tabPageCharts.Padding = new Padding(16, RTFieldGap, 16, 16);
+            tabPageData.Padding = new Padding(16, 12, 16, 16);
+            tabPageCharts.Padding = new Padding(16, 12, 16, 16);
             tabPageData.BackColor = Color.White;
             tabPageCharts.BackColor = Color.White;
 

@@ -8,7 +8,7 @@ public partial class MainForm
 {
     void InitializeStationInfoStyle()
     {
-        tabPageInfo.Padding = new Padding(16, RTFieldGap, 16, RTFieldGap);
+        tabPageInfo.Padding = new Padding(16, 12, 16, 12);
 
         panel1.Width = InfoColumnWidth;
         panelSettings.Width = InfoColumnWidth;
@@ -18,8 +18,8 @@ public partial class MainForm
         string settingsTitle = label13.Text;
         label13.Visible = false;
 
-        var stationCard = PageStyle.WrapInCard(panel1, Resources.StationInfo_StationDetails, RTFieldGap);
-        PageStyle.WrapInCard(panelSettings, settingsTitle, RTFieldGap);
+        var stationCard = PageStyle.WrapInCard(panel1, Resources.StationInfo_StationDetails, 12);
+        PageStyle.WrapInCard(panelSettings, settingsTitle, 12);
 
         foreach(var caption in new[] { label7, label6, label8, label14, label12, label11, label10, label9, label16 })
         {
@@ -37,7 +37,7 @@ public partial class MainForm
         var host = new Panel
         {
             Dock = DockStyle.Top,
-            Height = RCPortWidth,
+            Height = 70,
             BackColor = Color.Transparent,
             Margin = new Padding(0)
         };
@@ -234,7 +234,7 @@ public partial class MainForm
 
     void InitializeRealTimeStyle()
     {
-        tabPageRT.Padding = new Padding(16, RTFieldGap, 16, 16);
+        tabPageRT.Padding = new Padding(16, 12, 16, 16);
 
         BuildRealTimeCommandBar();
         BuildChannelPanel();
@@ -274,7 +274,7 @@ public partial class MainForm
         // and auto-size, because those change PreferredSize.
         layout.ColumnStyles[0] = new ColumnStyle(SizeType.Absolute, MeasureToolButtonWidth(buttonDetect));
 
-        PageStyle.AddCell(layout, BuildRealTimeActionSlot(), 1, 0, new Padding(RCFieldGap, 0, 0, 0));
+        PageStyle.AddCell(layout, BuildRealTimeActionSlot(), 1, 0, new Padding(20, 0, 0, 0));
         PageStyle.AddCell(layout, BuildRealTimeSettings(), 3, 0);
 
         panel26.Controls.Clear();
@@ -352,7 +352,7 @@ public partial class MainForm
         button.Dock = DockStyle.None;
         button.AutoSize = true;
         button.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        button.Height = GroupingStripHeight;
+        button.Height = 33;
         button.Padding = new Padding(14, 0, 14, 0);
     }
 
@@ -380,7 +380,7 @@ public partial class MainForm
         {
             Dock = DockStyle.Fill,
             BackColor = Theme.CardBg,
-            Padding = new Padding(RTFieldGap),
+            Padding = new Padding(12),
             Margin = Padding.Empty
         };
 
@@ -404,7 +404,7 @@ public partial class MainForm
     {
         foreach(TabPage page in new[] { tabPageVNC, tabPageGUI, tabPageLCD, tabPageBCLCD, tabPageNone })
         {
-            page.Padding = new Padding(16, RTFieldGap, 16, 16);
+            page.Padding = new Padding(16, 12, 16, 16);
         }
 
         BuildVncBar();
@@ -513,7 +513,7 @@ public partial class MainForm
 
     void InitializeSettingsStyle()
     {
-        tabPageSettings.Padding = new Padding(16, RTFieldGap, 16, 16);
+        tabPageSettings.Padding = new Padding(16, 12, 16, 16);
         tabPageSettings.BackColor = Color.White;
 
         BuildSettingsCommandBar();
@@ -574,7 +574,7 @@ public partial class MainForm
 
         PageStyle.StyleDismiss(buttonGetSettings, Theme.ActionButtonSize);
         // The gap goes on the right of Get so the two buttons are spaced without a leading margin.
-        buttonGetSettings.Margin = new Padding(0, 0, RCFieldGap, 0);
+        buttonGetSettings.Margin = new Padding(0, 0, 20, 0);
         PageStyle.StylePrimary(buttonSetSettings, Theme.ActionButtonSize);
         buttonSetSettings.Margin = Padding.Empty;
 

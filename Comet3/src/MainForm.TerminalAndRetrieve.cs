@@ -848,8 +848,8 @@ namespace Comet3
             Color backColor = (e.State & DrawItemState.Selected) == DrawItemState.Selected
                 ? Color.White
                 : Color.FromArgb(240, 240, 240);
-            Color textColor = Color.FromArgb(44, RCPasswordWidth, 120);
-            Color borderColor = Color.FromArgb(44, RCPasswordWidth, 120);
+            Color textColor = Color.FromArgb(44, 80, 120);
+            Color borderColor = Color.FromArgb(44, 80, 120);
 
             using var backBrush = new SolidBrush(backColor);
             using var textBrush = new SolidBrush(textColor);
@@ -935,7 +935,7 @@ namespace Comet3
             {
                 // Retries five times, because the clipboard can be briefly held open by another
                 // process. It throws ExternalException if every retry fails.
-                Clipboard.SetDataObject(text, copy: true, retryTimes: 5, retryDelay: RCAddressWidth);
+                Clipboard.SetDataObject(text, copy: true, retryTimes: 5, retryDelay: 100);
             }
             catch (System.Runtime.InteropServices.ExternalException ex)
             {

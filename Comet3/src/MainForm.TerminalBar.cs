@@ -142,7 +142,7 @@ namespace Comet3
 
         private void InitializeTerminalStyle()
         {
-            tabPageTerminal.Padding = new Padding(16, RTFieldGap, 16, 16);
+            tabPageTerminal.Padding = new Padding(16, 12, 16, 16);
             BuildTerminalCommandBar();
             FrameTerminalSurface();
             UpdateTerminalStatusDot();
@@ -263,7 +263,7 @@ namespace Comet3
                 button.Dock = DockStyle.None;
                 button.AutoSize = true;
                 button.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-                button.Height = GroupingStripHeight;
+                button.Height = 33;
                 button.Padding = new Padding(14, 0, 14, 0);
                 button.Margin = new Padding(8, 2, 0, 2);
                 actions.Controls.Add(button);

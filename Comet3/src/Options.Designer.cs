@@ -533,7 +533,7 @@ namespace Comet3
                 Font = new Font("Consolas", 8.5f),
                 ForeColor = Theme.MutedGray,
                 BackColor = Theme.CardBg,
-                Padding = new Padding(FooterGap, 0, 0, 0),
+                Padding = new Padding(10, 0, 0, 0),
             };
             Refresh(null, EventArgs.Empty);
             swatch.BackColorChanged += Refresh;
