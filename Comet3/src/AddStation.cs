@@ -806,8 +806,8 @@ namespace Comet3
         /// <summary>Pairs each visible caption with the control sitting below it (dock top, visual order).</summary>
         private static List<FieldPair> PairsIn(Panel group)
         {
-            var controls = ((Control)group).Controls.Cast<Control>()
-                .OrderByDescending(((Control)group).Controls.GetChildIndex).ToList();
+            var controls = group.Controls.Cast<Control>()
+                .OrderByDescending(group.Controls.GetChildIndex).ToList();
             var pairs = new List<FieldPair>();
             Label caption = null;
             foreach (Control c in controls)

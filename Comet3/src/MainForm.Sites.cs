@@ -299,11 +299,11 @@ namespace Comet3
             if (_groupingStrip is null) return;
             // The last pixel row is kept for the hairline, so children are centered in Height - 1
             // rows. For a 33px strip and a 24px toggle, the top is (32 - 24) / 2 = 4.
-            int vCenter = _groupingStrip.Height - 1;
+            int usableHeight = _groupingStrip.Height - 1;
             int toggleMinLeft = 0;
             if (_foldAllButton is not null)
             {
-                _foldAllButton.Location = new Point(3, (vCenter - _foldAllButton.Height) / 2);
+                _foldAllButton.Location = new Point(3, (usableHeight - _foldAllButton.Height) / 2);
                 toggleMinLeft = _foldAllButton.Right + 8;
             }
             if (_groupingToggle is not null)
@@ -314,7 +314,7 @@ namespace Comet3
                 int toggleCenterLeft = (_groupingStrip.Width - _groupingToggle.Width) / 2;
                 _groupingToggle.Location = new Point(
                     Math.Max(toggleMinLeft, toggleCenterLeft),
-                    (vCenter - _groupingToggle.Height) / 2);
+                    (usableHeight - _groupingToggle.Height) / 2);
             }
         }
 

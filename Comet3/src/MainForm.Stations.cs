@@ -132,8 +132,7 @@ namespace Comet3
         /// </summary>
         private string GetSelectedStationPath()
         {
-            TreeNodeData tag = treeViewStations.SelectedNode?.Tag as TreeNodeData;
-            return tag?.StationPath;
+            return (treeViewStations.SelectedNode?.Tag as TreeNodeData)?.StationPath;
         }
 
         /// <summary>
@@ -929,14 +928,14 @@ namespace Comet3
         // Rebuilds the station tree and the station explorer from the data folder.
         private void LoadStationTree()
         {
-            string defaultDataFolderPath = GetDataFolderPath();
+            string dataFolderPath = GetDataFolderPath();
 
             // Re-file Gen 3 BAM-1020 stations that were filed as Gen 2 before
             // the tree is built, remembering where each station moved.
             try
             {
                 foreach (var move in new Comet3.Services.StationStorageService()
-                    .RefileGen3StationsFiledAsGen2(defaultDataFolderPath, QueueTerminalInfo))
+                    .RefileGen3StationsFiledAsGen2(dataFolderPath, QueueTerminalInfo))
                 {
                     // Later moves overwrite earlier entries for the same source path.
                     _refiledStationPaths[move.Key] = move.Value;
@@ -954,7 +953,7 @@ namespace Comet3
             {
                 treeViewStations.Nodes.Clear();
 
-                TreeNode root = _cometTreeBuilder.BuildTree(defaultDataFolderPath, CurrentGrouping);
+                TreeNode root = _cometTreeBuilder.BuildTree(dataFolderPath, CurrentGrouping);
                 treeViewStations.Nodes.Add(root);
                 root.Expand();
             }
@@ -972,7 +971,7 @@ namespace Comet3
                 // The groups are built a second time from the same folder and grouping, so the
                 // explorer matches the tree that was just loaded.
                 _stationExplorer.SetGroups(
-                    _cometTreeBuilder.BuildExplorerGroups(defaultDataFolderPath, CurrentGrouping));
+                    _cometTreeBuilder.BuildExplorerGroups(dataFolderPath, CurrentGrouping));
             }
 
             LayoutGroupingStrip();

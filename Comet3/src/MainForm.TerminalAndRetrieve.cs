@@ -600,16 +600,14 @@ namespace Comet3
         {
             if (input == null) return string.Empty;
             if (input.Length == 0) return string.Empty;
-            string trimmed = input;
             // The order matters: the "ESC+" and "ESC " checks must come before the bare "ESC"
             // prefix check, or their separator would be sent along. For example, "esc+x" and "ESC
             // x" both become ESC followed by "x", and "ESCx" becomes ESC followed by "x" as well.
-            // Nothing is trimmed, despite the variable name.
-            if (trimmed.StartsWith("ESC+", StringComparison.OrdinalIgnoreCase)) return "\x1b" + trimmed.Substring(4);
-            if (trimmed.StartsWith("ESC ", StringComparison.OrdinalIgnoreCase)) return "\x1b" + trimmed.Substring(4);
-            if (trimmed.Equals("ESC", StringComparison.OrdinalIgnoreCase)) return "\x1b";
-            if (trimmed.StartsWith("ESC", StringComparison.OrdinalIgnoreCase)) return "\x1b" + trimmed.Substring(3);
-            return trimmed;
+            if (input.StartsWith("ESC+", StringComparison.OrdinalIgnoreCase)) return "\x1b" + input.Substring(4);
+            if (input.StartsWith("ESC ", StringComparison.OrdinalIgnoreCase)) return "\x1b" + input.Substring(4);
+            if (input.Equals("ESC", StringComparison.OrdinalIgnoreCase)) return "\x1b";
+            if (input.StartsWith("ESC", StringComparison.OrdinalIgnoreCase)) return "\x1b" + input.Substring(3);
+            return input;
         }
 
         // Substitutes printable glyphs for any control bytes so log lines like "ESC" or trailing CR/LF

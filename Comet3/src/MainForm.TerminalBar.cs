@@ -87,8 +87,8 @@ namespace Comet3
         {
             // The station path comes from the node the context menu was opened on, not from the
             // tree's current selection.
-            string parentPath = (_siteMenuNode?.Tag as TreeNodeData)?.StationPath;
-            if (string.IsNullOrWhiteSpace(parentPath))
+            string stationPath = (_siteMenuNode?.Tag as TreeNodeData)?.StationPath;
+            if (string.IsNullOrWhiteSpace(stationPath))
             {
                 return;
             }
@@ -97,7 +97,7 @@ namespace Comet3
             {
                 // A null site name clears the station's site. RemoveFromSiteMenuItem_Click uses
                 // this to take a station out of its group.
-                CreateSiteService().SetStationSite(parentPath, siteName);
+                CreateSiteService().SetStationSite(stationPath, siteName);
             }
             catch (Exception ex)
             {
@@ -458,7 +458,7 @@ namespace Comet3
             }
             catch (VncException ex) when (ex.Reason == VncFailureReason.PasswordRequired)
             {
-                // Disconnect runs before the message box so the control shown on line 413 is torn
+                // Disconnect runs before the message box so the control shown above is torn
                 // down before the operator sees the error.
                 Disconnect();
                 MessageBox.Show(Resources.MainForm_VncPasswordRequired,
