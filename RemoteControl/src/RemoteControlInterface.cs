@@ -175,16 +175,16 @@ namespace RemoteControl
                     {
                         /// Kind of a start query - command: Esc[7m
                         if ((charPrevious == '7') && (charPreviousPrevious == '[')
-                            && (charPreviousPreviousPrevious == (char)0x1B))
+                            && (charPreviousPreviousPrevious == ESC))
                         {
                             /// To invert background text - command: Esc[7m
                             IsTextInverted = true;
                             break;
                         }
                         /// Start a refresh - command: Esc[m
-                        if (((charPrevious == '[') && (charPreviousPrevious == (char)0x1B))
+                        if (((charPrevious == '[') && (charPreviousPrevious == ESC))
                             || ((charPrevious == '0') && (charPreviousPrevious == '[')
-                            && (charPreviousPreviousPrevious == (char)0x1B)))
+                            && (charPreviousPreviousPrevious == ESC)))
                         {
                             /// Reset to normal text - command: Esc[m or Esc[0m
                             IsTextInverted = false;
@@ -364,11 +364,11 @@ namespace RemoteControl
             // in the order they are raised.
             if (UserKeyPressed != null)
             {
-                UserKeyPressed(this, new CommandEventArgs((char)0x1B));
-                UserKeyPressed(this, new CommandEventArgs((char)0x0D));
-                UserKeyPressed(this, new CommandEventArgs((char)0x1B));
+                UserKeyPressed(this, new CommandEventArgs(ESC));
+                UserKeyPressed(this, new CommandEventArgs(CR));
+                UserKeyPressed(this, new CommandEventArgs(ESC));
                 UserKeyPressed(this, new CommandEventArgs('Z'));
-                UserKeyPressed(this, new CommandEventArgs((char)0x0D));
+                UserKeyPressed(this, new CommandEventArgs(CR));
             }
         }
 
@@ -379,10 +379,10 @@ namespace RemoteControl
             timerReconnect.Enabled = false;
             if (UserKeyPressed != null)
             {
-                UserKeyPressed(this, new CommandEventArgs((char)0x1B));
-                UserKeyPressed(this, new CommandEventArgs((char)0x0D));
-                UserKeyPressed(this, new CommandEventArgs((char)0x1B));
-                UserKeyPressed(this, new CommandEventArgs((char)0x0D));
+                UserKeyPressed(this, new CommandEventArgs(ESC));
+                UserKeyPressed(this, new CommandEventArgs(CR));
+                UserKeyPressed(this, new CommandEventArgs(ESC));
+                UserKeyPressed(this, new CommandEventArgs(CR));
             }
             CloseCmdSent = true;
             // Releases any lock that Esc[1;1 left on the display before it is cleared.
@@ -588,20 +588,19 @@ namespace RemoteControl
                 // The name is relative, so the log lands in the process's current directory. Each
                 // entry is a timestamped line followed by a blank line, and any I/O error is
                 // dropped.
-                string csvFileSettings = "Log.txt";
+                string logFileName = "Log.txt";
 
-                string line = Response;
                 DateTime now = System.DateTime.Now;
                 StreamWriter wr;
-                if (!File.Exists(csvFileSettings))
+                if (!File.Exists(logFileName))
                 {
-                    wr = new StreamWriter(csvFileSettings);
+                    wr = new StreamWriter(logFileName);
                 }
                 else
                 {
-                    wr = File.AppendText(csvFileSettings);
+                    wr = File.AppendText(logFileName);
                 };
-                wr.WriteLine("[" + now.ToString() + "] " + line);
+                wr.WriteLine("[" + now.ToString() + "] " + Response);
                 wr.WriteLine("");
 
                 wr.Close();

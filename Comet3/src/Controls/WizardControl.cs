@@ -8,9 +8,9 @@ namespace Comet3.Controls {
 		/// Returning 1 for this message keeps the tab strip hidden at run time; the designer still
 		/// shows tabs.
 		/// </summary>
-		private const int InterceptedMessage = 0x1328;
+		private const int TCM_ADJUSTRECT = 0x1328;
 		protected override void WndProc(ref Message m) {
-			if (m.Msg == InterceptedMessage && !DesignMode) {
+			if (m.Msg == TCM_ADJUSTRECT && !DesignMode) {
 				m.Result = (IntPtr)1;
 				return;
 			}

@@ -224,7 +224,7 @@ namespace Comet3.Helpers
             chartLayoutPanel.Controls.Add(chartPaneHost, 0, 0);
             chartLayoutPanel.Controls.Add(bottomLayoutPanel, 0, 1);
 
-            var csvData = await LoadCsvChartDataAsync(filePath);
+            var fullCsvData = await LoadCsvChartDataAsync(filePath);
 
             // Line colours for the channels, reused in order once all are taken.
             var palette = new[]
@@ -247,7 +247,6 @@ namespace Comet3.Helpers
             };
             var channelColors = new Dictionary<string, SKColor>();
 
-            var fullCsvData = csvData;
             var activeChannelsOrder = new List<string>();
             int colorIndex = 0;
             foreach (var columnName in fullCsvData.NumericColumnNames)

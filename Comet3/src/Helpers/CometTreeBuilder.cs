@@ -725,10 +725,10 @@ namespace Comet3.Helpers
 
                 // Since and Last come from RetrieveData when it exists, otherwise from
                 // RetrieveAlarm.
-                XElement kwhElement = retrieve?.Element("RetrieveData") ?? retrieve?.Element("RetrieveAlarm");
+                XElement rangeElement = retrieve?.Element("RetrieveData") ?? retrieve?.Element("RetrieveAlarm");
 
-                string sinceText = kwhElement?.Element("Since")?.Value;
-                string lastCountText = kwhElement?.Element("Last")?.Value; 
+                string sinceText = rangeElement?.Element("Since")?.Value;
+                string lastCountText = rangeElement?.Element("Last")?.Value; 
                 DateTime? sinceDate = null;
                 if (!string.IsNullOrWhiteSpace(sinceText) && DateTime.TryParse(sinceText, out DateTime parsedSince))
                     sinceDate = parsedSince;

@@ -251,8 +251,7 @@ namespace Comet3.Helpers
             var message = new byte[values.Count * (1 + 4)];
             for (var i = 0; i < values.Count; i++)
             {
-                // MaxReplyLength is 255, which makes this the byte range 0 to 255.
-                if (values[i].Key is < 0 or > MaxReplyLength)
+                if (values[i].Key is < 0 or > 0xFF)
                     throw new ArgumentOutOfRangeException(nameof(values), $"Parameter index {values[i].Key} is not a byte.");
 
                 message[i * 5] = (byte)values[i].Key;
@@ -269,7 +268,7 @@ namespace Comet3.Helpers
             var message = new byte[indexes.Count];
             for (var i = 0; i < indexes.Count; i++)
             {
-                if (indexes[i] is < 0 or > MaxReplyLength)
+                if (indexes[i] is < 0 or > 0xFF)
                     throw new ArgumentOutOfRangeException(nameof(indexes), $"Parameter index {indexes[i]} is not a byte.");
                 message[i] = (byte)indexes[i];
             }

@@ -39,7 +39,7 @@ namespace Comet3.Helpers
 
         public async Task<SerinusIdentity> GetIdentityAsync(CancellationToken cancellationToken)
         {
-            SerinusFrame frame = await TransactAsync(5, Array.Empty<byte>(), cancellationToken: cancellationToken);
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.GetInstrumentType, Array.Empty<byte>(), cancellationToken: cancellationToken);
             if (!SerinusProtocol.TryParseIdentity(frame.Message, out SerinusIdentity identity))
             {
                 throw new SerinusException(SerinusErrorKind.UnexpectedReply,
@@ -51,7 +51,7 @@ namespace Comet3.Helpers
 
         public async Task<string> GetVersionAsync(CancellationToken cancellationToken)
         {
-            SerinusFrame frame = await TransactAsync(3, Array.Empty<byte>(), cancellationToken: cancellationToken);
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.GetVersion, Array.Empty<byte>(), cancellationToken: cancellationToken);
             return SerinusProtocol.FormatVersion(frame.Message);
         }
 
@@ -62,16 +62,16 @@ namespace Comet3.Helpers
             // result can hold fewer keys than were passed in.
             List<int> wanted = indexes.Where(i => i >= 0 && i <= 0xFF).Distinct().ToList();
             // Indexes are asked for 32 at a time; 70 indexes become batches of 32, 32 and 6.
-            for (int offset = 0; offset < wanted.Count; offset += 32)
+            for (int offset = 0; offset < wanted.Count; offset += SerinusProtocol.MaxValuesPerGet)
             {
-                List<int> batch = wanted.GetRange(offset, Math.Min(32, wanted.Count - offset));
+                List<int> batch = wanted.GetRange(offset, Math.Min(SerinusProtocol.MaxValuesPerGet, wanted.Count - offset));
                 HashSet<int> asked = new(batch);
 
                 // A reply has to be made of whole five-byte entries, each for an index that was asked for.
                 bool Answers(SerinusFrame f) => f.Message.Length % 5 == 0
                     && SerinusProtocol.ParseValues(f.Message).Keys.All(asked.Contains);
 
-                SerinusFrame frame = await TransactAsync(1, SerinusProtocol.EncodeValueRequest(batch), accept: Answers, cancellationToken: cancellationToken);
+                SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.GetValue, SerinusProtocol.EncodeValueRequest(batch), accept: Answers, cancellationToken: cancellationToken);
                 foreach (KeyValuePair<int, float> pair in SerinusProtocol.ParseValues(frame.Message))
                 {
                     result[pair.Key] = pair.Value;
@@ -92,11 +92,11 @@ namespace Comet3.Helpers
             List<KeyValuePair<int, float>> all = values.ToList();
             // Values are written six per command, with no retry, so an earlier batch stays written
             // if a later one fails.
-            for (int offset = 0; offset < all.Count; offset += 6)
+            for (int offset = 0; offset < all.Count; offset += SerinusProtocol.MaxValuesPerSet)
             {
-                List<KeyValuePair<int, float>> batch = all.GetRange(offset, Math.Min(6, all.Count - offset));
+                List<KeyValuePair<int, float>> batch = all.GetRange(offset, Math.Min(SerinusProtocol.MaxValuesPerSet, all.Count - offset));
                 await TransactAsync(
-                    4,
+                    SerinusProtocol.Command.SetValue,
                     SerinusProtocol.EncodeValues(batch),
                     retries: 0,
                     accept: f => f.Message.Length == 0,
@@ -108,11 +108,11 @@ namespace Comet3.Helpers
             => SetValuesAsync(new[] { new KeyValuePair<int, float>(index, value) }, cancellationToken);
 
         public Task ResetAsync(CancellationToken cancellationToken)
-            => TransactAsync(6, SerinusProtocol.ResetGuard, retries: 0, cancellationToken: cancellationToken);
+            => TransactAsync(SerinusProtocol.Command.Reset, SerinusProtocol.ResetGuard, retries: 0, cancellationToken: cancellationToken);
 
         public async Task<DateTime> ReadClockAsync(CancellationToken cancellationToken)
         {
-            SerinusFrame frame = await TransactAsync(7, Array.Empty<byte>(),
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.Clock, Array.Empty<byte>(),
                 accept: f => f.Message.Length >= 7, cancellationToken: cancellationToken);
             if (!SerinusProtocol.TryParseClock(frame.Message, out DateTime value))
             {
@@ -124,12 +124,12 @@ namespace Comet3.Helpers
         }
 
         public Task SetClockAsync(DateTime time, CancellationToken cancellationToken)
-            => TransactAsync(7, SerinusProtocol.EncodeClock(time),
+            => TransactAsync(SerinusProtocol.Command.Clock, SerinusProtocol.EncodeClock(time),
                 retries: 0, accept: f => f.Message.Length == 0, cancellationToken: cancellationToken);
 
         public async Task<int[]> GetLoggingConfigAsync(CancellationToken cancellationToken)
         {
-            SerinusFrame frame = await TransactAsync(15, Array.Empty<byte>(), cancellationToken: cancellationToken);
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.GetLoggingConfig, Array.Empty<byte>(), cancellationToken: cancellationToken);
             return frame.Message.Select(b => (int)b).ToArray();
         }
 
@@ -140,14 +140,14 @@ namespace Comet3.Helpers
             message[0] = (byte)kind;
             SerinusProtocol.WriteSingle(message.AsSpan(1, 4), valuePpm);
 
-            SerinusFrame frame = await TransactAsync(18, message, retries: 0, cancellationToken: cancellationToken);
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.SetCalibration, message, retries: 0, cancellationToken: cancellationToken);
             // An empty reply gives 0, which cannot be told apart from a reply whose first byte is
             // 0.
             return frame.Message.Length == 0 ? 0 : frame.Message[0];
         }
 
         public Task SendKeyAsync(byte keyCode, CancellationToken cancellationToken)
-            => TransactAsync(9, new[] { keyCode }, retries: 0, accept: f => f.Message.Length == 0, cancellationToken: cancellationToken);
+            => TransactAsync(SerinusProtocol.Command.SendKeys, new[] { keyCode }, retries: 0, accept: f => f.Message.Length == 0, cancellationToken: cancellationToken);
 
         /// <summary>
         /// Fetches one screen block and copies it into <paramref name="bitmap"/>.
@@ -155,8 +155,8 @@ namespace Comet3.Helpers
         public async Task<bool> TryGetScreenBlockAsync(int block, byte[] bitmap, CancellationToken cancellationToken)
         {
             byte request = SerinusProtocol.ScreenBlockRequest(block);
-            SerinusFrame frame = await TransactAsync(8, new[] { request },
-                accept: f => f.Message.Length != 241 || f.Message[0] == request,
+            SerinusFrame frame = await TransactAsync(SerinusProtocol.Command.GetScreen, new[] { request },
+                accept: f => f.Message.Length != SerinusProtocol.ScreenBlockBytes + 1 || f.Message[0] == request,
                 cancellationToken: cancellationToken);
             return SerinusProtocol.TryCopyScreenBlock(frame.Message, block, bitmap);
         }
@@ -166,11 +166,11 @@ namespace Comet3.Helpers
         /// </summary>
         public async Task<byte[]> GetScreenBitmapAsync(CancellationToken cancellationToken)
         {
-            byte[] bitmap = new byte[3840];
+            byte[] bitmap = new byte[SerinusProtocol.ScreenBitmapBytes];
 
             // Sixteen blocks fill the 3840-byte bitmap, 240 bytes each, which fits a 241-byte
             // reply holding the block byte followed by its data.
-            for (int block = 0; block < 16; block++)
+            for (int block = 0; block < SerinusProtocol.ScreenBlockCount; block++)
             {
                 if (!await TryGetScreenBlockAsync(block, bitmap, cancellationToken))
                 {
@@ -210,10 +210,10 @@ namespace Comet3.Helpers
                 // finishes without sending anything.
                 if (from > end)
                 {
-                    return new SerinusFrame(SerialId, 2, Array.Empty<byte>());
+                    return new SerinusFrame(SerialId, SerinusProtocol.Command.GetLoggedData, Array.Empty<byte>());
                 }
 
-                return await TransactAsync(2,
+                return await TransactAsync(SerinusProtocol.Command.GetLoggedData,
                     SerinusProtocol.EncodeLoggedDataRequest(from, end),
                     cancellationToken: cancellationToken);
             }
@@ -343,7 +343,7 @@ namespace Comet3.Helpers
                 {
                     // The attempt number comes back with the frame so the caller can count
                     // repeats.
-                    return (await TransactAsync(2, control, retries: 0,
+                    return (await TransactAsync(SerinusProtocol.Command.GetLoggedData, control, retries: 0,
                         drainAfter: attempt > 0, cancellationToken: cancellationToken), attempt);
                 }
                 catch (SerinusException ex) when (ex.Kind is SerinusErrorKind.NoReply or SerinusErrorKind.UnexpectedReply)

@@ -62,7 +62,7 @@ namespace Comet3.RetrieveData
         /// </summary>
         internal static uint EventStart(int eventIndex) => (uint)(BaseEpoch + eventIndex * 100000);
 
-        internal static uint EventEnd(int eventIndex) => EventStart(eventIndex) + 86400;
+        internal static uint EventEnd(int eventIndex) => EventStart(eventIndex) + EventElapsedSeconds;
 
         internal static double AtMean(int i) => 24.75 + i;
 
