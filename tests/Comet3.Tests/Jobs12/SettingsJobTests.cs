@@ -75,27 +75,27 @@ public class SettingsJobTests
             }
             try
             {
-            Run(folder.Root, async form =>
-            {
-                using var user = new User(form).AnswerAll(DialogResult.Yes);
-                await OpenSettings<Control>(form, station);
-                // A BAM-1020's first Get reads its protocol and may put a new control in place.
-                NumericUpDown Input() => Get<NumericUpDown>(Get<Panel>(form, "panelSettingsTab").Controls[0], field);
-                await Press(form, "buttonGetSettings");
-                Assert.Equal(shown, Input().Value);
-                // The number shows beside the spinner, not under it (Mono lays the two out by docking).
-                var parts = Input().Controls.Cast<Control>().ToList();
-                Assert.True(parts.Single(p => p.Dock == DockStyle.Fill).Right <= parts.Single(p => p.Dock == DockStyle.Right).Left);
+                Run(folder.Root, async form =>
+                {
+                    using var user = new User(form).AnswerAll(DialogResult.Yes);
+                    await OpenSettings<Control>(form, station);
+                    // A BAM-1020's first Get reads its protocol and may put a new control in place.
+                    NumericUpDown Input() => Get<NumericUpDown>(Get<Panel>(form, "panelSettingsTab").Controls[0], field);
+                    await Press(form, "buttonGetSettings");
+                    Assert.Equal(shown, Input().Value);
+                    // The number shows beside the spinner, not under it (Mono lays the two out by docking).
+                    var parts = Input().Controls.Cast<Control>().ToList();
+                    Assert.True(parts.Single(p => p.Dock == DockStyle.Fill).Right <= parts.Single(p => p.Dock == DockStyle.Right).Left);
 
-                Input().Value = typed;
-                if (culture.Length > 0)
-                    Get<CheckBox>(Get<Panel>(form, "panelSettingsTab").Controls[0], "checkBoxSyncClock").Checked = true;
-                await Press(form, "buttonSetSettings");
-                Input().Value = shown;
-                await Press(form, "buttonGetSettings");
-                Assert.Equal(typed, Input().Value);
-                Assert.Equal(new[] { (Text.Common_Success, Text.MainForm_SettingsSaved) }, user.Messages);
-            });
+                    Input().Value = typed;
+                    if (culture.Length > 0)
+                        Get<CheckBox>(Get<Panel>(form, "panelSettingsTab").Controls[0], "checkBoxSyncClock").Checked = true;
+                    await Press(form, "buttonSetSettings");
+                    Input().Value = shown;
+                    await Press(form, "buttonGetSettings");
+                    Assert.Equal(typed, Input().Value);
+                    Assert.Equal(new[] { (Text.Common_Success, Text.MainForm_SettingsSaved) }, user.Messages);
+                });
             }
             finally
             {
