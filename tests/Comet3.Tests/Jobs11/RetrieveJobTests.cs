@@ -89,6 +89,31 @@ public class RetrieveJobTests
     }
 
     [Fact]
+    public void XmodemTransferCutOffSavesNoFile()
+    {
+        var heard = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        using var instrument = InstrumentServer.Start("eseqfrm", 0, heard.Enqueue);
+        using var folder = new DataFolder();
+        string station = folder.AddTcpStation(instrument, "Field");
+        Run(folder.Root, async form =>
+        {
+            await SelectStation(form, station);
+            Click(form, "btnTerminalConnect");
+            await Until(() => Get<CancellationTokenSource>(form, "_executeCts") != null);
+            var retrieve = Get<DataRetrieval>(form, "retrieveData1");
+            Choose(retrieve, new[] { "checkBoxUserData" }, "radioButtonAllRecords");
+            using var user = new User(form).AnswerAll(DialogResult.OK);
+            Click(retrieve, "buttonRetrieveData");
+            // The instrument is switched off while the program waits to start the transfer.
+            await Until(() => heard.Any(line => line.StartsWith("TX Sending user data")));
+            instrument.Dispose();
+            await Until(() => !Get<bool>(form, "_retrieveInProgress"), 40);
+
+            Assert.Empty(Directory.GetFiles(station, "UserData*", SearchOption.AllDirectories));
+        });
+    }
+
+    [Fact]
     public void CloudRetrieveDownloadsTheStreamsIntoUserDataWithoutATerminal()
     {
         using var cloud = FeedServer.Start(0);
